@@ -1,0 +1,53 @@
+using System.Windows.Forms;
+using System.Drawing;
+
+public sealed class BorderedComboBox : ComboBox
+{
+    private Color brdr = Color.Black;
+    private ButtonBorderStyle brdsty = ButtonBorderStyle.Solid;
+    public BorderedComboBox()
+    {
+
+    }
+    private static int WM_PAINT = 0x0F;
+    protected override void WndProc(ref Message m)
+    {
+        // The native control paints first, so the frame drawn afterwards stays on top instead of
+        // being painted over.
+        base.WndProc(ref m);
+
+        if (m.Msg == WM_PAINT)
+        {
+            using (Graphics g = Graphics.FromHwnd(Handle))
+            {
+                Rectangle rect = new Rectangle(0, 0, Width, Height);
+                ControlPaint.DrawBorder(g, rect, brdr, brdsty);
+            }
+        }
+    }
+
+    [System.ComponentModel.Category("Appearance")]
+    public Color BorderColor
+    {
+        get { return brdr; }
+        set
+        {
+            brdr = value;
+            // Invalidate queues a WM_PAINT, which makes WndProc redraw the frame in the new
+            // colour.
+            Invalidate();
+        }
+    }
+
+    [System.ComponentModel.Category("Appearance")]
+    public ButtonBorderStyle BorderStyle
+    {
+        get { return brdsty; }
+        set
+        {
+            brdsty = value;
+            // Same repaint path as BorderColor, applying the new line style.
+            Invalidate();
+        }
+    }
+}

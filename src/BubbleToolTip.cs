@@ -1,0 +1,205 @@
+using System;
+using System.Drawing;
+using System.Diagnostics;
+using System.Drawing.Imaging;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Linq;
+using ComponentFactory.Krypton.Toolkit;
+
+internal sealed partial class BubbleToolTip : ToolTip
+{
+   // Fields
+   private Font font = new Font(ResourceStrings.Get(-1530136950), 8f);
+   private Padding padding = new Padding(5, 5, 5, 5);
+   private Rectangle imageBounds = new Rectangle();
+   private Rectangle titleBounds = new Rectangle();
+   private Rectangle textBounds = new Rectangle();
+   private Rectangle spareBounds = new Rectangle();
+   private Size maxSize = new Size(200, 60);
+   private int imageWidth = 15;
+   private bool useStandardSize = true;
+
+   // Methods
+   public BubbleToolTip(ToolTipHost host)
+   {
+       try
+       {
+           owner = host;
+           SetOwnerDraw(true);
+           SetBalloon(false);
+           Popup += new PopupEventHandler(OnPopup);
+           Draw += new DrawToolTipEventHandler(OnDraw);
+       }
+       catch (Exception exception)
+       {
+           string message = ResourceStrings.Get(-1530150595) + exception.ToString();
+           Trace.TraceError(message);
+           throw;
+       }
+   }
+
+   protected override void Dispose(bool disposing)
+   {
+       try
+       {
+           try
+           {
+               if (disposing)
+               {
+                   if (font != null)
+                   {
+                       font.Dispose();
+                   }
+                   Popup -= new PopupEventHandler(OnPopup);
+                   Draw -= new DrawToolTipEventHandler(OnDraw);
+               }
+           }
+           finally
+           {
+               // The base dispose runs even if releasing the font throws.
+               base.Dispose(disposing);
+           }
+       }
+       catch (Exception exception)
+       {
+           string message = ResourceStrings.Get(-1530150541) + exception.ToString();
+           Trace.TraceError(message);
+           throw;
+       }
+   }
+
+   private void OnDraw(object sender, DrawToolTipEventArgs e)
+   {
+       try
+       {
+           e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
+           string text = GetToolTip(e.AssociatedControl);
+           TextPainter painter = new TextPainter(GetOwner(), e.Graphics, e.Bounds, text);
+           painter.Set(Color.Black);
+           painter.Set(font);
+           GetOwner().GetRenderer().Prepare(painter);
+           StringFormat format = new StringFormat();
+           format.Trimming = StringTrimming.None;
+           painter.Set(format);
+           if (imageBounds.Width > 0)
+           {
+               if (imageBounds.Height > 0)
+               {
+                   e.Graphics.DrawImage(TipImage, imageBounds);
+               }
+           }
+           if ((textBounds.Width > 0) && (textBounds.Height > 0))
+           {
+               format.Alignment = StringAlignment.Near;
+               format.LineAlignment = StringAlignment.Near;
+               painter.SetBounds(textBounds);
+               painter.Set(text);
+               GetOwner().GetRenderer().Draw(painter);
+           }
+           if ((titleBounds.Width > 0) && (titleBounds.Height > 0))
+           {
+               Font boldFont = new Font(font, FontStyle.Bold);
+               painter.SetBounds(titleBounds);
+               painter.Set(GetTitleText());
+               painter.Set(boldFont);
+               GetOwner().GetRenderer().Draw(painter);
+               // The bold font is made per draw and released right after use.
+               boldFont.Dispose();
+           }
+       }
+       catch (Exception exception)
+       {
+           string message = ResourceStrings.Get(-1530150586) + exception.ToString();
+           Trace.TraceError(message);
+           throw;
+       }
+   }
+
+   private void OnPopup(object sender, PopupEventArgs e)
+   {
+       if (BeforePopup != null)
+       {
+           BeforePopup.Invoke(sender, e);
+           // A BeforePopup handler may cancel the popup; return before measuring so a cancelled
+           // popup leaves the tooltip size untouched.
+           if (e.Cancel)
+           {
+               return;
+           }
+       }
+       try
+       {
+           if (UseCustomSize())
+           {
+               if (!useStandardSize)
+               {
+                   Graphics graphics = e.AssociatedControl.CreateGraphics();
+                   int left = padding.Left;
+                   int top = padding.Top;
+                   if (!string.IsNullOrEmpty(ToolTipTitle))
+                   {
+                       Font boldFont = new Font(font, FontStyle.Bold);
+                       SizeF measured = graphics.MeasureString(ToolTipTitle, boldFont, 200);
+                       Size titleSize = measured.ToSize();
+                       // The title is wrapped at 200 px but never laid out narrower than 200; a
+                       // 120 px title gets 200, a 198 px title gets 203.
+                       titleSize.Width = Math.Max(titleSize.Width + 5, 200);
+                       titleBounds = new Rectangle(left, top, titleSize.Width, titleSize.Height);
+                       // Image and body start 5 px below the title.
+                       top = titleBounds.Bottom + 5;
+                       boldFont.Dispose();
+                   }
+                   if (TipImage != null)
+                   {
+                       // The image box is 2 px larger than the image, and the text starts 10 px to
+                       // its right: a 16x16 image at left 5 gives an 18x18 box and text at left
+                       // 33.
+                       imageBounds = new Rectangle(left, top, TipImage.Width + 2, TipImage.Height + 2);
+                       left = imageBounds.Right + 10;
+                   }
+                   else if (!string.IsNullOrEmpty(ToolTipTitle))
+                   {
+                       // With a title but no image, the body is indented 15 px under the title.
+                       left += 15;
+                   }
+                   Size size2 = graphics.MeasureString(GetToolTip(e.AssociatedControl), font, 200).ToSize();
+                   // Body text wraps at 200 px; 4 px extra width keeps the last glyphs from being
+                   // cut.
+                   textBounds = Rectangle.FromLTRB(left, top, size2.Width + left + 4, top + size2.Height);
+                   left = textBounds.Right;
+                   // The tooltip covers the wider of text and title and the taller of text and
+                   // image, plus right and bottom padding.
+                   Size size = new Size(Math.Max(textBounds.Right, titleBounds.Right) + padding.Right, Math.Max(textBounds.Bottom, imageBounds.Bottom) + padding.Bottom);
+                   e.ToolTipSize = size;
+                   graphics.Dispose();
+               }
+               else
+               {
+                   Size toolTipSize = e.ToolTipSize;
+                   Control control = e.AssociatedControl;
+                   object obj2 = control.Tag;
+                   Image image = obj2 as Image;
+                   if (image != null)
+                   {
+                       // In the standard layout the image is treated as a square as high as the
+                       // tooltip, so 100x20 becomes 125x20 with 5 px padding.
+                       imageWidth = toolTipSize.Height;
+                       toolTipSize.Width += imageWidth + padding.Left;
+                   }
+                   else
+                   {
+                       toolTipSize.Width += padding.Left;
+                   }
+                   e.ToolTipSize = toolTipSize;
+               }
+           }
+       }
+       catch (Exception exception)
+       {
+           string message = ResourceStrings.Get(-1530150264) + exception.ToString();
+           Trace.TraceError(message);
+           throw;
+       }
+   }
+}

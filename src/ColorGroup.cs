@@ -1,0 +1,51 @@
+using System.Drawing;
+
+/// <summary>
+/// Holds three colours with method-pair accessors. Each one stays Color.Empty, the struct default,
+/// until its setter is called.
+/// </summary>
+internal sealed class ColorGroup
+{
+    //Fields
+    Color primaryColor;
+
+    Color secondaryColor;
+
+    Color tertiaryColor;
+    //Methods
+    public Color PrimaryColor()
+    {
+        ColorGroup group = this;
+
+        return group.primaryColor;
+
+    }
+    public void PrimaryColor(Color obj)
+    {
+        primaryColor = obj;
+    }
+
+    public Color SecondaryColor()
+    {
+        ColorGroup group = this;
+
+        return group.secondaryColor;
+
+    }
+    public void SecondaryColor(Color obj)
+    {
+        secondaryColor = obj;
+    }
+
+    public Color TertiaryColor()
+    {
+        ColorGroup group = this;
+
+        return group.tertiaryColor;
+
+    }
+    public void TertiaryColor(Color obj)
+    {
+        tertiaryColor = obj;
+    }
+}

@@ -1,0 +1,30 @@
+using System.Drawing;
+using System.Drawing.Design;
+using System.Windows.Forms;
+
+#region ColorHolder2
+/// <summary>
+/// Holds a single color.
+/// </summary>
+internal sealed class ColorHolder2
+{
+    #region Fields
+    /// <summary>
+    /// Defaults to Color.Empty until a colour is set.
+    /// </summary>
+    private Color _backColor1;
+    #endregion
+
+    #region StoredColor
+    /// <summary>
+    /// Gets the stored color.
+    /// </summary>
+    public Color GetStoredColor() => _backColor1;
+
+    /// <summary>
+    /// Sets the stored color.
+    /// </summary>
+    public void SetStoredColor(Color value) => _backColor1 = value;
+    #endregion
+}
+#endregion

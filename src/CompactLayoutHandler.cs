@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Item list that puts every item it adds into compact mode.
+/// </summary>
+internal sealed class CompactLayoutHandler : DataSource
+{
+    readonly DropDownHostItem context;
+    /// <summary>
+    /// manager must be non-null, because its Panel is handed to the base list at construction.
+    /// </summary>
+    internal CompactLayoutHandler(DropDownHostItem manager)
+    {
+        context = manager;
+        SetPanel(manager.Panel);
+    }
+    public DropDownHostItem Context()
+    {
+        CompactLayoutHandler obj = this;
+
+        return obj.context;
+    }
+    /// <summary>
+    /// Mode is set before the base add, so the item is already compact when the base code receives
+    /// it. A null control throws here.
+    /// </summary>
+    public override void AddItem(HoverTip control)
+    {
+        control.Mode = ItemMode.Compact;
+        base.AddItem(control);
+    }
+    public override void AddItem(IEnumerable<HoverTip> controls)
+    {
+        foreach (HoverTip control in controls)
+            control.Mode = ItemMode.Compact;
+        base.AddItem(controls);
+    }
+    public override void AddItem(int index, HoverTip control)
+    {
+        control.Mode = ItemMode.Compact;
+        base.AddItem(index, control);
+    }
+}

@@ -1,0 +1,54 @@
+using System.Threading;
+
+/// <summary>
+///     Value object that gets a unique id when it is created.
+/// </summary>
+internal sealed class ItemData
+{
+    #region Fields (6) 
+
+    private static int nextId;
+
+    /// <summary>
+    ///     Unique key that identifies the value object.
+    /// </summary>
+    public readonly int Id;
+
+    /// <summary>
+    ///     The source object of this value object.
+    /// </summary>
+    public readonly DataSource2 Source;
+
+    /// <summary>
+    ///     The value carried by this object.
+    /// </summary>
+    public readonly object Payload;
+
+    public object Note;
+
+    public ErrorKind Link;
+
+    #endregion Fields 
+
+    #region Constructors (2) 
+
+    public ItemData(DataSource2 dial, object value)
+    {
+        // Interlocked.Increment keeps ids unique across threads. The first id is 1, and after
+        // int.MaxValue the counter wraps to int.MinValue.
+        Id = Interlocked.Increment(ref nextId);
+        Source = dial;
+        Payload = value;
+    }
+
+    public ItemData(ItemData original)
+    {
+        // A copy gets a new id and the same Source and Payload references. Note and Link are not
+        // carried over.
+        Id = Interlocked.Increment(ref nextId);
+        Source = original.Source;
+        Payload = original.Payload;
+    }
+
+    #endregion Constructors 
+}

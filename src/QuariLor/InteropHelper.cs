@@ -1,0 +1,52 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace QuariLor
+{
+	internal static class InteropHelper
+	{
+		/// <summary>
+		/// Evaluated once per process, when the class is first used; later calls return the cached
+		/// result.
+		/// </summary>
+		private static readonly bool platformTypeAvailable = Type.GetType(Resources2.dgt(-855438686)) != null;
+
+		public static bool IsPlatformTypeAvailable()
+		{
+			return platformTypeAvailable;
+		}
+
+		internal static Control ControlFromChildHandle(Point point)
+		{
+			return Control.FromChildHandle(nh.dio(point));
+		}
+
+		/// <summary>
+		/// low must lie in 0..65535 or it spills into the high word. Example: low 10, high 3 gives
+		/// 3*65536+10 = 196618.
+		/// </summary>
+		internal static uint MakeLParam(int low, int high)
+		{
+			return (uint)((high << 16) + low);
+		}
+
+		/// <summary>
+		/// Returns the Win32 caption hit-test code (2) when the mouse is in the strip above the
+		/// client area, otherwise 0.
+		/// </summary>
+		internal static uint GetNonClientHitTest(Control control)
+		{
+			Rectangle clientRectangle = control.ClientRectangle;
+			int width = control.Width;
+			int top = clientRectangle.Top;
+			Point point = control.PointToClient(control.Location);
+			Rectangle rectangle = new Rectangle(0, 0, width, top - point.X);
+			if (rectangle.Contains(Control.MousePosition))
+			{
+				return 2u;
+			}
+			return 0u;
+		}
+	}
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+
+internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
+{
+	private System.Drawing.Font m_Font = new System.Drawing.Font(Localization.GetString(-1696024180), 8f);
+
+	private Padding m_Padding = new Padding(5, 5, 5, 5);
+
+	private Size m_MaxSize = new Size(200, 60);
+
+	private int m_ImageWidth = 15;
+
+	private bool m_StandardLayout = true;
+
+	/// <summary>
+	/// Drawing is owner-drawn: Popup sizes the window and stores the title, image and text
+	/// rectangles, and Draw paints into those rectangles, so the two handlers must agree on the
+	/// layout.
+	/// </summary>
+	public RichToolTip(ToolTipOwner oOwner)
+	{
+		try
+		{
+			m_Owner = oOwner;
+			base.OwnerDraw = true;
+			base.ShowAlways = false;
+			base.Popup += Tooltip_Popup;
+			base.Draw += Tooltip_Draw;
+		}
+		catch (System.Exception exception)
+		{
+			Trace.TraceError(Localization.GetString(-1696035328) + exception.ToString());
+			throw;
+		}
+	}
+
+	private void Tooltip_Draw(object sender, DrawToolTipEventArgs e)
+	{
+		try
+		{
+			e.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
+			string ctext = base.GetToolTip(e.AssociatedControl);
+			TipTextPainter ofont = new TipTextPainter(Owner, e.Graphics, e.Bounds, ctext);
+			ofont.SetForeColor(Color.Black);
+			ofont.SetFont(m_Font);
+			Owner.GetDrawing().PrepareText(ofont);
+			StringFormat sfformat = new StringFormat();
+			sfformat.Trimming = StringTrimming.None;
+			ofont.SetFormat(sfformat);
+			if (m_ImageRect.Width > 0 && m_ImageRect.Height > 0)
+			{
+				e.Graphics.DrawImage(m_ToolTipImage, m_ImageRect);
+			}
+			if (m_TextRect.Width > 0 && m_TextRect.Height > 0)
+			{
+				sfformat.Alignment = StringAlignment.Near;
+				sfformat.LineAlignment = StringAlignment.Near;
+				ofont.SetBounds(m_TextRect);
+				ofont.SetText(ctext);
+				Owner.GetDrawing().DrawClearText(ofont);
+			}
+			// The title is drawn last, in a bold copy of the font, which is disposed after
+			// drawing.
+			if (m_TitleRect.Width > 0 && m_TitleRect.Height > 0)
+			{
+				System.Drawing.Font objfont = new Font(m_Font, FontStyle.Bold);
+				ofont.SetBounds(m_TitleRect);
+				ofont.SetText(base.ToolTipTitle);
+				ofont.SetFont(objfont);
+				Owner.GetDrawing().DrawClearText(ofont);
+				objfont.Dispose();
+			}
+		}
+		catch (System.Exception exception)
+		{
+			Trace.TraceError(Localization.GetString(-1696035415) + exception.ToString());
+			throw;
+		}
+	}
+
+	private void Tooltip_Popup(object sender, PopupEventArgs e)
+	{
+		System.Drawing.Graphics ogfx;
+		int left;
+		int top;
+		System.Drawing.Font objfont;
+		SizeF ssz;
+		Size tsz;
+		if ((m_Popup != null))
+		{
+			// A cancelled Popup from the chained handler skips the custom sizing.
+			m_Popup(sender, e);
+			if (e.Cancel)
+			{
+				return;
+			}
+		}
+		try
+		{
+			if (ShouldDrawTooltip())
+			{
+				if (!m_StandardLayout)
+				{
+					ogfx = e.AssociatedControl.CreateGraphics();
+					left = m_Padding.Left;
+					top = m_Padding.Top;
+					if (!string.IsNullOrEmpty(base.ToolTipTitle))
+					{
+						objfont = new Font(m_Font, FontStyle.Bold);
+						ssz = ogfx.MeasureString(base.ToolTipTitle, objfont, 200);
+						tsz = ssz.ToSize();
+						// The title is measured wrapped at 200 and then made at least 200 wide.
+						// With a title 120 wide, the rectangle is 200; with a title 198 wide, it
+						// is 203.
+						tsz.Width = System.Math.Max(tsz.Width + 5, 200);
+						m_TitleRect = new Rectangle(left, top, tsz.Width, tsz.Height);
+						top = (m_TitleRect.Bottom + 5);
+						objfont.Dispose();
+					}
+					if (m_ToolTipImage != null)
+					{
+						m_ImageRect = new Rectangle(left, top, m_ToolTipImage.Width + 2, m_ToolTipImage.Height + 2);
+						left = (m_ImageRect.Right + 10);
+					}
+					else if (!string.IsNullOrEmpty(base.ToolTipTitle))
+					{
+						// When there is a title but no image, the body text is indented 15 past
+						// the left padding.
+						left += 15;
+					}
+					ssz = ogfx.MeasureString(base.GetToolTip(e.AssociatedControl), m_Font, 200);
+					tsz = ssz.ToSize();
+					m_TextRect = Rectangle.FromLTRB(left, top, tsz.Width + left + 4, top + tsz.Height);
+					left = m_TextRect.Right;
+					// The width is taken from the wider of the text and title, and the height from
+					// the lower of the text and image. When there is no title, image or text, the
+					// empty rectangle contributes zero to the size.
+					Size sz = new Size(System.Math.Max(m_TextRect.Right, m_TitleRect.Right) + m_Padding.Right, System.Math.Max(m_TextRect.Bottom, m_ImageRect.Bottom) + m_Padding.Bottom);
+					e.ToolTipSize = sz;
+				}
+				else
+				{
+					Size sz = e.ToolTipSize;
+					if (e.AssociatedControl.Tag is System.Drawing.Image)
+					{
+						// With an image in the Tag, the standard size is widened by a square slot
+						// as wide as the tip is high, plus the left padding.
+						m_ImageWidth = sz.Height;
+						sz.Width += (m_ImageWidth + m_Padding.Left);
+					}
+					else
+					{
+						sz.Width += m_Padding.Left;
+					}
+					e.ToolTipSize = sz;
+				}
+			}
+		}
+		catch (System.Exception exception)
+		{
+			Trace.TraceError(Localization.GetString(-1696035369) + exception.ToString());
+			throw;
+		}
+	}
+}

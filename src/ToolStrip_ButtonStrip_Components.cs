@@ -1,0 +1,143 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+
+#region PrimaryComponentAccessor
+/// <summary>
+/// Exposes the anchor and data source of a layout component.
+/// </summary>
+internal sealed class PrimaryComponentAccessor : ComponentExtender
+{
+    /// <summary>
+    /// Gets the anchor of the extended component, or null when it is not a layout component.
+    /// </summary>
+    public override Anchor ComponentAnchor
+    {
+        get
+        {
+            // Returns null for any component that is not a LayoutComponent, so callers must handle
+            // a missing anchor.
+            if (Component is LayoutComponent)
+                return (Component as LayoutComponent).AnchorInfo;
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Gets the data source of the extended component, or null when it is not a layout component.
+    /// </summary>
+    public override DataSource ComponentSource
+    {
+        get
+        {
+            // For layout components the data source comes from Visitor, not from a property named
+            // Source.
+            if (Component is LayoutComponent)
+                return (Component as LayoutComponent).Visitor;
+            return null;
+        }
+    }
+}
+#endregion
+
+#region SecondaryComponentAccessor
+/// <summary>
+/// Exposes the anchor and data source of a label component.
+/// </summary>
+internal sealed class SecondaryComponentAccessor : ComponentExtender
+{
+    /// <summary>
+    /// Gets the anchor of the extended component, or null when it is not a label component.
+    /// </summary>
+    public override Anchor ComponentAnchor
+    {
+        get
+        {
+            // Returns null for any component that is not a LabelComponent.
+            if (Component is LabelComponent)
+                return (Component as LabelComponent).AnchorInfo;
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Gets the data source of the extended component, or null when it is not a label component.
+    /// </summary>
+    public override DataSource ComponentSource
+    {
+        get
+        {
+            // Label components supply their data source through Source, unlike layout components.
+            if (Component is LabelComponent)
+                return (Component as LabelComponent).Source;
+            return null;
+        }
+    }
+}
+#endregion
+
+#region GraphicsEventArgs
+/// <summary>
+/// Event data carrying a graphics surface and the panel to paint.
+/// </summary>
+internal sealed class GraphicsEventArgs : EventArgs
+{
+    #region Fields
+    private Graphics _graphics;
+    private ItemPanel _paintData;
+    #endregion
+
+    #region Identity
+    public GraphicsEventArgs(Graphics graphics, ItemPanel paintData)
+    {
+        SetGraphics(graphics);
+        SetPaintData(paintData);
+    }
+    #endregion
+
+    #region Graphics
+    public Graphics GetGraphics() => _graphics;
+
+    public void SetGraphics(Graphics value) => _graphics = value;
+    #endregion
+
+    #region PaintData
+    public ItemPanel GetPaintData() => _paintData;
+
+    public void SetPaintData(ItemPanel value) => _paintData = value;
+    #endregion
+}
+#endregion
+
+#region SizedRenderEventArgs
+/// <summary>
+/// Handled event data carrying a graphics surface, the item mode and a size to fill in.
+/// </summary>
+internal sealed class SizedRenderEventArgs : HandledEventArgs
+{
+    #region Fields
+    private ItemMode _item;
+    private Graphics _graphics;
+    private Size _size;
+    #endregion
+
+    #region Identity
+    /// <summary>
+    /// The size starts as Size.Empty; handlers are expected to set it through SetRenderSize.
+    /// </summary>
+    internal SizedRenderEventArgs(Graphics graphics, ItemMode item)
+    {
+        _graphics = graphics;
+        _item = item;
+    }
+    #endregion
+
+    public ItemMode GetRenderItem() => _item;
+
+    public Graphics GetRenderGraphics() => _graphics;
+
+    public Size GetRenderSize() => _size;
+
+    public void SetRenderSize(Size value) => _size = value;
+}
+#endregion
