@@ -10,7 +10,7 @@ using ComponentFactory.Krypton.Toolkit;
 internal sealed partial class BubbleToolTip : ToolTip
 {
    // Fields
-   private Font font = new Font(ResourceStrings.Get(-1530136950), 8f);
+   private Font font = new Font(Resources2.GetString(-1530136950), 8f);
    private Padding padding = new Padding(5, 5, 5, 5);
    private Rectangle imageBounds = new Rectangle();
    private Rectangle titleBounds = new Rectangle();
@@ -33,7 +33,7 @@ internal sealed partial class BubbleToolTip : ToolTip
        }
        catch (Exception exception)
        {
-           string message = ResourceStrings.Get(-1530150595) + exception.ToString();
+           string message = Resources2.GetString(-1530150595) + exception.ToString();
            Trace.TraceError(message);
            throw;
        }
@@ -63,7 +63,7 @@ internal sealed partial class BubbleToolTip : ToolTip
        }
        catch (Exception exception)
        {
-           string message = ResourceStrings.Get(-1530150541) + exception.ToString();
+           string message = Resources2.GetString(-1530150541) + exception.ToString();
            Trace.TraceError(message);
            throw;
        }
@@ -110,7 +110,7 @@ internal sealed partial class BubbleToolTip : ToolTip
        }
        catch (Exception exception)
        {
-           string message = ResourceStrings.Get(-1530150586) + exception.ToString();
+           string message = Resources2.GetString(-1530150586) + exception.ToString();
            Trace.TraceError(message);
            throw;
        }
@@ -197,7 +197,7 @@ internal sealed partial class BubbleToolTip : ToolTip
        }
        catch (Exception exception)
        {
-           string message = ResourceStrings.Get(-1530150264) + exception.ToString();
+           string message = Resources2.GetString(-1530150264) + exception.ToString();
            Trace.TraceError(message);
            throw;
        }

@@ -106,5 +106,34 @@ internal sealed partial class DockAreaEditor : System.Drawing.Design.UITypeEdito
 
             ResumeLayout();
         }
+
+        /// <summary>
+        /// The areas whose buttons are pressed.
+        /// </summary>
+        public DockAreas SelectedAreas()
+        {
+            selectedAreas = 0;
+            if (ControlTop.Checked) selectedAreas |= DockAreas.DockTop;
+            if (ControlLeft.Checked) selectedAreas |= DockAreas.DockLeft;
+            if (ControlRight.Checked) selectedAreas |= DockAreas.DockRight;
+            if (ControlBottom.Checked) selectedAreas |= DockAreas.DockBottom;
+            if (Document.Checked) selectedAreas |= DockAreas.Document;
+            if (ControlCenter.Checked) selectedAreas |= DockAreas.Float;
+            return selectedAreas;
+        }
+
+        /// <summary>
+        /// Presses the button of each area in value and releases the others.
+        /// </summary>
+        public void SelectedAreas(DockAreas value)
+        {
+            selectedAreas = value;
+            ControlTop.Checked = (value & DockAreas.DockTop) != 0;
+            ControlLeft.Checked = (value & DockAreas.DockLeft) != 0;
+            ControlRight.Checked = (value & DockAreas.DockRight) != 0;
+            ControlBottom.Checked = (value & DockAreas.DockBottom) != 0;
+            Document.Checked = (value & DockAreas.Document) != 0;
+            ControlCenter.Checked = (value & DockAreas.Float) != 0;
+        }
     }
 }

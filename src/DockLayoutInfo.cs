@@ -9,7 +9,7 @@ internal sealed class DockLayoutInfo
 {
     //Fields
     DockPane owner;
-    DockContainer2 container;
+    NestedPaneCollection container;
 
     DockPane containerPane;
 
@@ -50,7 +50,7 @@ internal sealed class DockLayoutInfo
         return info.owner;
     }
 
-    public DockContainer2 Container()
+    public NestedPaneCollection Container()
     {
         DockLayoutInfo info = this;
 
@@ -127,7 +127,7 @@ internal sealed class DockLayoutInfo
         return info.dockBounds;
     }
     //Methods
-    internal void SetContainer(DockContainer2 container, DockPane referencedPane, DockAlignment dockAlignment, double proportion)
+    internal void SetContainer(NestedPaneCollection container, DockPane referencedPane, DockAlignment dockAlignment, double proportion)
     {
         // The four docked values are replaced together, so container, reference pane, alignment
         // and proportion always come from the same call.

@@ -40,7 +40,7 @@ internal sealed class ExpandableValueConverter : System.ComponentModel.Expandabl
         // or destination falls through to the base.
         if (destinationType == typeof(string) && value is StyleSettings)
         {
-            return Resources2.dgt(-855414923);
+            return Resources2.GetString(-855414923);
         }
 
         return base.ConvertTo(context, culture, value, destinationType);

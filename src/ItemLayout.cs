@@ -73,12 +73,12 @@ internal sealed class ItemLayout : IDisposable
         // no handlers on the control.
         if (control == null)
         {
-            throw new ArgumentNullException(Resources2.dgt(-855412619));
+            throw new ArgumentNullException(Resources2.GetString(-855412619));
         }
 
         if (dial == null)
         {
-            throw new ArgumentNullException(Resources2.dgt(-855412670));
+            throw new ArgumentNullException(Resources2.GetString(-855412670));
         }
 
         this.control = control;
@@ -309,7 +309,7 @@ internal sealed class ItemLayout : IDisposable
     {
         if (GetControl() == null)
         {
-            throw new ApplicationException(Resources2.dgt(-855412641));
+            throw new ApplicationException(Resources2.GetString(-855412641));
         }
 
         GetControl().MouseMove += new MouseEventHandler(OnMouseMove);

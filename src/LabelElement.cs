@@ -15,7 +15,7 @@ internal sealed class LabelElement : RenderElement
     /// <summary>
     /// Default 8-point font, used unless the full constructor supplies another.
     /// </summary>
-    private System.Drawing.Font font = new System.Drawing.Font(DecryptString(-855416480), 8f);
+    private System.Drawing.Font font = new System.Drawing.Font(GetString(-855416480), 8f);
 
     private System.Drawing.FontStyle fontStyle;
 

@@ -11,7 +11,7 @@ internal static class LocalStrings
         // Created once on first use and not locked, so two threads may each build one.
         if (resourceManager == null)
         {
-            resourceManager = new System.Resources.ResourceManager(DecryptString(-855435219), typeof(LocalStrings).Assembly);
+            resourceManager = new System.Resources.ResourceManager(Resources2.GetString(-855435219), typeof(LocalStrings).Assembly);
         }
         return resourceManager;
     }

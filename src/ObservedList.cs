@@ -16,7 +16,7 @@ internal sealed class ObservedList : List<HostComponent>
         // An owner is required because every change notifies it.
         if (owner == null)
         {
-            throw new ArgumentNullException(DecryptString(-855416109));
+            throw new ArgumentNullException(GetString(-855416109));
         }
         this.owner = owner;
     }
@@ -70,7 +70,7 @@ internal sealed class ObservedList : List<HostComponent>
     /// </summary>
     public new System.Int32 RemoveAll(Predicate<HostComponent> match)
     {
-        throw new System.ApplicationException(DecryptString(-855416280));
+        throw new System.ApplicationException(GetString(-855416280));
     }
 
     public void RemoveAt2(System.Int32 index)

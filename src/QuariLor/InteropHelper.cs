@@ -10,7 +10,7 @@ namespace QuariLor
 		/// Evaluated once per process, when the class is first used; later calls return the cached
 		/// result.
 		/// </summary>
-		private static readonly bool platformTypeAvailable = Type.GetType(Resources2.dgt(-855438686)) != null;
+		private static readonly bool platformTypeAvailable = Type.GetType(Resources2.GetString(-855438686)) != null;
 
 		public static bool IsPlatformTypeAvailable()
 		{
@@ -41,7 +41,7 @@ namespace QuariLor
 			int width = control.Width;
 			int top = clientRectangle.Top;
 			Point point = control.PointToClient(control.Location);
-			Rectangle rectangle = new Rectangle(0, 0, width, top - point.X);
+			Rectangle rectangle = new Rectangle(0, 0, width, top - point.Y);
 			if (rectangle.Contains(Control.MousePosition))
 			{
 				return 2u;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace QuariLor
 {
@@ -39,12 +40,12 @@ namespace QuariLor
 			// A null flag counts as false.
 			if (flag.GetValueOrDefault() && flag.HasValue)
 			{
-				// Snapshot and reverse walk both keep the loop valid if eed removes the pane from
+				// Snapshot and reverse walk both keep the loop valid if Dispose removes the pane from
 				// this collection.
 				List<DockPane> list = new List<DockPane>(Items);
 				foreach (DockPane item in list)
 				{
-					item.eed();
+					item.Dispose();
 				}
 				list.Clear();
 			}
@@ -52,7 +53,7 @@ namespace QuariLor
 			{
 				for (int num = base.Count - 1; num >= 0; num--)
 				{
-					base[num].eed();
+					base[num].Dispose();
 				}
 			}
 		}

@@ -41,7 +41,7 @@ namespace QuariLor
 			{
 				return new Size(0, 0);
 			}
-			Font font = new Font(Resources2.dgt(-855418839), 8f);
+			Font font = new Font(Resources2.GetString(-855418839), 8f);
 			if (dlo != null)
 			{
 				font = dlo.Font;

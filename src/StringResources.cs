@@ -1,0 +1,10 @@
+/// <summary>
+/// Texts of the dock area picker.
+/// </summary>
+internal static class StringResources
+{
+    internal static string TopButtonText()
+    {
+        return "Top";
+    }
+}

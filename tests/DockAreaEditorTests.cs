@@ -1,0 +1,50 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+public class DockAreaEditorTests
+{
+    /// <summary>
+    /// Plays the property grid: shows the picker, checks what its buttons show, then presses one.
+    /// </summary>
+    private sealed class EditorService : IWindowsFormsEditorService, IServiceProvider
+    {
+        public string[] Pressed;
+        public string Press;
+
+        public object GetService(Type serviceType)
+        {
+            return this;
+        }
+
+        public void DropDownControl(Control control)
+        {
+            CheckBox[] buttons = control.Controls.OfType<CheckBox>().ToArray();
+            Assert.Equal(6, buttons.Length);
+            Pressed = buttons.Where(b => b.Checked).Select(b => b.Dock + b.Text).ToArray();
+            buttons.Single(b => b.Dock == DockStyle.Bottom).Checked = true;
+        }
+
+        public void CloseDropDown()
+        {
+        }
+
+        public DialogResult ShowDialog(Form dialog)
+        {
+            return DialogResult.None;
+        }
+    }
+
+    [Fact]
+    public void PickerShowsValueAndReadsBackItsButtons()
+    {
+        EditorService service = new EditorService();
+        DockAreaEditor editor = new DockAreaEditor();
+        object result = editor.EditValue(null, service, DockAreas.DockTop | DockAreas.Float);
+        Assert.Equal(new[] { "Fill", "TopTop" }, service.Pressed.OrderBy(p => p));
+        Assert.Equal(DockAreas.DockTop | DockAreas.Float | DockAreas.Document, (DockAreas)result);
+    }
+}
