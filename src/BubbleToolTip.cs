@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Linq;
-using ComponentFactory.Krypton.Toolkit;
 
 internal sealed partial class BubbleToolTip : ToolTip
 {
@@ -21,13 +20,13 @@ internal sealed partial class BubbleToolTip : ToolTip
    private bool useStandardSize = true;
 
    // Methods
-   public BubbleToolTip(ToolTipHost host)
+   public BubbleToolTip(IPopupHost host)
    {
        try
        {
            owner = host;
-           SetOwnerDraw(true);
-           SetBalloon(false);
+           OwnerDraw = true;
+           IsBalloon = false;
            Popup += new PopupEventHandler(OnPopup);
            Draw += new DrawToolTipEventHandler(OnDraw);
        }
@@ -75,13 +74,13 @@ internal sealed partial class BubbleToolTip : ToolTip
        {
            e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
            string text = GetToolTip(e.AssociatedControl);
-           TextPainter painter = new TextPainter(GetOwner(), e.Graphics, e.Bounds, text);
-           painter.Set(Color.Black);
-           painter.Set(font);
-           GetOwner().GetRenderer().Prepare(painter);
+           LabelElement painter = new LabelElement(GetOwner().Owner, e.Graphics, e.Bounds, text);
+           painter.TextColor(Color.Black);
+           painter.Font(font);
+           GetOwner().Owner.Renderer.Enter(painter);
            StringFormat format = new StringFormat();
            format.Trimming = StringTrimming.None;
-           painter.Set(format);
+           painter.TextFormat(format);
            if (imageBounds.Width > 0)
            {
                if (imageBounds.Height > 0)
@@ -93,17 +92,17 @@ internal sealed partial class BubbleToolTip : ToolTip
            {
                format.Alignment = StringAlignment.Near;
                format.LineAlignment = StringAlignment.Near;
-               painter.SetBounds(textBounds);
-               painter.Set(text);
-               GetOwner().GetRenderer().Draw(painter);
+               painter.Bounds(textBounds);
+               painter.Text(text);
+               GetOwner().Owner.Renderer.Visit(painter);
            }
            if ((titleBounds.Width > 0) && (titleBounds.Height > 0))
            {
                Font boldFont = new Font(font, FontStyle.Bold);
-               painter.SetBounds(titleBounds);
-               painter.Set(GetTitleText());
-               painter.Set(boldFont);
-               GetOwner().GetRenderer().Draw(painter);
+               painter.Bounds(titleBounds);
+               painter.Text(GetTitleText());
+               painter.Font(boldFont);
+               GetOwner().Owner.Renderer.Visit(painter);
                // The bold font is made per draw and released right after use.
                boldFont.Dispose();
            }
@@ -200,6 +199,74 @@ internal sealed partial class BubbleToolTip : ToolTip
            string message = Resources2.GetString(-1530150264) + exception.ToString();
            Trace.TraceError(message);
            throw;
+       }
+   }
+
+   private IPopupHost owner;
+   private PopupEventHandler BeforePopup;
+
+   /// <summary>
+   /// Image shown left of the text in the custom layout.
+   /// </summary>
+   public Image TipImage { get; set; }
+
+   public IPopupHost GetOwner()
+   {
+       return owner;
+   }
+
+   public string GetTitleText()
+   {
+       return ToolTipTitle;
+   }
+
+   /// <summary>
+   /// Only an owner-drawn tip is sized here; otherwise the standard tooltip sizes itself.
+   /// </summary>
+   private bool UseCustomSize()
+   {
+       return OwnerDraw;
+   }
+
+   /// <summary>
+   /// False lays out title, image and text in the Popup handler; true keeps the standard size.
+   /// </summary>
+   public void SetUseStandardSize(bool value)
+   {
+       useStandardSize = value;
+   }
+
+   /// <summary>
+   /// Adds a handler that runs before the Popup handler sizes the tip and may cancel it. Lock-free,
+   /// in the same retry loop as PanelBase.AddShown.
+   /// </summary>
+   public void AddPopup(PopupEventHandler handler)
+   {
+       PopupEventHandler current = BeforePopup;
+       while (true)
+       {
+           PopupEventHandler previous = current;
+           PopupEventHandler combined = (PopupEventHandler)Delegate.Combine(previous, handler);
+           current = System.Threading.Interlocked.CompareExchange(ref BeforePopup, combined, previous);
+           if (ReferenceEquals(current, previous))
+           {
+               break;
+           }
+       }
+   }
+
+   public void RemovePopup(PopupEventHandler handler)
+   {
+       PopupEventHandler current = BeforePopup;
+       while (true)
+       {
+           PopupEventHandler previous = current;
+           PopupEventHandler remaining = (PopupEventHandler)Delegate.Remove(previous, handler);
+           current = System.Threading.Interlocked.CompareExchange(ref BeforePopup, remaining, previous);
+           if (ReferenceEquals(current, previous))
+           {
+               break;
+           }
        }
    }
 }

@@ -125,32 +125,32 @@ internal sealed class ColorSwatch : BindableComponent
         }
     }
 
-    public override void PaintSwatch(object source, ItemPaintArgs g)
+    public override void DrawTip(object source, ItemPaintArgs g)
     {
-        base.PaintSwatch(source, g);
+        base.DrawTip(source, g);
         // Strip height depends on the item mode, e.g. 8 pixels in large mode and 4 in small mode
         // with the defaults, measured up from the bottom edge.
-        int num = (g.efx() == ItemMode.Large) ? LargeHeight : SmallHeight;
+        int num = (g.GetMode() == ItemMode.Large) ? LargeHeight : SmallHeight;
         Rectangle dpz = base.dpz;
         var rect = Rectangle.FromLTRB(dpz.Left, dpz.Bottom - num, base.dpz.Right, base.dpz.Bottom);
-        var smoothingMode = g.efw().SmoothingMode;
+        var smoothingMode = g.GetGraphics().SmoothingMode;
         // Smoothing is switched off so the strip edges stay pixel-aligned; the previous mode is
         // restored at the end.
-        g.efw().SmoothingMode = SmoothingMode.None;
+        g.GetGraphics().SmoothingMode = SmoothingMode.None;
         Color color = GetColor();
         // Transparent is painted as white with a gray outline so an unset color still shows a
         // visible swatch.
         Color color2 = color.Equals(Color.Transparent) ? Color.White : GetColor();
         using (SolidBrush solidBrush = new SolidBrush(color2))
         {
-            g.efw().FillRectangle(solidBrush, rect);
+            g.GetGraphics().FillRectangle(solidBrush, rect);
         }
         color = GetColor();
         if (color.Equals(Color.Transparent))
         {
-            g.efw().DrawRectangle(Pens.DimGray, rect);
+            g.GetGraphics().DrawRectangle(Pens.DimGray, rect);
         }
-        g.efw().SmoothingMode = smoothingMode;
+        g.GetGraphics().SmoothingMode = smoothingMode;
     }
 
     private Color swatchColor;

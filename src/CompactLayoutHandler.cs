@@ -5,16 +5,17 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class CompactLayoutHandler : DataSource
 {
-    readonly DropDownHostItem context;
+    readonly HoverTip context;
     /// <summary>
     /// manager must be non-null, because its Panel is handed to the base list at construction.
     /// </summary>
-    internal CompactLayoutHandler(DropDownHostItem manager)
+    internal CompactLayoutHandler(HoverTip manager)
     {
         context = manager;
         SetPanel(manager.Panel);
+        SetRenderer(manager.Owner);
     }
-    public DropDownHostItem Context()
+    public HoverTip Context()
     {
         CompactLayoutHandler obj = this;
 
@@ -26,18 +27,18 @@ internal sealed class CompactLayoutHandler : DataSource
     /// </summary>
     public override void AddItem(HoverTip control)
     {
-        control.Mode = ItemMode.Compact;
+        control.SetMode(ItemMode.Compact);
         base.AddItem(control);
     }
     public override void AddItem(IEnumerable<HoverTip> controls)
     {
         foreach (HoverTip control in controls)
-            control.Mode = ItemMode.Compact;
+            control.SetMode(ItemMode.Compact);
         base.AddItem(controls);
     }
     public override void AddItem(int index, HoverTip control)
     {
-        control.Mode = ItemMode.Compact;
+        control.SetMode(ItemMode.Compact);
         base.AddItem(index, control);
     }
 }

@@ -1,7 +1,7 @@
 /// <summary>
 ///     Wrapper object.
 /// </summary>
-[System.ComponentModel.TypeConverterAttribute(typeof(SpecConverter))]
+[System.ComponentModel.TypeConverterAttribute(typeof(ExpandableValueConverter))]
 internal sealed class ControlOptions
 {
     /// <summary>

@@ -140,7 +140,7 @@ class PanelBase : System.Windows.Forms.Control {
         if (GetDropDown() == null) {
             ToolStripControlHost host = new ToolStripControlHost(this);
             SetDropDown(new FlatDropDown());
-            GetDropDown().AutoClose = DesignContext.Instance != null;
+            GetDropDown().AutoClose = DesignContext.Current != null;
             GetDropDown().Items.Add(host);
             // Padding and margin are zeroed on both drop-down and host, so the hosted control
             // fills the drop-down exactly.
@@ -219,11 +219,14 @@ class PanelBase : System.Windows.Forms.Control {
         Region region;
         using (GraphicsPath path = LayoutMetrics.cxa(new Rectangle(Point.Empty, Size), CornerRadius())) {
             Region pathRegion = new Region(path);
-            region = pathRegion;
+            region = GetDropDown().Region;
             try {
-                GetDropDown().Region = region;
+                GetDropDown().Region = pathRegion;
             } finally {
-                ((System.IDisposable)region).Dispose();
+                // The replaced region is released; the new one stays in use by the drop-down.
+                if (region != null) {
+                    ((System.IDisposable)region).Dispose();
+                }
             }
         }
     }
@@ -296,10 +299,10 @@ sealed class BorderlessForm : System.Windows.Forms.Form, IBorderlessHost {
 
 [Designer(typeof(StyleBinder))]
 sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
-    private LayoutScheme children;
+    private CompactLayoutHandler children;
     private bool avoidBackgroundDrawing;
     public StyledComponent() {
-        children = new LayoutScheme((HoverTip)this);
+        children = new CompactLayoutHandler((HoverTip)this);
         avoidBackgroundDrawing = true;
     }
     /// <summary>
@@ -307,8 +310,8 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
     /// they are left alone.
     /// </summary>
     protected override void Dispose(bool disposing) {
-        if (disposing && DesignContext.Instance == null) {
-            LayoutScheme items = children;
+        if (disposing && DesignContext.Current == null) {
+            CompactLayoutHandler items = children;
             foreach (HoverTip item in items) {
                 item.Dispose();
             }
@@ -341,7 +344,7 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
         get {
             // Returns null when the group is empty.
             if (Children.Count > 0) {
-                LayoutScheme items = Children;
+                CompactLayoutHandler items = Children;
                 HoverTip first = items[0];
                 return first;
             } else {
@@ -354,7 +357,7 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
     public HoverTip LastChild {
         get {
             if (Children.Count > 0) {
-                LayoutScheme items = Children;
+                CompactLayoutHandler items = Children;
                 HoverTip last = items[Children.Count - 1];
                 return last;
             } else {
@@ -363,7 +366,7 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
         }
     }
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-    public LayoutScheme Children {
+    public CompactLayoutHandler Children {
         get {
             return children;
         }
@@ -375,50 +378,50 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
         return false;
     }
     /// <summary>
-    /// Children are placed left to right at their measured size, one pixel apart. If a child's dlp
+    /// Children are placed left to right at their measured size, one pixel apart. If a child's Bounds
     /// ends at Right 30, the next starts at 31.
     /// </summary>
-    public override void Arrange(System.Drawing.Rectangle bounds) {
-        base.Arrange(bounds);
+    public override void SetBounds(System.Drawing.Rectangle bounds) {
+        base.SetBounds(bounds);
         int left = bounds.Left;
-        LayoutScheme items = Children;
+        CompactLayoutHandler items = Children;
         foreach (HoverTip child in items) {
-            child.Arrange(new Rectangle(new Point(left, bounds.Top), child.dma));
-            left = child.dlp.Right + 1;
+            child.SetBounds(new Rectangle(new Point(left, bounds.Top), child.MeasuredSize));
+            left = child.Bounds.Right + 1;
         }
     }
     /// <summary>
     /// Visit runs before the children and Enter after them, both only when AvoidBackgroundDrawing
-    /// is true. Each child draws compact within its own dlp.
+    /// is true. Each child draws compact within its own Bounds.
     /// </summary>
     public override void DrawTip(object sender, ItemPaintArgs args) {
         if (AvoidBackgroundDrawing) {
-            dlo.dnj.Visit(new GridElement(dlo, args.efw(), args.ayh(), this));
+            Owner.Renderer.Visit(new GridElement(Owner, args.GetGraphics(), args.GetClipRectangle(), this));
         }
-        LayoutScheme items = Children;
+        CompactLayoutHandler items = Children;
         foreach (HoverTip child in items) {
-            child.DrawTip(this, new ItemPaintArgs(child.dlp, args.efw(), ItemMode.Compact));
+            child.DrawTip(this, new ItemPaintArgs(child.Bounds, args.GetGraphics(), ItemMode.Compact));
         }
         if (AvoidBackgroundDrawing) {
-            dlo.dnj.Enter(new GridElement(dlo, args.efw(), args.ayh(), this));
+            Owner.Renderer.Enter(new GridElement(Owner, args.GetGraphics(), args.GetClipRectangle(), this));
         }
     }
     /// <summary>
-    /// When dli and dlo.dzd() are both false, the stored size becomes 0x0 and that is returned
+    /// When Visible and Owner.dzd() are both false, the stored size becomes 0x0 and that is returned
     /// without measuring children.
     /// </summary>
     public override Size MeasureTip(object sender, LayoutContext context) {
-        if (!dli && !dlo.dzd()) {
-            pv(new Size(0, 0));
-            return dma;
+        if (!Visible && !Owner.dzd()) {
+            SetMeasuredSize(new Size(0, 0));
+            return MeasuredSize;
         }
         int totalWidth = 0;
         int maxHeight = 16;
         int minWidth = 16;
-        LayoutScheme items = Children;
+        CompactLayoutHandler items = Children;
         foreach (HoverTip child in items) {
             Size childSize = child.MeasureTip(this, new LayoutContext(context.Graphics(), ItemMode.Compact));
-            // Each child adds one pixel for the gap that Arrange leaves. The decrement below drops
+            // Each child adds one pixel for the gap that SetBounds leaves. The decrement below drops
             // the gap after the last child. Widths 20 and 30 give 21 + 31 - 1 = 51.
             totalWidth += childSize.Width + 1;
             maxHeight = System.Math.Max(maxHeight, childSize.Height);
@@ -433,37 +436,37 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
             totalWidth += 10;
         }
         Size result = new Size(totalWidth, maxHeight);
-        pv(result);
+        SetMeasuredSize(result);
         return result;
     }
-    internal override void PropagateRenderer(Alignment value) {
-        base.PropagateRenderer(value);
-        Children.bix(value);
+    internal override void SetGroup(Alignment value) {
+        base.SetGroup(value);
+        Children.SetGroup(value);
     }
-    internal override void PropagateContext(Anchor value) {
-        base.PropagateContext(value);
-        Children.bix(value);
+    internal override void SetRenderer(Anchor value) {
+        base.SetRenderer(value);
+        Children.SetRenderer(value);
     }
-    internal override void PropagateDisplay(HostComponent value) {
-        base.PropagateDisplay(value);
-        Children.bix(value);
+    internal override void SetPanel(HostComponent value) {
+        base.SetPanel(value);
+        Children.SetPanel(value);
     }
     /// <summary>
     /// Children are always set to Compact, whatever value this group receives.
     /// </summary>
-    internal override void PropagateAlignment(ItemMode value) {
-        base.PropagateAlignment(value);
-        LayoutScheme items = Children;
+    internal override void SetMode(ItemMode value) {
+        base.SetMode(value);
+        CompactLayoutHandler items = Children;
         foreach (HoverTip child in items) {
-            child.PropagateAlignment(ItemMode.Compact);
+            child.SetMode(ItemMode.Compact);
         }
     }
     public override string ToString() {
         int count = Children.Count;
         return Resources2.GetString(-855412630) + count.ToString() + Resources2.GetString(-855412636);
     }
-    public System.Collections.Generic.IEnumerable<HoverTip> EnumerateChildren() {
-        LayoutScheme items = Children;
+    public System.Collections.Generic.IEnumerable<HoverTip> GetItems() {
+        CompactLayoutHandler items = Children;
         IEnumerable<HoverTip> result = items;
         return result;
     }
@@ -472,12 +475,12 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
     /// becomes (1,1,99,20).
     /// </summary>
     public Rectangle GetInnerBounds() {
-        Rectangle bounds = dlp;
+        Rectangle bounds = Bounds;
         Rectangle inner = Rectangle.FromLTRB(bounds.Left + 1, bounds.Top + 1, bounds.Right - 1, bounds.Bottom);
         return inner;
     }
     public IEnumerable<Component> GetComponents() {
-        LayoutScheme items = Children;
+        CompactLayoutHandler items = Children;
         HoverTip[] array = items.ToArray();
         return array;
     }

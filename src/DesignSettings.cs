@@ -2,9 +2,9 @@ using System.ComponentModel;
 using System.Drawing;
 
 /// <summary>
-/// Shown through SettingsConverter in property grids.
+/// Shown through ExpandableValueConverter in property grids.
 /// </summary>
-[TypeConverter(typeof(SettingsConverter))]
+[TypeConverter(typeof(ExpandableValueConverter))]
 internal sealed class DesignSettings
 {
     private PanelSettings panelSettings = new PanelSettings();

@@ -81,6 +81,26 @@ internal partial class ImageEffects2
     }
 
     /// <summary>
+    /// The grey-scale matrix that ApplyColorMatrix uses, made on first use: each colour channel
+    /// becomes the pixel's luminance, alpha is kept.
+    /// </summary>
+    internal static ColorMatrix GetColorMatrix()
+    {
+        if (colorMatrix == null)
+        {
+            colorMatrix = new ColorMatrix(new float[][]
+            {
+                new float[] { 0.299f, 0.299f, 0.299f, 0, 0 },
+                new float[] { 0.587f, 0.587f, 0.587f, 0, 0 },
+                new float[] { 0.114f, 0.114f, 0.114f, 0, 0 },
+                new float[] { 0, 0, 0, 1, 0 },
+                new float[] { 0, 0, 0, 0, 1 }
+            });
+        }
+        return colorMatrix;
+    }
+
+    /// <summary>
     /// Empty virtual hooks; a subclass overrides only the element kinds it handles.
     /// </summary>
     public virtual void Visit(SwitchElement element)

@@ -17,7 +17,7 @@ internal sealed class ItemData
     /// <summary>
     ///     The source object of this value object.
     /// </summary>
-    public readonly DataSource2 Source;
+    public readonly Anchor Source;
 
     /// <summary>
     ///     The value carried by this object.
@@ -32,7 +32,7 @@ internal sealed class ItemData
 
     #region Constructors (2) 
 
-    public ItemData(DataSource2 dial, object value)
+    public ItemData(Anchor dial, object value)
     {
         // Interlocked.Increment keeps ids unique across threads. The first id is 1, and after
         // int.MaxValue the counter wraps to int.MinValue.

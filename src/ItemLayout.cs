@@ -94,10 +94,10 @@ internal sealed class ItemLayout : IDisposable
         // The group must not be null. Its cells and their items are copied into the lists once, so
         // cells or items added to the group later are not picked up.
         GetGroups().Add(group);
-        GetCells().AddRange(group.drr);
-        foreach (Alignment ring in group.drr)
+        GetCells().AddRange(group.Items);
+        foreach (Alignment ring in group.Items)
         {
-            GetItems().AddRange(ring.duz);
+            GetItems().AddRange(ring.Items);
         }
     }
 
@@ -362,7 +362,7 @@ internal sealed class ItemLayout : IDisposable
         {
             if (owner.zp != null)
             {
-                (owner.zp as HeaderItem).btk();
+                (owner.zp as BindableComponent).btk();
             }
 
             GetActiveItem().__n1765cfabb2a9cd56813605b0(mouseEventArgs_0);
@@ -402,14 +402,14 @@ internal sealed class ItemLayout : IDisposable
         {
             GetActiveCell().cwj(false);
             GetActiveCell().__n08f9e900157a088e059ab1c5(mouseEventArgs_0);
-            GetControl().Invalidate(GetActiveCell().dvd);
+            GetControl().Invalidate(GetActiveCell().Bounds);
         }
 
         if (GetActiveItem() != null)
         {
             GetActiveItem().__nd9f9ca8b9a13bf8d10bcf22b(false);
             GetActiveItem().__nea5453507bd0a31362587533(mouseEventArgs_0);
-            GetControl().Invalidate(GetActiveItem().dlp);
+            GetControl().Invalidate(GetActiveItem().Bounds);
         }
 
         if (GetSecondaryItem() != null)
@@ -419,7 +419,7 @@ internal sealed class ItemLayout : IDisposable
             // A secondary item is only set together with an active item, so GetActiveItem is not
             // null here. The intersection limits the repaint to the part of the handle inside the
             // active item; an empty intersection repaints nothing.
-            GetControl().Invalidate(Rectangle.Intersect(GetActiveItem().dlp, GetSecondaryItem().dlp));
+            GetControl().Invalidate(Rectangle.Intersect(GetActiveItem().Bounds, GetSecondaryItem().Bounds));
         }
     }
 
@@ -456,21 +456,21 @@ internal sealed class ItemLayout : IDisposable
         {
             GetActiveCell().cwj(true);
             GetActiveCell().__n1bd50cf3887bb2dc3fe19e52(mouseEventArgs_0);
-            GetControl().Invalidate(GetActiveCell().dvd);
+            GetControl().Invalidate(GetActiveCell().Bounds);
         }
 
         if (GetActiveItem() != null)
         {
             GetActiveItem().__nd9f9ca8b9a13bf8d10bcf22b(true);
             GetActiveItem().__nfde3b7db8005152be59a699a(mouseEventArgs_0);
-            GetControl().Invalidate(GetActiveItem().dlp);
+            GetControl().Invalidate(GetActiveItem().Bounds);
         }
 
         if (GetSecondaryItem() != null)
         {
             GetSecondaryItem().__nd9f9ca8b9a13bf8d10bcf22b(true);
             GetSecondaryItem().__nfde3b7db8005152be59a699a(mouseEventArgs_0);
-            GetControl().Invalidate(Rectangle.Intersect(GetActiveItem().dlp, GetSecondaryItem().dlp));
+            GetControl().Invalidate(Rectangle.Intersect(GetActiveItem().Bounds, GetSecondaryItem().Bounds));
         }
     }
 
@@ -499,24 +499,24 @@ internal sealed class ItemLayout : IDisposable
             {
                 GetLastCell().cwg(false);
                 GetLastCell().__n391c9c6b026ef09407d00903(mouseEventArgs_0);
-                GetControl().Invalidate(GetLastCell().dvd);
+                GetControl().Invalidate(GetLastCell().Bounds);
             }
         }
 
         if (GetLastItem() != null && GetLastItem() != GetActiveItem())
         {
-            GetLastItem().__n826e3d35570faf67b78917ea(false);
+            GetLastItem().SetHovered(false);
             GetLastItem().__ne36cf0b60aeb08a98f24511f(mouseEventArgs_0);
-            GetControl().Invalidate(GetLastItem().dlp);
+            GetControl().Invalidate(GetLastItem().Bounds);
         }
 
         if (GetLastItemAlt() != null && GetLastItemAlt() != GetSecondaryItem())
         {
-            GetLastItemAlt().__n826e3d35570faf67b78917ea(false);
+            GetLastItemAlt().SetHovered(false);
             GetLastItemAlt().__ne36cf0b60aeb08a98f24511f(mouseEventArgs_0);
             // A last secondary item implies a last active item, because HitTest sets them
             // together, so GetLastItem is not null here.
-            GetControl().Invalidate(Rectangle.Intersect(GetLastItem().dlp, GetLastItemAlt().dlp));
+            GetControl().Invalidate(Rectangle.Intersect(GetLastItem().Bounds, GetLastItemAlt().Bounds));
         }
 
         if (GetActiveGroup() != null)
@@ -546,7 +546,7 @@ internal sealed class ItemLayout : IDisposable
             {
                 GetActiveCell().cwg(true);
                 GetActiveCell().__neceae428c1fa30735bc1b807(mouseEventArgs_0);
-                GetControl().Invalidate(GetActiveCell().dvd);
+                GetControl().Invalidate(GetActiveCell().Bounds);
             }
         }
 
@@ -558,9 +558,9 @@ internal sealed class ItemLayout : IDisposable
             }
             else
             {
-                GetActiveItem().__n826e3d35570faf67b78917ea(true);
+                GetActiveItem().SetHovered(true);
                 GetActiveItem().__n4d1dcc10a94c86f1e8176dcd(mouseEventArgs_0);
-                GetControl().Invalidate(GetActiveItem().dlp);
+                GetControl().Invalidate(GetActiveItem().Bounds);
             }
         }
 
@@ -572,9 +572,9 @@ internal sealed class ItemLayout : IDisposable
                 return;
             }
 
-            GetSecondaryItem().__n826e3d35570faf67b78917ea(true);
+            GetSecondaryItem().SetHovered(true);
             GetSecondaryItem().__n4d1dcc10a94c86f1e8176dcd(mouseEventArgs_0);
-            GetControl().Invalidate(Rectangle.Intersect(GetActiveItem().dlp, GetSecondaryItem().dlp));
+            GetControl().Invalidate(Rectangle.Intersect(GetActiveItem().Bounds, GetSecondaryItem().Bounds));
         }
     }
 
@@ -602,7 +602,7 @@ internal sealed class ItemLayout : IDisposable
         {
             // A primary group, when set, is the only group tested. If the point lies outside it,
             // no group is active even when another group contains the point.
-            if (GetPrimaryGroup().drt.Contains(pointF_0))
+            if (GetPrimaryGroup().Bounds.Contains(pointF_0))
             {
                 SetActiveGroup(GetPrimaryGroup());
             }
@@ -612,7 +612,7 @@ internal sealed class ItemLayout : IDisposable
             // Otherwise the first group in list order that contains the point wins.
             foreach (HostComponent group in GetGroups())
             {
-                if (group.drt.Contains(pointF_0))
+                if (group.Bounds.Contains(pointF_0))
                 {
                     SetActiveGroup(group);
                     break;
@@ -634,7 +634,7 @@ internal sealed class ItemLayout : IDisposable
             // group above.
             if (GetHoverCell() != null)
             {
-                if (GetHoverCell().dvd.Contains(pointF_0))
+                if (GetHoverCell().Bounds.Contains(pointF_0))
                 {
                     SetActiveCell(GetHoverCell());
                 }
@@ -643,7 +643,7 @@ internal sealed class ItemLayout : IDisposable
             {
                 foreach (Alignment ring in GetCells())
                 {
-                    if (ring.dvd.Contains(pointF_0))
+                    if (ring.Bounds.Contains(pointF_0))
                     {
                         SetActiveCell(ring);
                         break;
@@ -661,9 +661,9 @@ internal sealed class ItemLayout : IDisposable
             // wins.
             foreach (HoverTip feature in featureCollection)
             {
-                if (feature.dlx == null || !feature.dlx.dvb || GetControl() is ExpandContainer)
+                if (feature.Group == null || !feature.Group.dvb || GetControl() is ItemPanel)
                 {
-                    if (feature.dlp.Contains(pointF_0))
+                    if (feature.Bounds.Contains(pointF_0))
                     {
                         SetActiveItem(feature);
                         break;
@@ -681,13 +681,13 @@ internal sealed class ItemLayout : IDisposable
             {
                 Rectangle bounds =
                     sizableFeature != null
-                        ? sizableFeature.__n0ea1c78d9580b7e52dfa21d1()
-                        : GetActiveItem().dlp;
+                        ? sizableFeature.TrackBounds
+                        : GetActiveItem().Bounds;
                 // There is no break here. Unlike groups, cells and items, the last handle that
                 // contains the point wins.
-                foreach (HoverTip handle in iFeatureHasHandles.__nd563860b3882b18b6f0b7174())
+                foreach (HoverTip handle in iFeatureHasHandles.GetItems())
                 {
-                    Rectangle handleBounds = handle.dlp;
+                    Rectangle handleBounds = handle.Bounds;
                     handleBounds.Intersect(bounds);
                     if (handleBounds.Contains(pointF_0))
                     {

@@ -394,17 +394,17 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 		int bottom = top;
 		// All bounds are cleared first so no item keeps a stale rectangle from an earlier layout.
 		foreach (HoverTip item in GetItems()) {
-			item.SetItemBounds(Rectangle.Empty);
+			item.SetBounds(Rectangle.Empty);
 		}
 		foreach (HoverTip item in GetItems()) {
 			// Items are stacked with a 1 px gap. UpdateSize counts the same gap as +1 per item.
 			top = bottom + 1;
-			item.SetItemBounds(new Rectangle(left, top, itemWidth, item.ItemSize.Height));
-			bottom = top + item.ItemSize.Height;
+			item.SetBounds(new Rectangle(left, top, itemWidth, item.MeasuredSize.Height));
+			bottom = top + item.MeasuredSize.Height;
 			// The scroll step ends up as the height of the last item, so one step moves by one row
 			// when rows have equal heights.
-			scrollUpStepSize = item.ItemBounds.Height;
-			scrollDownStepSize = item.ItemBounds.Height;
+			scrollUpStepSize = item.Bounds.Height;
+			scrollDownStepSize = item.Bounds.Height;
 		}
 		contentBounds = Rectangle.FromLTRB(TrackBounds.Left, contentTop, TrackBounds.Right, bottom);
 		if (TrackBounds.Height < contentBounds.Height) {
@@ -522,15 +522,15 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 			Size = new Size(width + GetStyle().ContentPadding.Horizontal, height + (GetShowHeader() ? HeaderHeight + 2 : 0) + 1);
 		}
 		// The host window is kept the same size as the panel so the popup is not clipped.
-		if (GetPopupHost() != null) {
-			GetPopupHost().Size = Size;
+		if (GetDropDown() != null) {
+			GetDropDown().Size = Size;
 		}
 		UpdateLayout();
 	}
 
 	private void SuppressParentRelease() {
-		if (ParentControl is ExpandContainer) {
-			((ParentControl as ExpandContainer)).SuppressNextRelease();
+		if (ParentControl is ItemPanel) {
+			((ParentControl as ItemPanel)).SuppressNextRelease();
 		}
 		if (ParentControl is ItemPanel) {
 			((ParentControl as ItemPanel)).SuppressNextRelease();
@@ -616,8 +616,8 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 			int newHeight = resizeStartSize.Height + deltaY;
 			if (newWidth != Width || newHeight != Height) {
 				Size = new Size(newWidth, newHeight);
-				if (GetPopupHost() != null) {
-					GetPopupHost().Size = Size;
+				if (GetDropDown() != null) {
+					GetDropDown().Size = Size;
 				}
 				// This is the room left for items after the padding and the grip.
 				int availableHeight = Bounds.Height - GetStyle().ContentPadding.Vertical - gripBounds.Height;
@@ -684,7 +684,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 			}
 			else {
 				if (DesignContext.Current != null) {
-					ClosePopup();
+					CloseDropDown();
 				}
 			}
 		}
@@ -692,7 +692,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 
 	protected override void OnPaint(PaintEventArgs e) {
 		base.OnPaint(e);
-		GetStyle().Renderer.Draw(new PaintContext(GetStyle(), e.Graphics, new Rectangle(Point.Empty, ClientSize), this, GetSelectedItem()));
+		GetStyle().Renderer.Visit(new PaintContext(GetStyle(), e.Graphics, new Rectangle(Point.Empty, ClientSize), this, GetSelectedItem()));
 		// Items are clipped to the area between the top padding and the grip, so partly scrolled
 		// rows do not draw over the frame or the grip.
 		RectangleF previousClip = e.Graphics.ClipBounds;
@@ -702,12 +702,12 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 		e.Graphics.SetClip(itemClip);
 		foreach (HoverTip item in GetItems()) {
 			// Only items overlapping the visible track are drawn.
-			if (item.ItemBounds.IntersectsWith(trackBounds)) {
-				item.DrawTip(this, new ItemPaintArgs(item.ItemBounds, e.Graphics, ItemMode.DropDown));
+			if (item.Bounds.IntersectsWith(trackBounds)) {
+				item.DrawTip(this, new ItemPaintArgs(item.Bounds, e.Graphics, ItemMode.DropDown));
 			}
 		}
 		if (NeedsScrollbar) {
-			GetStyle().Renderer.Draw(e.Graphics, this, GetStyle());
+			GetStyle().Renderer.Visit(e.Graphics, this, GetStyle());
 		}
 		// The previous clip is restored so later painting is not limited to the item area.
 		e.Graphics.SetClip(previousClip);

@@ -36,12 +36,12 @@ internal sealed class DropDownHostItem                                          
             {
                 throw                                          new        ArgumentNullException(Resources2.GetString(-855416075));
             }
-            // Attach must run before CreateArrowImage, which reads Owner.Renderer to pick the
+            // SetRenderer must run before CreateArrowImage, which reads Owner.Renderer to pick the
             // arrow colours.
-            Attach(owner);
+            SetRenderer(owner);
 
             dropDownButton          =                        new BindableComponent();
-            dropDownButton.Attach(owner);
+            dropDownButton.SetRenderer(owner);
             dropDownButton.Image                     = CreateArrowImage();
             dropDownButton.Style                      = ButtonStyle.DropDown;
 
@@ -60,7 +60,7 @@ internal sealed class DropDownHostItem                                          
         {
             // Children, the button and the layout are disposed only when no DesignContext instance
             // exists.
-            if (disposing && DesignContext.Instance == null)
+            if (disposing && DesignContext.Current == null)
             {
                 foreach (HoverTip child in overflowItems)
                 {
@@ -246,7 +246,7 @@ internal sealed class DropDownHostItem                                          
 
         public override void DrawTip(object sender, ItemPaintArgs e)
         {
-            if (IsVisible && Owner.ItemsVisible)
+            if (Visible && Owner.ItemsVisible)
             {
                 // The background is painted only for the default style; items are then drawn in
                 // compact mode at their own bounds.
@@ -263,7 +263,7 @@ internal sealed class DropDownHostItem                                          
 
         public override Size MeasureTip(object sender, LayoutContext e)
         {
-            if (!IsVisible || !Owner.ItemsVisible)
+            if (!Visible || !Owner.ItemsVisible)
             {
                 SetMeasuredSize(new Size(0, 0));
                 return              MeasuredSize;
@@ -572,7 +572,7 @@ internal sealed class FlatDropDown : ToolStripDropDown                       {
         AutoSize =   false;
     }
 }
-[TypeConverter(typeof(ColorOptionConverter))]
+[TypeConverter(typeof(ExpandableValueConverter))]
 internal sealed class         LayoutSettings : PanelSettings
 {
 

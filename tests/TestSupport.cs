@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -36,5 +38,75 @@ internal static class Screens
             g.CopyFromScreen(r.Location, Point.Empty, r.Size);
         }
         return bitmap;
+    }
+}
+
+/// <summary>
+/// Raises a control's own mouse handlers, as the window system would.
+/// </summary>
+internal static class Mouse
+{
+    private static void Raise(Control control, string handler, EventArgs e)
+    {
+        typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+    }
+
+    private static MouseEventArgs At(Point point, int clicks = 1)
+    {
+        return new MouseEventArgs(MouseButtons.Left, clicks, point.X, point.Y, 0);
+    }
+
+    public static void Move(Control control, Point point)
+    {
+        Raise(control, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, point.X, point.Y, 0));
+    }
+
+    public static void Down(Control control, Point point)
+    {
+        Raise(control, "OnMouseDown", At(point));
+    }
+
+    public static void Up(Control control, Point point)
+    {
+        Raise(control, "OnMouseUp", At(point));
+    }
+
+    /// <summary>
+    /// Press and release at one point, then the click the window system sends for them.
+    /// </summary>
+    public static void Click(Control control, Point point)
+    {
+        Move(control, point);
+        Down(control, point);
+        Up(control, point);
+        Raise(control, "OnMouseClick", At(point));
+    }
+
+    public static void DoubleClick(Control control, Point point)
+    {
+        Raise(control, "OnMouseDoubleClick", At(point, 2));
+    }
+
+    public static Point Center(Rectangle bounds)
+    {
+        return new Point(bounds.Left + bounds.Width / 2, bounds.Top + bounds.Height / 2);
+    }
+}
+
+/// <summary>
+/// Reads private state that only a renderer would read.
+/// </summary>
+internal static class State
+{
+    public static T Get<T>(object target, string field)
+    {
+        for (Type type = target.GetType(); ; type = type.BaseType)
+        {
+            FieldInfo info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
+            if (info != null)
+            {
+                return (T)info.GetValue(target);
+            }
+        }
     }
 }

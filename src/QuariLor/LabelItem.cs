@@ -23,50 +23,50 @@ namespace QuariLor
 		}
 
 		/// <summary>
-		/// Example: a vertical padding of 4 gives 20, the same as the default with no dlo.
+		/// Example: a vertical padding of 4 gives 20, the same as the default with no Owner.
 		/// </summary>
 		protected int GetPaddingHeight()
 		{
-			if (dlo != null)
+			if (Owner != null)
 			{
-				return 16 + dlo.dnb.Vertical;
+				return 16 + Owner.ContentPadding.Vertical;
 			}
 			return 20;
 		}
 
 		public override Size MeasureTip(object sender, LayoutContext context)
 		{
-			// Takes no space unless dli is set or the item is on a design surface.
-			if (!dli && (Site == null || !Site.DesignMode))
+			// Takes no space unless Visible is set or the item is on a design surface.
+			if (!Visible && (Site == null || !Site.DesignMode))
 			{
 				return new Size(0, 0);
 			}
 			Font font = new Font(Resources2.GetString(-855418839), 8f);
-			if (dlo != null)
+			if (Owner != null)
 			{
-				font = dlo.Font;
+				font = Owner.Font;
 			}
 			// LabelWidth above 0 fixes the width; otherwise the width is the measured text plus 6.
 			// Empty text gives 0.
 			int num = ((!string.IsNullOrEmpty(Text)) ? ((LabelWidth <= 0) ? (context.Graphics().MeasureString(Text, font).ToSize().Width + 6) : LabelWidth) : 0);
-			pv(new Size(num, GetPaddingHeight()));
-			return dma;
+			SetMeasuredSize(new Size(num, GetPaddingHeight()));
+			return MeasuredSize;
 		}
 
 		public override void DrawTip(object sender, ItemPaintArgs args)
 		{
-			if (dlo != null)
+			if (Owner != null)
 			{
-				dlo.dnj.__ne4b537d1ec97de775e8e7797(new GridElement(dlo, args.efw(), dlp, this));
+				Owner.Renderer.Visit(new GridElement(Owner, args.GetGraphics(), Bounds, this));
 				StringFormat stringFormat = new StringFormat();
 				stringFormat.Alignment = (StringAlignment)dmb;
 				stringFormat.LineAlignment = StringAlignment.Center;
 				stringFormat.Trimming = StringTrimming.None;
 				stringFormat.FormatFlags |= StringFormatFlags.NoWrap;
-				// Text area is inset 3 px left and right, and by dlo.dnb top and bottom. Example:
+				// Text area is inset 3 px left and right, and by Owner.ContentPadding top and bottom. Example:
 				// bounds 0..100 across give 3..97.
-				Rectangle clipRectangle = Rectangle.FromLTRB(dlp.Left + 3, dlp.Top + dlo.dnb.Top, dlp.Right - 3, dlp.Bottom - dlo.dnb.Bottom);
-				dlo.dnj.__ne4b537d1ec97de775e8e7797(new ShapeElement(dlo, args.efw(), dlp, this, clipRectangle, Text, stringFormat));
+				Rectangle clipRectangle = Rectangle.FromLTRB(Bounds.Left + 3, Bounds.Top + Owner.ContentPadding.Top, Bounds.Right - 3, Bounds.Bottom - Owner.ContentPadding.Bottom);
+				Owner.Renderer.Visit(new ShapeElement(Owner, args.GetGraphics(), Bounds, this, clipRectangle, Text, stringFormat));
 			}
 		}
 

@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace QuariLor
 {
-	[TypeConverter(typeof(ColorOptionConverter))]
+	[TypeConverter(typeof(ExpandableValueConverter))]
 	internal sealed class ThemeSettings
 	{
 		/// <summary>

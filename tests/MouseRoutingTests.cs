@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+public class MouseRoutingTests
+{
+    private readonly List<string> log = new List<string>();
+
+    private BindableComponent Item(string name)
+    {
+        BindableComponent item = new BindableComponent { Text = name };
+        item.MouseEnter += (s, e) => log.Add(name + " enter");
+        item.MouseLeave += (s, e) => log.Add(name + " leave");
+        item.MouseDown += (s, e) => log.Add(name + " down");
+        item.MouseUp += (s, e) => log.Add(name + " up");
+        item.Click += (s, e) => log.Add(name + " click");
+        item.DoubleClick += (s, e) => log.Add(name + " double");
+        return item;
+    }
+
+    private Alignment Cell(string name, HoverTip item)
+    {
+        Alignment cell = new Alignment();
+        cell.Items.AddItem(item);
+        cell.MouseEnter += (s, e) => log.Add(name + " enter");
+        cell.MouseLeave += (s, e) => log.Add(name + " leave");
+        cell.Click += (s, e) => log.Add(name + " click");
+        cell.DoubleClick += (s, e) => log.Add(name + " double");
+        return cell;
+    }
+
+    [Fact]
+    public void MouseReachesItemAndCellUnderThePointerLeaveBeforeEnter()
+    {
+        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 400, 40) };
+        BindableComponent a = Item("a"), b = Item("b");
+        HostComponent group = new HostComponent();
+        group.Items.Add(Cell("A", a));
+        group.Items.Add(Cell("B", b));
+        using (Form form = Screens.Show(anchor))
+        {
+            anchor.Items.Add2(group);
+            Point onA = Mouse.Center(a.Bounds), onB = Mouse.Center(b.Bounds);
+
+            Mouse.Move(anchor, onA);
+            Assert.Equal(new[] { "A enter", "a enter" }, log);
+            Assert.True(State.Get<bool>(a, "isHovered"));
+            log.Clear();
+            Mouse.Move(anchor, onB);
+            Assert.Equal(new[] { "A leave", "a leave", "B enter", "b enter" }, log);
+            Assert.False(State.Get<bool>(a, "isHovered"));
+
+            log.Clear();
+            Mouse.Click(anchor, onB);
+            Mouse.DoubleClick(anchor, onB);
+            Assert.Equal(new[] { "b down", "b up", "B click", "b click", "B double", "b double" }, log);
+            Assert.False(State.Get<bool>(b, "isPressed"));
+        }
+    }
+
+    [Fact]
+    public void ClickReachesAnItemOnlyWhenReleasedOnTheItemItWasPressedOn()
+    {
+        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 400, 40) };
+        BindableComponent a = Item("a"), b = Item("b");
+        HostComponent group = new HostComponent();
+        group.Items.Add(Cell("A", a));
+        group.Items.Add(Cell("B", b));
+        using (Form form = Screens.Show(anchor))
+        {
+            anchor.Items.Add2(group);
+            Point onA = Mouse.Center(a.Bounds), onB = Mouse.Center(b.Bounds);
+            Mouse.Move(anchor, onA);
+            Mouse.Down(anchor, onA);
+            Assert.True(State.Get<bool>(a, "isPressed"));
+            Mouse.Move(anchor, onB);
+            Mouse.Up(anchor, onB);
+            log.Clear();
+            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(anchor, new object[] { new MouseEventArgs(MouseButtons.Left, 1, onB.X, onB.Y, 0) });
+            Assert.Equal(new[] { "B click" }, log);
+        }
+    }
+
+    [Fact]
+    public void ScrollRegionsShowWhenCellsAreWiderThanTheGroupAndTakeThePress()
+    {
+        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 60, 40) };
+        BindableComponent a = Item("a"), b = Item("b");
+        HostComponent group = new HostComponent();
+        group.Items.Add(Cell("A", a));
+        group.Items.Add(Cell("B", b));
+        using (Form form = Screens.Show(anchor))
+        {
+            anchor.Items.Add2(group);
+            Assert.True(group.drn && group.drj);
+            Assert.True(group.Items[1].dvb);
+            Point left = Mouse.Center(group.dro);
+            Mouse.Move(anchor, left);
+            Assert.True(State.Get<bool>(group, "leftHovered"));
+            Mouse.Down(anchor, left);
+            Assert.True(State.Get<bool>(group, "leftPressed"));
+            Assert.Empty(log);
+            Mouse.Up(anchor, left);
+            Assert.False(State.Get<bool>(group, "leftPressed"));
+
+            anchor.Width = 400;
+            Assert.False(group.drn || group.Items[1].dvb);
+        }
+    }
+}
