@@ -30,14 +30,20 @@ public class MouseRoutingTests
         return cell;
     }
 
-    [Fact]
-    public void MouseReachesItemAndCellUnderThePointerLeaveBeforeEnter()
+    private HostComponent Group(BindableComponent a, BindableComponent b)
     {
-        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 400, 40) };
-        BindableComponent a = Item("a"), b = Item("b");
         HostComponent group = new HostComponent();
         group.Items.Add(Cell("A", a));
         group.Items.Add(Cell("B", b));
+        return group;
+    }
+
+    [Fact]
+    public void MouseReachesItemAndCellUnderThePointerLeaveBeforeEnter()
+    {
+        BindableComponent a = Item("a"), b = Item("b");
+        HostComponent group = Group(a, b);
+        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 400, 40) };
         using (Form form = Screens.Show(anchor))
         {
             anchor.Items.Add2(group);
@@ -62,11 +68,9 @@ public class MouseRoutingTests
     [Fact]
     public void ClickReachesAnItemOnlyWhenReleasedOnTheItemItWasPressedOn()
     {
-        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 400, 40) };
         BindableComponent a = Item("a"), b = Item("b");
-        HostComponent group = new HostComponent();
-        group.Items.Add(Cell("A", a));
-        group.Items.Add(Cell("B", b));
+        HostComponent group = Group(a, b);
+        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 400, 40) };
         using (Form form = Screens.Show(anchor))
         {
             anchor.Items.Add2(group);
@@ -86,11 +90,9 @@ public class MouseRoutingTests
     [Fact]
     public void ScrollRegionsShowWhenCellsAreWiderThanTheGroupAndTakeThePress()
     {
-        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 60, 40) };
         BindableComponent a = Item("a"), b = Item("b");
-        HostComponent group = new HostComponent();
-        group.Items.Add(Cell("A", a));
-        group.Items.Add(Cell("B", b));
+        HostComponent group = Group(a, b);
+        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 60, 40) };
         using (Form form = Screens.Show(anchor))
         {
             anchor.Items.Add2(group);
