@@ -13,7 +13,6 @@ public class DockAreaEditorTests
     private sealed class EditorService : IWindowsFormsEditorService, IServiceProvider
     {
         public string[] Pressed;
-        public string Press;
 
         public object GetService(Type serviceType)
         {
