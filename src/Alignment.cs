@@ -6,7 +6,6 @@ using System.Windows.Forms;
 /// A cell of a group: its items sit left to right inside it. A collapsed cell lies past the edge of
 /// its group, and the mouse reaches its items only on a drop-down panel.
 /// </summary>
-[DesignTimeVisible(false)]
 internal sealed class Alignment : Component
 {
     private readonly DataSource items = new DataSource();

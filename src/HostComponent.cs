@@ -7,7 +7,6 @@ using System.Drawing;
 /// left and at its right edge.
 /// </summary>
 [Designer(typeof(AdornerDesigner))]
-[DesignTimeVisible(false)]
 internal sealed class HostComponent : Component
 {
     private const int ScrollWidth = 12;

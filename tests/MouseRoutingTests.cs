@@ -30,23 +30,34 @@ public class MouseRoutingTests
         return cell;
     }
 
-    private HostComponent Group(BindableComponent a, BindableComponent b)
+    private readonly BindableComponent a, b;
+    private readonly HostComponent group = new HostComponent();
+    private readonly Anchor anchor = new Anchor();
+
+    /// <summary>
+    /// An anchor whose group holds cell A with item a and cell B with item b.
+    /// </summary>
+    public MouseRoutingTests()
     {
-        HostComponent group = new HostComponent();
+        a = Item("a");
+        b = Item("b");
         group.Items.Add(Cell("A", a));
         group.Items.Add(Cell("B", b));
-        return group;
+    }
+
+    private Form Show(int width)
+    {
+        anchor.Bounds = new Rectangle(0, 0, width, 40);
+        Form form = Screens.Show(anchor);
+        anchor.Items.Add2(group);
+        return form;
     }
 
     [Fact]
     public void MouseReachesItemAndCellUnderThePointerLeaveBeforeEnter()
     {
-        BindableComponent a = Item("a"), b = Item("b");
-        HostComponent group = Group(a, b);
-        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 400, 40) };
-        using (Form form = Screens.Show(anchor))
+        using (Form form = Show(400))
         {
-            anchor.Items.Add2(group);
             Point onA = Mouse.Center(a.Bounds), onB = Mouse.Center(b.Bounds);
 
             Mouse.Move(anchor, onA);
@@ -68,12 +79,8 @@ public class MouseRoutingTests
     [Fact]
     public void ClickReachesAnItemOnlyWhenReleasedOnTheItemItWasPressedOn()
     {
-        BindableComponent a = Item("a"), b = Item("b");
-        HostComponent group = Group(a, b);
-        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 400, 40) };
-        using (Form form = Screens.Show(anchor))
+        using (Form form = Show(400))
         {
-            anchor.Items.Add2(group);
             Point onA = Mouse.Center(a.Bounds), onB = Mouse.Center(b.Bounds);
             Mouse.Move(anchor, onA);
             Mouse.Down(anchor, onA);
@@ -90,12 +97,8 @@ public class MouseRoutingTests
     [Fact]
     public void ScrollRegionsShowWhenCellsAreWiderThanTheGroupAndTakeThePress()
     {
-        BindableComponent a = Item("a"), b = Item("b");
-        HostComponent group = Group(a, b);
-        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 60, 40) };
-        using (Form form = Screens.Show(anchor))
+        using (Form form = Show(60))
         {
-            anchor.Items.Add2(group);
             Assert.True(group.drn && group.drj);
             Assert.True(group.Items[1].dvb);
             Point left = Mouse.Center(group.dro);
