@@ -96,13 +96,18 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
     }
 
     /// <summary>
-    /// Draws the button and then its text through the owner's renderer.
+    /// Draws the button through the owner's renderer, its image in the image slot, then its text
+    /// through the renderer.
     /// </summary>
     public override void DrawTip(object sender, ItemPaintArgs e)
     {
         if (Owner != null)
         {
             Owner.Renderer.Visit(new GridElement(Owner, e.GetGraphics(), Bounds, this));
+            if (Image != null)
+            {
+                e.GetGraphics().DrawImage(Image, dpz);
+            }
             if (!string.IsNullOrEmpty(Text))
             {
                 StringFormat format = new StringFormat();

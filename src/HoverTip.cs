@@ -183,8 +183,16 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 		size = value;
 	}
 
+	internal bool GetHovered() {
+		return isHovered;
+	}
+
 	internal void SetHovered(bool value) {
 		isHovered = value;
+	}
+
+	internal bool GetPressed() {
+		return isPressed;
 	}
 
 	/// <summary>

@@ -1,0 +1,83 @@
+using System.Drawing;
+using System.Windows.Forms;
+using QuariLor;
+using Xunit;
+
+/// <summary>
+/// What the default renderer puts on the screen.
+/// </summary>
+public class RendererTests
+{
+    private static int DarkPixels(Bitmap shot, Rectangle bounds)
+    {
+        int dark = 0;
+        for (int x = bounds.Left; x < bounds.Right; x++)
+        {
+            for (int y = bounds.Top; y < bounds.Bottom; y++)
+            {
+                dark += shot.GetPixel(x, y).GetBrightness() < 0.4f ? 1 : 0;
+            }
+        }
+        return dark;
+    }
+
+    private static HostComponent GroupOf(params HoverTip[] items)
+    {
+        Alignment cell = new Alignment();
+        cell.Items.AddItem(items);
+        HostComponent group = new HostComponent();
+        group.Items.Add(cell);
+        return group;
+    }
+
+    [Fact]
+    public void AnchorShowsLabelTextAndButtonImage()
+    {
+        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 300, 40) };
+        LabelItem label = new LabelItem { Text = "Name" };
+        Bitmap red = new Bitmap(16, 16);
+        using (Graphics graphics = Graphics.FromImage(red))
+        {
+            graphics.Clear(Color.Red);
+        }
+        BindableComponent button = new BindableComponent { Image = red };
+        using (Form form = Screens.Show(anchor))
+        {
+            anchor.Items.Add2(GroupOf(label, button));
+            anchor.Refresh();
+            Screens.Pump();
+            using (Bitmap shot = Screens.Capture(anchor))
+            {
+                Assert.True(DarkPixels(shot, label.Bounds) > 10);
+                Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(button.dpz.Left + 8, button.dpz.Top + 8).ToArgb());
+            }
+        }
+    }
+
+    [Fact]
+    public void OpenDropDownPanelIsPaintedWithItsItemsText()
+    {
+        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 300, 40) };
+        BindableComponent menu = new BindableComponent { Text = "Menu", Style = ButtonStyle.DropDown };
+        BindableComponent first = new BindableComponent { Text = "New" }, second = new BindableComponent { Text = "Open" };
+        menu.Items.AddItem(first);
+        menu.Items.AddItem(second);
+        using (Form form = Screens.Show(anchor))
+        {
+            anchor.Items.Add2(GroupOf(menu));
+            Mouse.Click(anchor, Mouse.Center(menu.Bounds));
+            Screens.Pump();
+            ItemPanel panel = State.Get<ItemPanel>(menu, "dropDown");
+            panel.Refresh();
+            Screens.Pump();
+            using (Bitmap shot = Screens.Capture(panel))
+            {
+                Assert.True(shot.GetPixel(panel.Width / 2, second.Bounds.Bottom + 1).GetBrightness() > 0.6f);
+                Assert.True(DarkPixels(shot, first.Bounds) > 10);
+                Assert.True(DarkPixels(shot, second.Bounds) > 10);
+            }
+            menu.btk();
+            menu.Dispose();
+        }
+    }
+}
