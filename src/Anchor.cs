@@ -120,7 +120,7 @@ internal class Anchor : Control
                         item.SetBounds(new Rectangle(new Point(x, top), item.MeasureTip(this, new LayoutContext(graphics, item.Mode))));
                         x = item.Bounds.Right + 1;
                     }
-                    cell.SetBounds(cell.Items.Count > 0 ? cell.Items.GetBounds() : new Rectangle(left, top, 0, 0));
+                    cell.SetBounds(cell.Items.Exists(item => item.Visible) ? cell.Items.GetBounds() : new Rectangle(left, top, 0, 0));
                     cell.SetCollapsed(cell.Bounds.Right > group.Bounds.Right - ContentPadding.Right);
                     left = cell.Bounds.Right + 1;
                 }

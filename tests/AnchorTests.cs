@@ -85,6 +85,12 @@ public class AnchorTests
             cell.Items.AddItem(added);
             anchor.RecalcLayout();
             Assert.Equal(hidden.Bounds.Right + 1, added.Bounds.Left);
+
+            Alignment empty = CellOf(new BindableComponent { Visible = false }), next = CellOf(new BindableComponent());
+            group.Items.AddRange(new[] { empty, next });
+            anchor.RecalcLayout();
+            Assert.Equal(new Rectangle(cell.Bounds.Right + 1, 2, 0, 0), empty.Bounds);
+            Assert.Equal(empty.Bounds.Right + 1, next.Bounds.Left);
         }
     }
 }
