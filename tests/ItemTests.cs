@@ -119,6 +119,7 @@ public class ItemTests
             Assert.Equal(0, label.MeasureTip(anchor, Measure(graphics)).Width);
             label.Visible = false;
             Assert.Equal(Size.Empty, label.MeasureTip(anchor, Measure(graphics)));
+            Assert.Equal(Size.Empty, label.MeasuredSize);
         }
     }
 

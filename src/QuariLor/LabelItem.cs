@@ -39,7 +39,8 @@ namespace QuariLor
 			// Takes no space unless Visible is set or the item is on a design surface.
 			if (!Visible && (Site == null || !Site.DesignMode))
 			{
-				return new Size(0, 0);
+				SetMeasuredSize(new Size(0, 0));
+				return MeasuredSize;
 			}
 			Font font = new Font(Resources2.GetString(-855418839), 8f);
 			if (Owner != null)
