@@ -59,7 +59,7 @@ internal sealed class AdornerDesigner : ComponentDesigner
                 }
 
                 GetHostComponent().Items.Add(comp);
-                GetHostComponent().Owner.RecalcLayout();
+                GetHostComponent().Owner?.RecalcLayout();
             }
             // Changed is raised and the transaction committed even when the component could not be
             // created, so the transaction is always closed.

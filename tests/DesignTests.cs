@@ -35,6 +35,11 @@ public class DesignTests
             Assert.Equal(2, group.Items[2].Index);
             Assert.False(group.Items[2].IsDefault);
             Assert.Contains(group.Items[2], State.Get<ItemLayout>(anchor, "layout").GetCells());
+
+            HostComponent loose = (HostComponent)host.CreateComponent(typeof(HostComponent));
+            ((ComponentDesigner)host.GetDesigner(loose)).Verbs[0].Invoke();
+            Assert.Equal(4, transactions);
+            Assert.Single(loose.Items);
         }
     }
 
