@@ -113,12 +113,12 @@ internal sealed partial class DockAreaEditor : System.Drawing.Design.UITypeEdito
         public DockAreas SelectedAreas()
         {
             selectedAreas = 0;
-            if (ControlTop.Checked) selectedAreas |= DockAreas.DockTop;
+            if (ControlTop.Checked) selectedAreas |= DockAreas.Float;
             if (ControlLeft.Checked) selectedAreas |= DockAreas.DockLeft;
             if (ControlRight.Checked) selectedAreas |= DockAreas.DockRight;
-            if (ControlBottom.Checked) selectedAreas |= DockAreas.DockBottom;
-            if (Document.Checked) selectedAreas |= DockAreas.Document;
-            if (ControlCenter.Checked) selectedAreas |= DockAreas.Float;
+            if (ControlBottom.Checked) selectedAreas |= DockAreas.DockTop;
+            if (Document.Checked) selectedAreas |= DockAreas.DockBottom;
+            if (ControlCenter.Checked) selectedAreas |= DockAreas.Document;
             return selectedAreas;
         }
 
@@ -128,12 +128,12 @@ internal sealed partial class DockAreaEditor : System.Drawing.Design.UITypeEdito
         public void SelectedAreas(DockAreas value)
         {
             selectedAreas = value;
-            ControlTop.Checked = (value & DockAreas.DockTop) != 0;
+            ControlTop.Checked = (value & DockAreas.Float) != 0;
             ControlLeft.Checked = (value & DockAreas.DockLeft) != 0;
             ControlRight.Checked = (value & DockAreas.DockRight) != 0;
-            ControlBottom.Checked = (value & DockAreas.DockBottom) != 0;
-            Document.Checked = (value & DockAreas.Document) != 0;
-            ControlCenter.Checked = (value & DockAreas.Float) != 0;
+            ControlBottom.Checked = (value & DockAreas.DockTop) != 0;
+            Document.Checked = (value & DockAreas.DockBottom) != 0;
+            ControlCenter.Checked = (value & DockAreas.Document) != 0;
         }
     }
 }

@@ -5,6 +5,6 @@ internal static class StringResources
 {
     internal static string TopButtonText()
     {
-        return "Top";
+        return "Float";
     }
 }

@@ -25,6 +25,7 @@ public class DockAreaEditorTests
             Assert.Equal(6, buttons.Length);
             Pressed = buttons.Where(b => b.Checked).Select(b => b.Dock + b.Text).ToArray();
             buttons.Single(b => b.Dock == DockStyle.Bottom).Checked = true;
+            buttons.Single(b => b.Dock == DockStyle.Fill).Checked = true;
         }
 
         public void CloseDropDown()
@@ -43,7 +44,7 @@ public class DockAreaEditorTests
         EditorService service = new EditorService();
         DockAreaEditor editor = new DockAreaEditor();
         object result = editor.EditValue(null, service, DockAreas.DockTop | DockAreas.Float);
-        Assert.Equal(new[] { "Fill", "TopTop" }, service.Pressed.OrderBy(p => p));
-        Assert.Equal(DockAreas.DockTop | DockAreas.Float | DockAreas.Document, (DockAreas)result);
+        Assert.Equal(new[] { "Top", "TopFloat" }, service.Pressed.OrderBy(p => p));
+        Assert.Equal(DockAreas.DockTop | DockAreas.Float | DockAreas.DockBottom | DockAreas.Document, (DockAreas)result);
     }
 }
