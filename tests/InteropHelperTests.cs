@@ -20,6 +20,22 @@ public class InteropHelperTests
     }
 
     [Fact]
+    public void CaptionHitTestFollowsTheFormOnTheScreen()
+    {
+        // Under Mono only a tool window has a caption strip. Placed clear of other tests' forms.
+        using (Form form = new Form { FormBorderStyle = FormBorderStyle.FixedToolWindow, StartPosition = FormStartPosition.Manual, Location = new Point(600, 500) })
+        {
+            form.Show();
+            Screens.Pump();
+            Point client = form.PointToScreen(Point.Empty);
+            Cursor.Position = new Point(client.X + 20, client.Y - 5);
+            Assert.Equal(2u, InteropHelper.GetNonClientHitTest(form));
+            Cursor.Position = new Point(client.X + 20, client.Y + 20);
+            Assert.Equal(0u, InteropHelper.GetNonClientHitTest(form));
+        }
+    }
+
+    [Fact]
     public void LParamPacksHighWordAboveLowWord()
     {
         Assert.Equal(196618u, InteropHelper.MakeLParam(10, 3));

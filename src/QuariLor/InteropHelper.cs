@@ -41,7 +41,7 @@ namespace QuariLor
 			int width = control.Width;
 			int top = clientRectangle.Top;
 			Point point = control.PointToClient(control.Location);
-			Rectangle rectangle = new Rectangle(0, 0, width, top - point.Y);
+			Rectangle rectangle = new Rectangle(control.Location.X, control.Location.Y, width, top - point.Y);
 			if (rectangle.Contains(Control.MousePosition))
 			{
 				return 2u;
