@@ -346,6 +346,13 @@ internal sealed class DropDownHostItem                                          
             return OverflowItems;
         }
 
+        // The toolbar's own ItemLayout routes the mouse to its items, so the anchor's layout gets
+        // none of them as nested items.
+        IEnumerable<HoverTip> ContainerItem.GetItems()
+        {
+            return new HoverTip[0];
+        }
+
         public Rectangle GetBounds()
         {
             return Bounds;

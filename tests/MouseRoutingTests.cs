@@ -30,19 +30,24 @@ public class MouseRoutingTests
         return cell;
     }
 
-    private readonly BindableComponent a, b;
+    private readonly BindableComponent a, b, c, d;
     private readonly HostComponent group = new HostComponent();
     private readonly Anchor anchor = new Anchor();
 
     /// <summary>
-    /// An anchor whose group holds cell A with item a and cell B with item b.
+    /// An anchor whose group holds cell A with item a, cell B with item b and cell C with a
+    /// toolbar of items c and d.
     /// </summary>
     public MouseRoutingTests()
     {
         a = Item("a");
         b = Item("b");
+        DropDownHostItem toolbar = new DropDownHostItem(anchor);
+        toolbar.OverflowItems.AddItem(c = Item("c"));
+        toolbar.OverflowItems.AddItem(d = Item("d"));
         group.Items.Add(Cell("A", a));
         group.Items.Add(Cell("B", b));
+        group.Items.Add(Cell("C", toolbar));
     }
 
     private Form Show(int width)
@@ -73,6 +78,10 @@ public class MouseRoutingTests
             Mouse.DoubleClick(anchor, onB);
             Assert.Equal(new[] { "b down", "b up", "B click", "b click", "B double", "b double" }, log);
             Assert.False(State.Get<bool>(b, "isPressed"));
+
+            log.Clear();
+            Mouse.Click(anchor, Mouse.Center(d.Bounds));
+            Assert.Equal(new[] { "B leave", "b leave", "C enter", "d enter", "d down", "d up", "C click", "d click" }, log);
         }
     }
 
@@ -91,6 +100,16 @@ public class MouseRoutingTests
             typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(anchor, new object[] { new MouseEventArgs(MouseButtons.Left, 1, onB.X, onB.Y, 0) });
             Assert.Equal(new[] { "B click" }, log);
+
+            Point onC = Mouse.Center(c.Bounds), onD = Mouse.Center(d.Bounds);
+            Mouse.Move(anchor, onC);
+            Mouse.Down(anchor, onC);
+            Mouse.Move(anchor, onD);
+            Mouse.Up(anchor, onD);
+            log.Clear();
+            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(anchor, new object[] { new MouseEventArgs(MouseButtons.Left, 1, onD.X, onD.Y, 0) });
+            Assert.Equal(new[] { "C click" }, log);
         }
     }
 
