@@ -81,7 +81,9 @@ public class MouseRoutingTests
 
             log.Clear();
             Mouse.Click(anchor, Mouse.Center(d.Bounds));
-            Assert.Equal(new[] { "B leave", "b leave", "C enter", "d enter", "d down", "d up", "C click", "d click" }, log);
+            Mouse.Leave(anchor);
+            Assert.Equal(new[] { "B leave", "b leave", "C enter", "d enter", "d down", "d up", "C click", "d click", "d leave" }, log);
+            Assert.False(State.Get<bool>(d, "isHovered"));
         }
     }
 

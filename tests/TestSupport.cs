@@ -87,6 +87,11 @@ internal static class Mouse
         Raise(control, "OnMouseDoubleClick", At(point, 2));
     }
 
+    public static void Leave(Control control)
+    {
+        Raise(control, "OnMouseLeave", EventArgs.Empty);
+    }
+
     public static Point Center(Rectangle bounds)
     {
         return new Point(bounds.Left + bounds.Width / 2, bounds.Top + bounds.Height / 2);

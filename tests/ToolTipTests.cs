@@ -42,6 +42,12 @@ public class ToolTipTests
 
             Mouse.Move(anchor, new Point(390, 30));
             Assert.Equal("", tip.GetToolTip(anchor));
+
+            Mouse.Move(anchor, Mouse.Center(item.Bounds));
+            Mouse.Leave(anchor);
+            Wait(1400);
+            Assert.Equal("", tip.GetToolTip(anchor));
+            Assert.False(State.Get<bool>(item, "isHovered"));
             item.Dispose();
         }
     }
