@@ -419,7 +419,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 				thumbHeight = trackLength >= 30 ? 30 : trackLength;
 			}
 			canScrollUp = scrollOffset < 0;
-			canScrollDown = MaxScrollValue > -scrollOffset;
+			canScrollDown = contentBounds.Bottom > TrackBounds.Bottom;
 			thumbBounds.Height = Convert.ToInt32(thumbHeight);
 			needsScrollbar = true;
 			SyncThumbPosition();

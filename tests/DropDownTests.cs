@@ -88,6 +88,9 @@ public class DropDownTests
             Mouse.Down(panel, belowThumb);
             Mouse.Up(panel, belowThumb);
             Assert.Equal(top - panel.Height, items[0].Bounds.Top);
+            Mouse.Click(panel, Mouse.Center(panel.DownButtonBounds));
+            Assert.Equal(top - panel.Height - row, items[0].Bounds.Top);
+            Mouse.Click(panel, Mouse.Center(panel.UpButtonBounds));
             Mouse.Move(panel, new Point(belowThumb.X, panel.UpButtonBounds.Bottom + 1));
             Mouse.Down(panel, new Point(belowThumb.X, panel.UpButtonBounds.Bottom + 1));
             Mouse.Up(panel, new Point(belowThumb.X, panel.UpButtonBounds.Bottom + 1));
