@@ -373,8 +373,8 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 			thumbBounds.Width = columnWidth;
 			// The up and down buttons are squares one column wide, stacked at the right edge. The
 			// down button sits above the grip and the bottom padding.
-			upButtonBounds = new Rectangle(Bounds.Right - buttonWidth - 1, Bounds.Top + GetStyle().ContentPadding.Top, buttonWidth, buttonHeight);
-			downButtonBounds = new Rectangle(upButtonBounds.Left, Bounds.Height - buttonHeight - gripBounds.Height - GetStyle().ContentPadding.Bottom - 1, buttonWidth, buttonHeight);
+			upButtonBounds = new Rectangle(ClientSize.Width - buttonWidth - 1, GetStyle().ContentPadding.Top, buttonWidth, buttonHeight);
+			downButtonBounds = new Rectangle(upButtonBounds.Left, ClientSize.Height - buttonHeight - gripBounds.Height - GetStyle().ContentPadding.Bottom - 1, buttonWidth, buttonHeight);
 			thumbBounds.X = upButtonBounds.Left;
 			canScrollUp = scrollOffset < 0;
 			// Only a negative offset scrolls the list, so a positive offset is brought back to 0
@@ -387,7 +387,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 		// Items are narrowed by the scrollbar column only while the scrollbar is shown.
 		int scrollbarWidth = NeedsScrollbar ? GetColumnWidth() : 0;
 		int itemWidth = Math.Max(0, ClientSize.Width - GetStyle().ContentPadding.Horizontal - scrollbarWidth);
-		trackBounds = Rectangle.FromLTRB(GetStyle().ContentPadding.Left, GetStyle().ContentPadding.Top, Bounds.Right - scrollbarWidth - GetStyle().ContentPadding.Right, Bounds.Bottom - GetStyle().ContentPadding.Bottom - gripBounds.Height);
+		trackBounds = Rectangle.FromLTRB(GetStyle().ContentPadding.Left, GetStyle().ContentPadding.Top, ClientSize.Width - scrollbarWidth - GetStyle().ContentPadding.Right, ClientSize.Height - GetStyle().ContentPadding.Bottom - gripBounds.Height);
 		int top = GetStyle().ContentPadding.Top + scrollOffset;
 		int left = GetStyle().ContentPadding.Left;
 		int contentTop = top;

@@ -112,6 +112,7 @@ public class DropDownTests
         List<BindableComponent> items = new List<BindableComponent>();
         using (ItemPanel panel = Scrolling(items))
         {
+            panel.ShowDropDown(new Point(100, 100));
             Size size = panel.Size;
             Point grip = Mouse.Center(panel.GetGripBounds());
             Mouse.Move(panel, grip);
@@ -121,10 +122,17 @@ public class DropDownTests
             Mouse.Up(panel, new Point(grip.X + 30, grip.Y + 40));
             Assert.Equal(new Size(size.Width + 30, size.Height + 40), panel.Size);
             Assert.Equal(panel.ClientSize.Width - 2 - 2 - panel.GetColumnWidth(), items[0].Bounds.Width);
+            Assert.Equal(new Rectangle(panel.ClientSize.Width - 17, 2, 16, 16), panel.UpButtonBounds);
+            for (int i = 0; i < 12; i++)
+            {
+                Mouse.Click(panel, Mouse.Center(panel.DownButtonBounds));
+            }
+            Assert.Equal(panel.GetGripBounds().Top - 2, items.Last().Bounds.Bottom);
 
             panel.SetShowHeader(false);
             Mouse.Move(panel, grip);
             Assert.Equal(Cursors.Default, panel.Cursor);
+            panel.CloseDropDown();
         }
     }
 }
