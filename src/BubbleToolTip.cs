@@ -136,6 +136,10 @@ internal sealed partial class BubbleToolTip : ToolTip
                    Graphics graphics = e.AssociatedControl.CreateGraphics();
                    int left = padding.Left;
                    int top = padding.Top;
+                   // Title and image boxes start empty, so a tip without them keeps none from an
+                   // earlier popup.
+                   titleBounds = Rectangle.Empty;
+                   imageBounds = Rectangle.Empty;
                    if (!string.IsNullOrEmpty(ToolTipTitle))
                    {
                        Font boldFont = new Font(font, FontStyle.Bold);

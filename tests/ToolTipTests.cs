@@ -43,11 +43,19 @@ public class ToolTipTests
             Mouse.Move(anchor, new Point(390, 30));
             Assert.Equal("", tip.GetToolTip(anchor));
 
+            item.TipTitle = null;
+            item.HoverImage = null;
             Mouse.Move(anchor, Mouse.Center(item.Bounds));
             Mouse.Leave(anchor);
             Wait(1400);
             Assert.Equal("", tip.GetToolTip(anchor));
             Assert.False(State.Get<bool>(item, "isHovered"));
+            Mouse.Move(anchor, Mouse.Center(item.Bounds));
+            Wait(1400);
+            Assert.Equal("Some helpful text", tip.GetToolTip(anchor));
+            Assert.Equal(Rectangle.Empty, State.Get<Rectangle>(tip, "titleBounds"));
+            Assert.Equal(Rectangle.Empty, State.Get<Rectangle>(tip, "imageBounds"));
+            Assert.Equal(5, State.Get<Rectangle>(tip, "textBounds").Left);
             item.Dispose();
         }
     }
