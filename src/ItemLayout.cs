@@ -481,25 +481,9 @@ internal sealed class ItemLayout : IDisposable
             return;
         }
 
-        // Leaving the control leaves the active item and its nested handle as moving off them
-        // inside the control does, so neither stays hovered or keeps a pending tip.
-        MouseEventArgs mouseEventArgs_0 = new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0);
-        if (GetActiveItem() != null)
-        {
-            GetActiveItem().SetHovered(false);
-            GetActiveItem().__ne36cf0b60aeb08a98f24511f(mouseEventArgs_0);
-            GetControl().Invalidate(GetActiveItem().Bounds);
-        }
-
-        if (GetSecondaryItem() != null)
-        {
-            GetSecondaryItem().SetHovered(false);
-            GetSecondaryItem().__ne36cf0b60aeb08a98f24511f(mouseEventArgs_0);
-            GetControl().Invalidate(Rectangle.Intersect(GetActiveItem().Bounds, GetSecondaryItem().Bounds));
-        }
-
-        SetActiveItem(null);
-        SetSecondaryItem(null);
+        // Leaving the control is a move to a point outside every group, cell and item, so the
+        // ones under the pointer get their leave notifications and none stays active.
+        OnMouseMove(sender, new MouseEventArgs(MouseButtons.None, 0, -1, -1, 0));
     }
 
     private void OnMouseMove(object sender, MouseEventArgs mouseEventArgs_0)

@@ -82,7 +82,7 @@ public class MouseRoutingTests
             log.Clear();
             Mouse.Click(anchor, Mouse.Center(d.Bounds));
             Mouse.Leave(anchor);
-            Assert.Equal(new[] { "B leave", "b leave", "C enter", "d enter", "d down", "d up", "C click", "d click", "d leave" }, log);
+            Assert.Equal(new[] { "B leave", "b leave", "C enter", "d enter", "d down", "d up", "C click", "d click", "C leave", "d leave" }, log);
             Assert.False(State.Get<bool>(d, "isHovered"));
         }
     }
