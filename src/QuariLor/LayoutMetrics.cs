@@ -42,9 +42,7 @@ namespace QuariLor
         /// </summary>
         public override void Enter(LabelElement element)
         {
-            Rectangle bounds = element.Bounds();
-            element.Graphics().FillRectangle(brushes.GetBrush(SystemColors.Info), bounds);
-            element.Graphics().DrawRectangle(brushes.GetPen(SystemColors.ControlDark, 1), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+            FillFramed(element.Graphics(), element.Bounds(), SystemColors.Info, SystemColors.ControlDark);
         }
 
         /// <summary>
@@ -61,9 +59,7 @@ namespace QuariLor
         public override void Visit(PaintContext context)
         {
             Graphics graphics = context.Graphics();
-            Rectangle bounds = context.ClipRectangle();
-            graphics.FillRectangle(brushes.GetBrush(SystemColors.Menu), bounds);
-            graphics.DrawRectangle(brushes.GetPen(SystemColors.ControlDark, 1), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+            FillFramed(graphics, context.ClipRectangle(), SystemColors.Menu, SystemColors.ControlDark);
             Rectangle grip = ((ItemPanel)context.OwnerControl()).GetGripBounds();
             for (int row = 1; row <= 3 && !grip.IsEmpty; row++)
             {
@@ -94,9 +90,7 @@ namespace QuariLor
         /// </summary>
         public override void Leave(RenderElement element)
         {
-            Rectangle bounds = element.Bounds();
-            element.Graphics().FillRectangle(brushes.GetBrush(SystemColors.ControlLight), bounds);
-            element.Graphics().DrawRectangle(brushes.GetPen(SystemColors.ControlDark, 1), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+            FillFramed(element.Graphics(), element.Bounds(), SystemColors.ControlLight, SystemColors.ControlDark);
         }
 
         /// <summary>
@@ -119,9 +113,14 @@ namespace QuariLor
         {
             if (pressed || hovered)
             {
-                graphics.FillRectangle(brushes.GetBrush(pressed ? SystemColors.ControlDark : SystemColors.ControlLightLight), bounds);
-                graphics.DrawRectangle(brushes.GetPen(pressed ? SystemColors.ControlDarkDark : SystemColors.Highlight, 1), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+                FillFramed(graphics, bounds, pressed ? SystemColors.ControlDark : SystemColors.ControlLightLight, pressed ? SystemColors.ControlDarkDark : SystemColors.Highlight);
             }
+        }
+
+        private void FillFramed(Graphics graphics, Rectangle bounds, Color fill, Color frame)
+        {
+            graphics.FillRectangle(brushes.GetBrush(fill), bounds);
+            graphics.DrawRectangle(brushes.GetPen(frame, 1), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
         }
 
         /// <summary>
