@@ -507,7 +507,7 @@ sealed class StyleSettings {
     public void SetRenderer(DualModelHolder value) {
         renderer = value;
     }
-    [DefaultValue(typeof(System.Drawing.SystemFonts), "MenuFont")]
+    [SystemFontDefaultValue("MenuFont")]
     public Font MenuFont {
         get {
             return menuFont;

@@ -14,7 +14,8 @@ internal sealed class DesignSettings
     private ThemeSettings themeSettings = new ThemeSettings();
 
     /// <summary>
-    /// Starts as the system menu font, which the DefaultValue attribute marks as the reset value.
+    /// Starts as the system menu font, which the SystemFontDefaultValue attribute marks as the reset
+    /// value.
     /// </summary>
     private System.Drawing.Font menuFont = System.Drawing.SystemFonts.MenuFont;
 
@@ -56,7 +57,7 @@ internal sealed class DesignSettings
         themeSettings = settings;
     }
 
-    [DefaultValue(typeof(System.Drawing.SystemFonts), "MenuFont")]
+    [SystemFontDefaultValue("MenuFont")]
     public System.Drawing.Font MenuFont
     {
         get

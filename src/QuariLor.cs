@@ -592,7 +592,7 @@ internal sealed class         LayoutSettings : PanelSettings
     /// <summary>
     /// Matches the field initializer, so the designer does not serialize an unchanged colour.
     /// </summary>
-    [DefaultValue(typeof(SystemColors), "ControlText")]
+    [DefaultValue(typeof(Color), "ControlText")]
 
     public                      Color TextColor
     {

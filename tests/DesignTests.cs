@@ -54,6 +54,14 @@ public class DesignTests
         Assert.IsType<ExpandableValueConverter>(TypeDescriptor.GetConverter(typeof(DesignSettings)));
         Assert.IsType<ExpandableValueConverter>(TypeDescriptor.GetConverter(typeof(ThemeSettings)));
         Assert.IsType<ExpandableValueConverter>(TypeDescriptor.GetConverter(typeof(LayoutSettings)));
+
+        DesignSettings settings = new DesignSettings();
+        PropertyDescriptor menuFont = TypeDescriptor.GetProperties(settings)["MenuFont"];
+        Assert.False(menuFont.ShouldSerializeValue(settings));
+        settings.MenuFont = new Font(FontFamily.GenericSerif, 20f);
+        Assert.True(menuFont.ShouldSerializeValue(settings));
+        menuFont.ResetValue(settings);
+        Assert.Equal(SystemFonts.MenuFont, settings.MenuFont);
     }
 
     [Fact]

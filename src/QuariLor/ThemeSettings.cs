@@ -10,7 +10,7 @@ namespace QuariLor
 		/// Both colours start as SystemColors.Control, the same value the DefaultValue attribute
 		/// names.
 		/// </summary>
-		[DefaultValue(typeof(SystemColors), "Control")]
+		[DefaultValue(typeof(Color), "Control")]
 		public Color PrimaryColor
 		{
 			get
@@ -23,7 +23,7 @@ namespace QuariLor
 			}
 		}
 
-		[DefaultValue(typeof(SystemColors), "Control")]
+		[DefaultValue(typeof(Color), "Control")]
 		public Color SecondaryColor
 		{
 			get
