@@ -196,7 +196,11 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 			thumbBounds.Y = value;
 			double position = value - MinScrollValue;
 			double range = MaxScrollValue - MinScrollValue;
-			ScrollRatio = position / range;
+			// A thumb that fills the whole space between the buttons can not move, so it leaves
+			// the list where it is.
+			if (range > 0) {
+				ScrollRatio = position / range;
+			}
 			scrollValue = value;
 		}
 	}

@@ -53,14 +53,14 @@ public class DropDownTests
         }
     }
 
-    private static ItemPanel Scrolling(List<BindableComponent> items)
+    private static ItemPanel Scrolling(List<BindableComponent> items, int maxHeight = 100)
     {
         for (int i = 0; i < 12; i++)
         {
             items.Add(new BindableComponent { Text = "Item " + i });
         }
         ItemPanel panel = new ItemPanel(null, items, new Anchor(), ItemMode.DropDown);
-        panel.SetMaxHeight(100);
+        panel.SetMaxHeight(maxHeight);
         panel.SetShowHeader(true);
         return panel;
     }
@@ -103,6 +103,19 @@ public class DropDownTests
             Mouse.Up(panel, new Point(thumb.X, thumb.Y + 500));
             Assert.Equal(panel.MaxScrollValue, panel.ThumbBounds.Top);
             Assert.Equal(panel.TrackBounds.Bottom, items.Last().Bounds.Bottom);
+        }
+
+        items.Clear();
+        using (ItemPanel panel = Scrolling(items, 60))
+        {
+            int top = items[0].Bounds.Top;
+            Assert.Equal(panel.MinScrollValue, panel.MaxScrollValue);
+            Point thumb = Mouse.Center(panel.ThumbBounds);
+            Mouse.Move(panel, thumb);
+            Mouse.Down(panel, thumb);
+            Mouse.Move(panel, new Point(thumb.X, thumb.Y + 5));
+            Mouse.Up(panel, new Point(thumb.X, thumb.Y + 5));
+            Assert.Equal(top, items[0].Bounds.Top);
         }
     }
 
