@@ -114,14 +114,15 @@ internal sealed class ColorSwatch : BindableComponent
     }
 
     /// <summary>
-    /// Reads the field twice, so a handler removed on another thread between the check and the call
-    /// can leave it null.
+    /// Reads the field once, so a handler removed on another thread between the check and the call
+    /// can not leave it null.
     /// </summary>
     protected void RaiseChanged(EventArgs e)
     {
-        if (changed != null)
+        EventHandler handler = changed;
+        if (handler != null)
         {
-            changed(this, e);
+            handler(this, e);
         }
     }
 

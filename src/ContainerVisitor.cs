@@ -49,8 +49,7 @@ internal sealed class ContainerVisitor : DataSource
         item.SetPalette(Palette);
         item.SetDesign(Design);
         item.SetCanvas(Canvas);
-        // Only this single-item overload subscribes the canvas to change events; the range and
-        // index overloads do not.
+        // Every overload subscribes the canvas to the item's change events.
         item.AddChangedHandler(new EventHandler(canvas.OnElementChanged));
         base.Accept(item);
     }
@@ -67,6 +66,7 @@ internal sealed class ContainerVisitor : DataSource
             item.SetPalette(Palette);
             item.SetDesign(Design);
             item.SetCanvas(Canvas);
+            item.AddChangedHandler(new EventHandler(canvas.OnElementChanged));
         }
 
         base.Accept(items);
@@ -80,6 +80,7 @@ internal sealed class ContainerVisitor : DataSource
         item.SetPalette(Palette);
         item.SetDesign(Design);
         item.SetCanvas(Canvas);
+        item.AddChangedHandler(new EventHandler(canvas.OnElementChanged));
         base.Accept(index, item);
     }
 }

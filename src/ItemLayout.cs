@@ -523,6 +523,15 @@ internal sealed class ItemLayout : IDisposable
             GetControl().Invalidate(Rectangle.Intersect(GetLastItem().Bounds, GetLastItemAlt().Bounds));
         }
 
+        // A group the pointer has left clears the hover of its scroll regions.
+        if (GetLastGroup() != null && GetLastGroup() != GetActiveGroup())
+        {
+            GetLastGroup().bfo(false);
+            GetLastGroup().bfq(false);
+            GetControl().Invalidate(GetLastGroup().dro);
+            GetControl().Invalidate(GetLastGroup().drm);
+        }
+
         if (GetActiveGroup() != null)
         {
             if (GetActiveGroup().drn)

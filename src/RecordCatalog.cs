@@ -76,13 +76,12 @@ internal sealed class RecordCatalog
                     // Records whose first field starts with the marker prefix are skipped.
                     if (fields.Count <= 0 || !fields[0].StartsWith(DecryptString(-855418712)))
                     {
-                        // A record with exactly two fields passes this test but fails at fields[2]
-                        // and is dropped by the catch below.
+                        // A record with exactly two fields has an empty third field.
                         if (fields.Count >= 2)
                         {
                             try
                             {
-                                CatalogEntry entry = new CatalogEntry(fields[0], fields[1], fields[2]);
+                                CatalogEntry entry = new CatalogEntry(fields[0], fields[1], (fields.Count > 2) ? fields[2] : System.String.Empty);
                                 items.Add(entry);
                             }
                             catch (Exception)
