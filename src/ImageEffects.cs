@@ -17,8 +17,8 @@ static class ImageEffects
         Bitmap maskBitmap = new Bitmap(width, height);
         using (Graphics g = Graphics.FromImage((Image)maskBitmap))
         {
-            SolidBrush brush = new SolidBrush(fillColor);
-            g.FillRectangle(brush, 0, 0, width, height);
+            using (SolidBrush brush = new SolidBrush(fillColor))
+                g.FillRectangle(brush, 0, 0, width, height);
         }
         // The source is read through a rectangle of the mask's size, so it must be at least that
         // large.
@@ -86,6 +86,8 @@ static class ImageEffects
 				g2.FillRectangle(b, 1, 1, width - 2, height - 2);
             }
 			g2.DrawImageUnscaled((Image)texturedBitmap, 0, 0);
+			b.Dispose();
+			b2.Dispose();
 		}
         finally
         {

@@ -76,6 +76,7 @@ internal partial class ImageEffects2
                           GraphicsUnit.Pixel, attributes);
         // Disposed before returning so the bitmap is no longer held by the Graphics.
         graphics.Dispose();
+        attributes.Dispose();
 
         return bitmap;
     }

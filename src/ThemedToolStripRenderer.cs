@@ -756,11 +756,13 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
 
         // Create a solid brush if only a top value has been provided (Empty middle and bottom colors)
         if ((backColorMiddle.IsEmpty) && (backColorBottom.IsEmpty))
-            g.FillRectangle(new SolidBrush(backColorTop), rectangle);
-
+        {
+            using (SolidBrush solidBrush = new SolidBrush(backColorTop))
+                g.FillRectangle(solidBrush, rectangle);
+        }
         // Create of a gradient if either a top or both top and bottom colors are different
         // as well as an optional middle blend color.
-        if (backColorMiddle.IsEmpty)
+        else if (backColorMiddle.IsEmpty)
             GradientPainter.FillGradient(rectangle, backColorTop, backColorBottom, LinearGradientMode.Vertical, g, null);
         else
         {
@@ -774,14 +776,15 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
         if (round == true)
         {
             // A white overlay at alpha 120 over the upper half gives the glass look; the brush and
-            // the border pen below are created per call and not disposed.
-            SolidBrush overlay = new SolidBrush(Color.FromArgb(120, Color.White));
-            g.FillRectangle(overlay, halfrect);
+            // the border pen below are released once drawn.
+            using (SolidBrush overlay = new SolidBrush(Color.FromArgb(120, Color.White)))
+                g.FillRectangle(overlay, halfrect);
         }
 
         // Draw a rectangular border around the outside of the object
         if (borderColor.A > 0)
-            g.DrawRectangle(new Pen(borderColor), rectangle);
+            using (Pen borderPen = new Pen(borderColor))
+                g.DrawRectangle(borderPen, rectangle);
     }
 
     private static void FillRoundedRectangle(Graphics g, Brush brush, Rectangle r, int radius)

@@ -74,9 +74,12 @@ internal abstract class ToolStripRendererBase : Component
             return;
         }
         // Saves the mode and renderer before replacing them; attaching the same strip twice
-        // overwrites the first snapshot, so Restore returns it to the state from the second
+        // keeps the first snapshot, so Restore returns it to the state from before the first
         // attach.
-        savedRenderers[toolStrip] = new KeyValuePair<ToolStripRenderMode, ToolStripRenderer>(toolStrip.RenderMode, toolStrip.Renderer);
+        if (!savedRenderers.ContainsKey(toolStrip))
+        {
+            savedRenderers[toolStrip] = new KeyValuePair<ToolStripRenderMode, ToolStripRenderer>(toolStrip.RenderMode, toolStrip.Renderer);
+        }
         if (GetRenderer() != null)
         {
             toolStrip.Renderer = GetRenderer();

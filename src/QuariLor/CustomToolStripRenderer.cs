@@ -38,19 +38,23 @@ namespace QuariLor
 			{
 				if (ThemeProvider.eoy() == eu.Dark)
 				{
-					e.Graphics.FillRectangle(new SolidBrush(ThemeProvider.diy().cnh), e.AffectedBounds);
+					using (SolidBrush background = new SolidBrush(ThemeProvider.diy().cnh))
+						e.Graphics.FillRectangle(background, e.AffectedBounds);
 					// The line is 1 pixel high, 2 pixels above the bottom edge: on a 25-pixel
 					// strip it fills row 23 and leaves row 24 as background.
 					Rectangle rectangle = new Rectangle(0, e.ToolStrip.Height - 2, e.ToolStrip.Width, 1);
-					e.Graphics.FillRectangle(new SolidBrush(ThemeProvider.diy().cmy), rectangle);
+					using (SolidBrush line = new SolidBrush(ThemeProvider.diy().cmy))
+						e.Graphics.FillRectangle(line, rectangle);
 				}
 				else
 				{
 					Rectangle rectangle2 = new Rectangle(0, e.ToolStrip.Height - 2, e.ToolStrip.Width, 1);
 					// The background is filled before the line so the line stays visible on top.
 					// The same order holds in the dark branch.
-					e.Graphics.FillRectangle(new SolidBrush(ThemeProvider.diy().cjt), e.AffectedBounds);
-					e.Graphics.FillRectangle(new SolidBrush(ThemeProvider.diy().cmy), rectangle2);
+					using (SolidBrush background = new SolidBrush(ThemeProvider.diy().cjt))
+						e.Graphics.FillRectangle(background, e.AffectedBounds);
+					using (SolidBrush line = new SolidBrush(ThemeProvider.diy().cmy))
+						e.Graphics.FillRectangle(line, rectangle2);
 				}
 			}
 			catch (Exception)
