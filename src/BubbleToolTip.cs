@@ -106,6 +106,7 @@ internal sealed partial class BubbleToolTip : ToolTip
                // The bold font is made per draw and released right after use.
                boldFont.Dispose();
            }
+           format.Dispose();
        }
        catch (Exception exception)
        {

@@ -133,6 +133,7 @@ internal sealed partial class RichToolTip : ToolTip
 				GetOwner().GetRenderer().DrawText(painter);
 				titleFont.Dispose();
 			}
+			format.Dispose();
 		}
 		catch (Exception ex)
 		{
@@ -169,6 +170,10 @@ internal sealed partial class RichToolTip : ToolTip
 					Graphics graphics = e.AssociatedControl.CreateGraphics();
 					Int32 left = this.padding.Left;
 					Int32 top = this.padding.Top;
+					// Title and image areas start empty, so a tip without them keeps none from an
+					// earlier popup.
+					this.titleRect = Rectangle.Empty;
+					this.imageRect = Rectangle.Empty;
 					// Draw the title
 					if (!String.IsNullOrEmpty(this.ToolTipTitle))
 					{
@@ -208,6 +213,7 @@ internal sealed partial class RichToolTip : ToolTip
 					// 210x59.
 					Size toolTipSize = new Size(Math.Max(this.textRect.Right, this.titleRect.Right) + this.padding.Right, Math.Max(this.textRect.Bottom, this.imageRect.Bottom) + this.padding.Bottom);
 					e.ToolTipSize = toolTipSize;
+					graphics.Dispose();
 				}
 				else
 				{

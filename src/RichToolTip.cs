@@ -73,6 +73,7 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 				Owner.GetDrawing().DrawClearText(ofont);
 				objfont.Dispose();
 			}
+			sfformat.Dispose();
 		}
 		catch (System.Exception exception)
 		{
@@ -107,6 +108,10 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 					ogfx = e.AssociatedControl.CreateGraphics();
 					left = m_Padding.Left;
 					top = m_Padding.Top;
+					// Title and image areas start empty, so a tip without them keeps none from an
+					// earlier popup.
+					m_TitleRect = Rectangle.Empty;
+					m_ImageRect = Rectangle.Empty;
 					if (!string.IsNullOrEmpty(base.ToolTipTitle))
 					{
 						objfont = new Font(m_Font, FontStyle.Bold);
@@ -140,6 +145,7 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 					// empty rectangle contributes zero to the size.
 					Size sz = new Size(System.Math.Max(m_TextRect.Right, m_TitleRect.Right) + m_Padding.Right, System.Math.Max(m_TextRect.Bottom, m_ImageRect.Bottom) + m_Padding.Bottom);
 					e.ToolTipSize = sz;
+					ogfx.Dispose();
 				}
 				else
 				{

@@ -99,6 +99,7 @@ internal sealed partial class TitledToolTip : ToolTip
           this.GetContext().GetRenderer().DrawText(canvas);
           font.Dispose();
         }
+        stringFormat.Dispose();
       }
       catch (Exception ex)
       {
@@ -127,6 +128,10 @@ internal sealed partial class TitledToolTip : ToolTip
             Graphics graphics = e.AssociatedControl.CreateGraphics();
             int left = this.padding.Left;
             int top = this.padding.Top;
+            // Title and image areas start empty, so a tip without them keeps none from an earlier
+            // popup.
+            this.titleBounds = Rectangle.Empty;
+            this.imageBounds = Rectangle.Empty;
             if (!string.IsNullOrEmpty(this.ToolTipTitle))
             {
               Font font = new Font(this.font, FontStyle.Bold);
@@ -155,6 +160,7 @@ internal sealed partial class TitledToolTip : ToolTip
             // padding: text right 210, title right 205, right padding 5 gives width 215.
             Size size2 = new Size(Math.Max(this.textBounds.Right, this.titleBounds.Right) + this.padding.Right, Math.Max(this.textBounds.Bottom, this.imageBounds.Bottom) + this.padding.Bottom);
             e.ToolTipSize = size2;
+            graphics.Dispose();
           }
           else
           {

@@ -82,6 +82,7 @@ internal sealed partial class TitledToolTip : ToolTip
                     titleFont.Dispose();
                 }
             }
+            format.Dispose();
         }
         catch (Exception exception)
         {
@@ -118,6 +119,10 @@ internal sealed partial class TitledToolTip : ToolTip
                     graphics = e.AssociatedControl.CreateGraphics();
                     left = this.contentPadding.Left;
                     top = this.contentPadding.Top;
+                    // Title and image areas start empty, so a tip without them keeps none from an
+                    // earlier popup.
+                    this.titleBounds = Rectangle.Empty;
+                    this.imageBounds = Rectangle.Empty;
                     if (!string.IsNullOrEmpty(ToolTipTitle))
                     {
                         titleFont = new Font(this.textFont, FontStyle.Bold);
@@ -153,6 +158,7 @@ internal sealed partial class TitledToolTip : ToolTip
                     // padding 5, body right 250 and title right 205, the width is 255.
                     Size tipSize = new Size(Math.Max(this.textBounds.Right, this.titleBounds.Right) + this.contentPadding.Right, Math.Max(this.textBounds.Bottom, this.imageBounds.Bottom) + this.contentPadding.Bottom);
                     e.ToolTipSize = tipSize;
+                    graphics.Dispose();
                 }
                 else
                 {
