@@ -115,6 +115,7 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
                 format.FormatFlags |= StringFormatFlags.NoWrap;
                 Rectangle textBounds = Rectangle.FromLTRB(dpz.Right + 3, Bounds.Top, Bounds.Right, Bounds.Bottom);
                 Owner.Renderer.Visit(new ShapeElement(Owner, e.GetGraphics(), Bounds, this, textBounds, Text, format));
+                format.Dispose();
             }
         }
     }

@@ -69,6 +69,7 @@ namespace QuariLor
 				// bounds 0..100 across give 3..97.
 				Rectangle clipRectangle = Rectangle.FromLTRB(Bounds.Left + 3, Bounds.Top + Owner.ContentPadding.Top, Bounds.Right - 3, Bounds.Bottom - Owner.ContentPadding.Bottom);
 				Owner.Renderer.Visit(new ShapeElement(Owner, args.GetGraphics(), Bounds, this, clipRectangle, Text, stringFormat));
+				stringFormat.Dispose();
 			}
 		}
 
