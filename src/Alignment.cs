@@ -80,36 +80,36 @@ internal sealed class Alignment : Component
 
     internal void __neceae428c1fa30735bc1b807(MouseEventArgs e)
     {
-        if (MouseEnter != null) MouseEnter(this, e);
+        MouseEnter?.Invoke(this, e);
     }
 
     internal void __n391c9c6b026ef09407d00903(MouseEventArgs e)
     {
-        if (MouseLeave != null) MouseLeave(this, e);
+        MouseLeave?.Invoke(this, e);
     }
 
     internal void __ne2871cac033f02e60ad1cb9d(MouseEventArgs e)
     {
-        if (MouseMove != null) MouseMove(this, e);
+        MouseMove?.Invoke(this, e);
     }
 
     internal void __n1bd50cf3887bb2dc3fe19e52(MouseEventArgs e)
     {
-        if (MouseDown != null) MouseDown(this, e);
+        MouseDown?.Invoke(this, e);
     }
 
     internal void __n08f9e900157a088e059ab1c5(MouseEventArgs e)
     {
-        if (MouseUp != null) MouseUp(this, e);
+        MouseUp?.Invoke(this, e);
     }
 
     internal void __ne22313ea56a9224b126dddf9(MouseEventArgs e)
     {
-        if (Click != null) Click(this, e);
+        Click?.Invoke(this, e);
     }
 
     internal void __nc1c5e0b030fd38562bc3c2e2(MouseEventArgs e)
     {
-        if (DoubleClick != null) DoubleClick(this, e);
+        DoubleClick?.Invoke(this, e);
     }
 }

@@ -56,10 +56,7 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
     /// </summary>
     internal void Notify()
     {
-        if (PropertyChanged != null)
-        {
-            PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
-        }
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
         if (SelfControl() != null)
         {
             SelfControl().Invalidate(Bounds);

@@ -118,9 +118,10 @@ internal sealed partial class BubbleToolTip : ToolTip
 
    private void OnPopup(object sender, PopupEventArgs e)
    {
-       if (BeforePopup != null)
+       PopupEventHandler beforePopup = BeforePopup;
+       if (beforePopup != null)
        {
-           BeforePopup.Invoke(sender, e);
+           beforePopup.Invoke(sender, e);
            // A BeforePopup handler may cancel the popup; return before measuring so a cancelled
            // popup leaves the tooltip size untouched.
            if (e.Cancel)

@@ -119,11 +119,7 @@ internal sealed class ColorSwatch : BindableComponent
     /// </summary>
     protected void RaiseChanged(EventArgs e)
     {
-        EventHandler handler = changed;
-        if (handler != null)
-        {
-            handler(this, e);
-        }
+        changed?.Invoke(this, e);
     }
 
     public override void DrawTip(object source, ItemPaintArgs g)

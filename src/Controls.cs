@@ -170,9 +170,7 @@ class PanelBase : System.Windows.Forms.Control {
     /// opening.
     /// </summary>
     protected virtual void OnOpening(System.ComponentModel.CancelEventArgs e) {
-        if (opening != null) {
-            opening(this, e);
-        }
+        opening?.Invoke(this, e);
     }
     private void DropDownClosing(object sender, System.Windows.Forms.ToolStripDropDownClosingEventArgs e) {
         OnClosing(e);
@@ -192,23 +190,17 @@ class PanelBase : System.Windows.Forms.Control {
     /// Handlers share the drop-down's closing args, so setting Cancel keeps it open.
     /// </summary>
     protected virtual void OnClosing(System.Windows.Forms.ToolStripDropDownClosingEventArgs e) {
-        if (closing != null) {
-            closing(this, e);
-        }
+        closing?.Invoke(this, e);
     }
     /// <summary>
     /// Overrides should call base so the registry call and the Closed event still happen.
     /// </summary>
     protected virtual void OnClosed(System.EventArgs e) {
         EventRegistry.bmk(this);
-        if (closed != null) {
-            closed(this, e);
-        }
+        closed?.Invoke(this, e);
     }
     protected virtual void OnShown(System.EventArgs e) {
-        if (shown != null) {
-            shown(this, e);
-        }
+        shown?.Invoke(this, e);
     }
     /// <summary>
     /// The drop-down region is rebuilt from the current Size and CornerRadius on every paint, so

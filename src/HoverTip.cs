@@ -241,9 +241,7 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 	/// Mouse enter: an item with tip text starts its hover timer.
 	/// </summary>
 	internal void __n4d1dcc10a94c86f1e8176dcd(MouseEventArgs e) {
-		if (mouseEnterHandler != null) {
-			mouseEnterHandler(this, e);
-		}
+		mouseEnterHandler?.Invoke(this, e);
 		if (!string.IsNullOrEmpty(tipText)) {
 			hoverTimer.Interval = hoverDelay;
 			hoverTimer.Start();
@@ -251,39 +249,27 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 	}
 
 	internal void __ne36cf0b60aeb08a98f24511f(MouseEventArgs e) {
-		if (mouseLeaveHandler != null) {
-			mouseLeaveHandler(this, e);
-		}
+		mouseLeaveHandler?.Invoke(this, e);
 	}
 
 	internal void __n3b71844d4315c2f09e16f981(MouseEventArgs e) {
-		if (mouseMoveHandler != null) {
-			mouseMoveHandler(this, e);
-		}
+		mouseMoveHandler?.Invoke(this, e);
 	}
 
 	internal void __nfde3b7db8005152be59a699a(MouseEventArgs e) {
-		if (mouseDownHandler != null) {
-			mouseDownHandler(this, e);
-		}
+		mouseDownHandler?.Invoke(this, e);
 	}
 
 	internal void __nea5453507bd0a31362587533(MouseEventArgs e) {
-		if (mouseUpHandler != null) {
-			mouseUpHandler(this, e);
-		}
+		mouseUpHandler?.Invoke(this, e);
 	}
 
 	internal virtual void __n1765cfabb2a9cd56813605b0(MouseEventArgs e) {
-		if (clickHandler != null) {
-			clickHandler(this, e);
-		}
+		clickHandler?.Invoke(this, e);
 	}
 
 	internal void __n270d4d0f2256aef8ad5df518(MouseEventArgs e) {
-		if (doubleClickHandler != null) {
-			doubleClickHandler(this, e);
-		}
+		doubleClickHandler?.Invoke(this, e);
 	}
 
 	/// <summary>
