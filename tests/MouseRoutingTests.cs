@@ -99,8 +99,7 @@ public class MouseRoutingTests
             Mouse.Move(anchor, onB);
             Mouse.Up(anchor, onB);
             log.Clear();
-            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(anchor, new object[] { new MouseEventArgs(MouseButtons.Left, 1, onB.X, onB.Y, 0) });
+            Mouse.SendClick(anchor, onB);
             Assert.Equal(new[] { "B click" }, log);
 
             Point onC = Mouse.Center(c.Bounds), onD = Mouse.Center(d.Bounds);
@@ -109,8 +108,7 @@ public class MouseRoutingTests
             Mouse.Move(anchor, onD);
             Mouse.Up(anchor, onD);
             log.Clear();
-            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(anchor, new object[] { new MouseEventArgs(MouseButtons.Left, 1, onD.X, onD.Y, 0) });
+            Mouse.SendClick(anchor, onD);
             Assert.Equal(new[] { "C click" }, log);
         }
     }

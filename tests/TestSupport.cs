@@ -79,6 +79,14 @@ internal static class Mouse
         Move(control, point);
         Down(control, point);
         Up(control, point);
+        SendClick(control, point);
+    }
+
+    /// <summary>
+    /// The click alone, as the window system sends it after a release.
+    /// </summary>
+    public static void SendClick(Control control, Point point)
+    {
         Raise(control, "OnMouseClick", At(point));
     }
 
