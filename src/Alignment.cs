@@ -58,17 +58,17 @@ internal sealed class Alignment : Component
         items.SetPanel(group);
     }
 
-    internal void cwg(bool value)
+    internal void SetHovered(bool value)
     {
         hovered = value;
     }
 
-    internal void cwj(bool value)
+    internal void SetPressed(bool value)
     {
         pressed = value;
     }
 
-    internal bool dvb
+    internal bool Collapsed
     {
         get { return collapsed; }
     }
@@ -78,37 +78,37 @@ internal sealed class Alignment : Component
         collapsed = value;
     }
 
-    internal void __neceae428c1fa30735bc1b807(MouseEventArgs e)
+    internal void OnMouseEnter(MouseEventArgs e)
     {
         MouseEnter?.Invoke(this, e);
     }
 
-    internal void __n391c9c6b026ef09407d00903(MouseEventArgs e)
+    internal void OnMouseLeave(MouseEventArgs e)
     {
         MouseLeave?.Invoke(this, e);
     }
 
-    internal void __ne2871cac033f02e60ad1cb9d(MouseEventArgs e)
+    internal void OnMouseMove(MouseEventArgs e)
     {
         MouseMove?.Invoke(this, e);
     }
 
-    internal void __n1bd50cf3887bb2dc3fe19e52(MouseEventArgs e)
+    internal void OnMouseDown(MouseEventArgs e)
     {
         MouseDown?.Invoke(this, e);
     }
 
-    internal void __n08f9e900157a088e059ab1c5(MouseEventArgs e)
+    internal void OnMouseUp(MouseEventArgs e)
     {
         MouseUp?.Invoke(this, e);
     }
 
-    internal void __ne22313ea56a9224b126dddf9(MouseEventArgs e)
+    internal void OnClick(MouseEventArgs e)
     {
         Click?.Invoke(this, e);
     }
 
-    internal void __nc1c5e0b030fd38562bc3c2e2(MouseEventArgs e)
+    internal void OnDoubleClick(MouseEventArgs e)
     {
         DoubleClick?.Invoke(this, e);
     }

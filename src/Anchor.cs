@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// The owner control ("dial") of groups, cells and items. It lays them out, paints them through its
+/// The owner control of groups, cells and items. It lays them out, paints them through its
 /// renderer and routes the mouse to them through one ItemLayout.
 /// </summary>
 internal class Anchor : Control
@@ -19,7 +19,7 @@ internal class Anchor : Control
     /// <summary>
     /// The drop-down button whose panel is open, closed by the next click on an item.
     /// </summary>
-    internal BindableComponent zp;
+    internal BindableComponent openDropDown;
 
     public Anchor()
     {
@@ -80,7 +80,7 @@ internal class Anchor : Control
     /// <summary>
     /// True on a design surface.
     /// </summary>
-    internal bool dzd()
+    internal bool IsDesignSurface()
     {
         return Site != null && Site.DesignMode;
     }

@@ -18,8 +18,8 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
 
     public virtual Image Image
     {
-        get { return dlh; }
-        set { dlh = value; }
+        get { return ItemImage; }
+        set { ItemImage = value; }
     }
 
     public virtual Image PreviewImage
@@ -46,7 +46,7 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
     /// <summary>
     /// Bounds of the image slot: the image's size, or 16 x 16 without one.
     /// </summary>
-    internal Rectangle dpz
+    internal Rectangle ImageBounds
     {
         get { return imageBounds; }
     }
@@ -103,23 +103,23 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
             Owner.Renderer.Visit(new GridElement(Owner, e.GetGraphics(), Bounds, this));
             if (Image != null)
             {
-                e.GetGraphics().DrawImage(Image, dpz);
+                e.GetGraphics().DrawImage(Image, ImageBounds);
             }
             if (!string.IsNullOrEmpty(Text))
             {
                 StringFormat format = new StringFormat();
                 format.LineAlignment = StringAlignment.Center;
                 format.FormatFlags |= StringFormatFlags.NoWrap;
-                Rectangle textBounds = Rectangle.FromLTRB(dpz.Right + 3, Bounds.Top, Bounds.Right, Bounds.Bottom);
+                Rectangle textBounds = Rectangle.FromLTRB(ImageBounds.Right + 3, Bounds.Top, Bounds.Right, Bounds.Bottom);
                 Owner.Renderer.Visit(new ShapeElement(Owner, e.GetGraphics(), Bounds, this, textBounds, Text, format));
                 format.Dispose();
             }
         }
     }
 
-    internal override void __n1765cfabb2a9cd56813605b0(MouseEventArgs e)
+    internal override void OnClick(MouseEventArgs e)
     {
-        base.__n1765cfabb2a9cd56813605b0(e);
+        base.OnClick(e);
         if (Style == ButtonStyle.DropDown && Owner != null)
         {
             ShowDropDown();
@@ -136,18 +136,18 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
         {
             dropDown = new ItemPanel(this, Items, Owner, ItemMode.DropDown);
         }
-        Owner.zp = this;
+        Owner.openDropDown = this;
         dropDown.ShowDropDown(SelfControl().PointToScreen(new Point(Bounds.Left, Bounds.Bottom)));
     }
 
     /// <summary>
     /// Closes the drop-down panel.
     /// </summary>
-    internal void btk()
+    internal void CloseDropDown()
     {
-        if (Owner != null && Owner.zp == this)
+        if (Owner != null && Owner.openDropDown == this)
         {
-            Owner.zp = null;
+            Owner.openDropDown = null;
         }
         if (dropDown != null)
         {

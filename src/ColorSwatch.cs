@@ -122,32 +122,31 @@ internal sealed class ColorSwatch : BindableComponent
         changed?.Invoke(this, e);
     }
 
-    public override void DrawTip(object source, ItemPaintArgs g)
+    public override void DrawTip(object source, ItemPaintArgs e)
     {
-        base.DrawTip(source, g);
+        base.DrawTip(source, e);
         // Strip height depends on the item mode, e.g. 8 pixels in large mode and 4 in small mode
         // with the defaults, measured up from the bottom edge.
-        int num = (g.GetMode() == ItemMode.Large) ? LargeHeight : SmallHeight;
-        Rectangle dpz = base.dpz;
-        var rect = Rectangle.FromLTRB(dpz.Left, dpz.Bottom - num, base.dpz.Right, base.dpz.Bottom);
-        var smoothingMode = g.GetGraphics().SmoothingMode;
+        int stripHeight = (e.GetMode() == ItemMode.Large) ? LargeHeight : SmallHeight;
+        var rect = Rectangle.FromLTRB(ImageBounds.Left, ImageBounds.Bottom - stripHeight, ImageBounds.Right, ImageBounds.Bottom);
+        var smoothingMode = e.GetGraphics().SmoothingMode;
         // Smoothing is switched off so the strip edges stay pixel-aligned; the previous mode is
         // restored at the end.
-        g.GetGraphics().SmoothingMode = SmoothingMode.None;
+        e.GetGraphics().SmoothingMode = SmoothingMode.None;
         Color color = GetColor();
         // Transparent is painted as white with a gray outline so an unset color still shows a
         // visible swatch.
-        Color color2 = color.Equals(Color.Transparent) ? Color.White : GetColor();
-        using (SolidBrush solidBrush = new SolidBrush(color2))
+        Color fillColor = color.Equals(Color.Transparent) ? Color.White : GetColor();
+        using (SolidBrush solidBrush = new SolidBrush(fillColor))
         {
-            g.GetGraphics().FillRectangle(solidBrush, rect);
+            e.GetGraphics().FillRectangle(solidBrush, rect);
         }
         color = GetColor();
         if (color.Equals(Color.Transparent))
         {
-            g.GetGraphics().DrawRectangle(Pens.DimGray, rect);
+            e.GetGraphics().DrawRectangle(Pens.DimGray, rect);
         }
-        g.GetGraphics().SmoothingMode = smoothingMode;
+        e.GetGraphics().SmoothingMode = smoothingMode;
     }
 
     private Color swatchColor;

@@ -156,8 +156,8 @@ class PanelBase : System.Windows.Forms.Control {
             GetDropDown().Size = Size;
         }
         GetDropDown().Show(location);
-        // This is paired with EventRegistry.bmk in OnClosed, which runs when the drop-down closes.
-        EventRegistry.bmj(this);
+        // This is paired with EventRegistry.Unregister in OnClosed, which runs when the drop-down closes.
+        EventRegistry.Register(this);
         // Shown is raised after every Show call. It does not check whether an Opening handler set
         // Cancel.
         OnShown(System.EventArgs.Empty);
@@ -196,7 +196,7 @@ class PanelBase : System.Windows.Forms.Control {
     /// Overrides should call base so the registry call and the Closed event still happen.
     /// </summary>
     protected virtual void OnClosed(System.EventArgs e) {
-        EventRegistry.bmk(this);
+        EventRegistry.Unregister(this);
         closed?.Invoke(this, e);
     }
     protected virtual void OnShown(System.EventArgs e) {
@@ -209,7 +209,7 @@ class PanelBase : System.Windows.Forms.Control {
     protected override void OnPaint(PaintEventArgs e) {
         base.OnPaint(e);
         Region region;
-        using (GraphicsPath path = LayoutMetrics.cxa(new Rectangle(Point.Empty, Size), CornerRadius())) {
+        using (GraphicsPath path = LayoutMetrics.CreateRoundedRectangle(new Rectangle(Point.Empty, Size), CornerRadius())) {
             Region pathRegion = new Region(path);
             region = GetDropDown().Region;
             try {
@@ -223,13 +223,13 @@ class PanelBase : System.Windows.Forms.Control {
         }
     }
     /// <summary>
-    /// Create params are read when the handle is created. Changing what anc() returns later has no
-    /// effect until the handle is recreated.
+    /// Create params are read when the handle is created. Changing what DropShadows() returns later
+    /// has no effect until the handle is recreated.
     /// </summary>
     protected override CreateParams CreateParams {
         get {
             CreateParams createParams = base.CreateParams;
-            if (FeatureFlags.anc()) {
+            if (FeatureFlags.DropShadows()) {
                 createParams.ClassStyle |= 131072;
             }
             return createParams;
@@ -241,12 +241,12 @@ class PanelBase : System.Windows.Forms.Control {
 sealed class BorderlessForm : System.Windows.Forms.Form, IBorderlessHost {
     private FormChromeHandler chromeHandler;
     public BorderlessForm() {
-        // Borderless setup runs only when ana() is true and ane() is false. In this branch ane()
-        // is false, so Opaque is always cleared here.
-        if (FeatureFlags.ana() && !FeatureFlags.ane()) {
+        // Borderless setup runs only when BorderlessForms() is true and OpaqueBorderless() is false.
+        // In this branch OpaqueBorderless() is false, so Opaque is always cleared here.
+        if (FeatureFlags.BorderlessForms() && !FeatureFlags.OpaqueBorderless()) {
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             SetStyle(ControlStyles.ResizeRedraw, true);
-            SetStyle(ControlStyles.Opaque, FeatureFlags.ane());
+            SetStyle(ControlStyles.Opaque, FeatureFlags.OpaqueBorderless());
             SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             DoubleBuffered = true;
         }
@@ -260,7 +260,7 @@ sealed class BorderlessForm : System.Windows.Forms.Form, IBorderlessHost {
     protected override void WndProc(ref Message m) {
         // The chrome handler sees every message first. When it returns true the message counts as
         // handled and base.WndProc is skipped.
-        if (!GetPainter().__ncffc542259c44a0043297969(ref m)) {
+        if (!GetPainter().HandleMessage(ref m)) {
             base.WndProc(ref m);
         }
     }
@@ -269,8 +269,8 @@ sealed class BorderlessForm : System.Windows.Forms.Form, IBorderlessHost {
             CreateParams createParams = base.CreateParams;
             // This uses the same flag condition as the constructor, so the extra style bits appear
             // only on forms that also dropped their border.
-            if (FeatureFlags.ana()) {
-                if (!FeatureFlags.ane()) {
+            if (FeatureFlags.BorderlessForms()) {
+                if (!FeatureFlags.OpaqueBorderless()) {
                     createParams.Style |= 917504;
                 }
             }
@@ -282,7 +282,7 @@ sealed class BorderlessForm : System.Windows.Forms.Form, IBorderlessHost {
     /// through the chrome handler.
     /// </summary>
     protected override void OnPaint(PaintEventArgs e) {
-        chromeHandler.dgi((object)this, e);
+        chromeHandler.PaintForm(this, e);
     }
     public FormChromeHandler GetPainter() {
         return chromeHandler;
@@ -399,11 +399,11 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
         }
     }
     /// <summary>
-    /// When Visible and Owner.dzd() are both false, the stored size becomes 0x0 and that is returned
+    /// When Visible and Owner.IsDesignSurface() are both false, the stored size becomes 0x0 and that is returned
     /// without measuring children.
     /// </summary>
     public override Size MeasureTip(object sender, LayoutContext context) {
-        if (!Visible && !Owner.dzd()) {
+        if (!Visible && !Owner.IsDesignSurface()) {
             SetMeasuredSize(new Size(0, 0));
             return MeasuredSize;
         }

@@ -20,7 +20,7 @@ internal sealed class FormChromeHandler
     /// Sees every message of the form first. Returns true when it handled the message, which is a
     /// hit test over the caption strip: it answers the caption code so the form can be dragged.
     /// </summary>
-    public bool __ncffc542259c44a0043297969(ref Message m)
+    public bool HandleMessage(ref Message m)
     {
         if (m.Msg == WM_NCHITTEST)
         {
@@ -37,7 +37,7 @@ internal sealed class FormChromeHandler
     /// <summary>
     /// Paints the whole form: its background and a one-pixel frame.
     /// </summary>
-    public void dgi(object sender, PaintEventArgs e)
+    public void PaintForm(object sender, PaintEventArgs e)
     {
         e.Graphics.Clear(form.BackColor);
         ControlPaint.DrawBorder(e.Graphics, form.ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);

@@ -63,22 +63,22 @@ internal sealed class HostComponent : Component
     /// <summary>
     /// Left scroll region: shown, bounds, pressed and hovered.
     /// </summary>
-    internal bool drn
+    internal bool LeftScrollVisible
     {
         get { return scrollVisible; }
     }
 
-    internal Rectangle dro
+    internal Rectangle LeftScrollBounds
     {
         get { return new Rectangle(bounds.Left, bounds.Top, ScrollWidth, bounds.Height); }
     }
 
-    internal void bfn(bool value)
+    internal void SetLeftScrollPressed(bool value)
     {
         leftPressed = value;
     }
 
-    internal void bfo(bool value)
+    internal void SetLeftScrollHovered(bool value)
     {
         leftHovered = value;
     }
@@ -86,22 +86,22 @@ internal sealed class HostComponent : Component
     /// <summary>
     /// Right scroll region: shown, bounds, pressed and hovered.
     /// </summary>
-    internal bool drj
+    internal bool RightScrollVisible
     {
         get { return scrollVisible; }
     }
 
-    internal Rectangle drm
+    internal Rectangle RightScrollBounds
     {
         get { return new Rectangle(bounds.Right - ScrollWidth, bounds.Top, ScrollWidth, bounds.Height); }
     }
 
-    internal void bfp(bool value)
+    internal void SetRightScrollPressed(bool value)
     {
         rightPressed = value;
     }
 
-    internal void bfq(bool value)
+    internal void SetRightScrollHovered(bool value)
     {
         rightHovered = value;
     }

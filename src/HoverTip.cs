@@ -68,8 +68,8 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 		hoverTimer = new Timer();
 		isEnabled = true;
 		isVisible = true;
-		__na79f700d681909dad960c0d9(new EventHandler(pv));
-		hoverTimer.Tick += new EventHandler(qw);
+		AddMouseLeave(new EventHandler(OnItemMouseLeave));
+		hoverTimer.Tick += new EventHandler(OnHoverTimerTick);
 		toolTip = new BubbleToolTip(this);
 		toolTip.InitialDelay = 100;
 		toolTip.AutomaticDelay = 800;
@@ -80,7 +80,7 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 		// The tip stays inactive until it is switched on elsewhere, so the delays set above have
 		// no effect until then.
 		toolTip.Active = false;
-		toolTip.AddPopup(new PopupEventHandler(pv));
+		toolTip.AddPopup(new PopupEventHandler(OnTipPopup));
 	}
 	protected override void Dispose(bool disposing) {
 		// Cleanup runs only for an explicit dispose while DesignContext.Current is null. In any other
@@ -89,10 +89,10 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 			hoverTimer.Enabled = false;
 			// A new delegate for the same method on this instance compares equal to the one added
 			// in the constructor, so this removes that handler.
-			toolTip.RemovePopup(new PopupEventHandler(pv));
+			toolTip.RemovePopup(new PopupEventHandler(OnTipPopup));
 			toolTip.Dispose();
-			if (dlh != null) {
-				dlh.Dispose();
+			if (ItemImage != null) {
+				ItemImage.Dispose();
 			}
 		}
 		// Runs on every path so the Component base always releases its own state.
@@ -105,7 +105,7 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 		set { text = value; }
 	}
 
-	internal Image dlh {
+	internal Image ItemImage {
 		get { return image; }
 		set { image = value; }
 	}
@@ -128,7 +128,7 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 		set { hoverImage = value; }
 	}
 
-	internal StringAlignment dmb { get; set; }
+	internal StringAlignment TextAlignment { get; set; }
 
 	public virtual bool Visible {
 		get { return isVisible; }
@@ -213,7 +213,7 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 	/// <summary>
 	/// Asks the owner for a new layout.
 	/// </summary>
-	protected void pv() {
+	protected void RequestLayout() {
 		if (anchor != null) {
 			anchor.RecalcLayout();
 		}
@@ -224,23 +224,23 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 	public event EventHandler Click { add { clickHandler += value; } remove { clickHandler -= value; } }
 	public event EventHandler DoubleClick { add { doubleClickHandler += value; } remove { doubleClickHandler -= value; } }
 	public event EventHandler MouseEnter { add { mouseEnterHandler += value; } remove { mouseEnterHandler -= value; } }
-	public event EventHandler MouseLeave { add { __na79f700d681909dad960c0d9(value); } remove { mouseLeaveHandler -= value; } }
+	public event EventHandler MouseLeave { add { AddMouseLeave(value); } remove { mouseLeaveHandler -= value; } }
 	public event MouseEventHandler MouseDown { add { mouseDownHandler += value; } remove { mouseDownHandler -= value; } }
 	public event MouseEventHandler MouseUp { add { mouseUpHandler += value; } remove { mouseUpHandler -= value; } }
 	public event MouseEventHandler MouseMove { add { mouseMoveHandler += value; } remove { mouseMoveHandler -= value; } }
 
-	internal void __na79f700d681909dad960c0d9(EventHandler handler) {
+	internal void AddMouseLeave(EventHandler handler) {
 		mouseLeaveHandler += handler;
 	}
 
-	internal void __nd9f9ca8b9a13bf8d10bcf22b(bool pressed) {
+	internal void SetPressed(bool pressed) {
 		isPressed = pressed;
 	}
 
 	/// <summary>
 	/// Mouse enter: an item with tip text starts its hover timer.
 	/// </summary>
-	internal void __n4d1dcc10a94c86f1e8176dcd(MouseEventArgs e) {
+	internal void OnMouseEnter(MouseEventArgs e) {
 		mouseEnterHandler?.Invoke(this, e);
 		if (!string.IsNullOrEmpty(tipText)) {
 			hoverTimer.Interval = hoverDelay;
@@ -248,34 +248,34 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 		}
 	}
 
-	internal void __ne36cf0b60aeb08a98f24511f(MouseEventArgs e) {
+	internal void OnMouseLeave(MouseEventArgs e) {
 		mouseLeaveHandler?.Invoke(this, e);
 	}
 
-	internal void __n3b71844d4315c2f09e16f981(MouseEventArgs e) {
+	internal void OnMouseMove(MouseEventArgs e) {
 		mouseMoveHandler?.Invoke(this, e);
 	}
 
-	internal void __nfde3b7db8005152be59a699a(MouseEventArgs e) {
+	internal void OnMouseDown(MouseEventArgs e) {
 		mouseDownHandler?.Invoke(this, e);
 	}
 
-	internal void __nea5453507bd0a31362587533(MouseEventArgs e) {
+	internal void OnMouseUp(MouseEventArgs e) {
 		mouseUpHandler?.Invoke(this, e);
 	}
 
-	internal virtual void __n1765cfabb2a9cd56813605b0(MouseEventArgs e) {
+	internal virtual void OnClick(MouseEventArgs e) {
 		clickHandler?.Invoke(this, e);
 	}
 
-	internal void __n270d4d0f2256aef8ad5df518(MouseEventArgs e) {
+	internal void OnDoubleClick(MouseEventArgs e) {
 		doubleClickHandler?.Invoke(this, e);
 	}
 
 	/// <summary>
 	/// Mouse leave: stops the hover timer and hides the tooltip.
 	/// </summary>
-	private void pv(object sender, EventArgs e) {
+	private void OnItemMouseLeave(object sender, EventArgs e) {
 		hoverTimer.Stop();
 		if (SelfControl() != null) {
 			toolTip.SetToolTip(SelfControl(), null);
@@ -286,7 +286,7 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 	/// <summary>
 	/// A tooltip whose item is no longer hovered does not pop up.
 	/// </summary>
-	private void pv(object sender, PopupEventArgs e) {
+	private void OnTipPopup(object sender, PopupEventArgs e) {
 		if (!isHovered) {
 			e.Cancel = true;
 		}
@@ -296,7 +296,7 @@ internal abstract partial class HoverTip :Component, IPopupOwner, IPopupHost {
 	/// Hover timer tick, hoverDelay after the mouse entered: the tip text shows with its title and
 	/// hover image below the item.
 	/// </summary>
-	private void qw(object sender, EventArgs e) {
+	private void OnHoverTimerTick(object sender, EventArgs e) {
 		hoverTimer.Stop();
 		Control control = SelfControl();
 		if (control != null && !string.IsNullOrEmpty(tipText)) {

@@ -32,12 +32,12 @@ internal sealed class ItemData
 
     #region Constructors (2) 
 
-    public ItemData(Anchor dial, object value)
+    public ItemData(Anchor owner, object value)
     {
         // Interlocked.Increment keeps ids unique across threads. The first id is 1, and after
         // int.MaxValue the counter wraps to int.MinValue.
         Id = Interlocked.Increment(ref nextId);
-        Source = dial;
+        Source = owner;
         Payload = value;
     }
 

@@ -27,7 +27,7 @@ internal sealed class ItemLayout : IDisposable
     /// </summary>
     private IEnumerable<HoverTip>
         itemSource
-            ; // Will be set to other values from time to time to switch the active features of the dial object. E.g. editing mode.
+            ; // Will be set to other values from time to time to switch the active items of the owner. E.g. editing mode.
 
     private bool disposed; // Disposing flag.
     private bool suspended;
@@ -39,8 +39,8 @@ internal sealed class ItemLayout : IDisposable
     /// Set by HitTest from the pointer position over the active group's regions, not from the state
     /// of the physical mouse buttons.
     /// </summary>
-    private bool leftDown;
-    private bool rightDown;
+    private bool overLeftScroll;
+    private bool overRightScroll;
     private HostComponent lastGroup;
     private Alignment lastCell;
     private HoverTip lastItem;
@@ -66,8 +66,8 @@ internal sealed class ItemLayout : IDisposable
     ///     Constructor.
     /// </summary>
     /// <param name="control">The control to bind events to. Mouse events are unbound from the control in Dispose().</param>
-    /// <param name="dial">The dial object.</param>
-    public ItemLayout(Control control, Anchor dial) : this()
+    /// <param name="owner">The owner control.</param>
+    public ItemLayout(Control control, Anchor owner) : this()
     {
         // Both arguments are checked before any event is hooked, so a failed construction leaves
         // no handlers on the control.
@@ -76,39 +76,39 @@ internal sealed class ItemLayout : IDisposable
             throw new ArgumentNullException(Resources2.GetString(-855412619));
         }
 
-        if (dial == null)
+        if (owner == null)
         {
             throw new ArgumentNullException(Resources2.GetString(-855412670));
         }
 
         this.control = control;
-        owner = dial;
+        this.owner = owner;
         HookEvents();
     }
 
     /// <summary>
     ///     Constructor.
     /// </summary>
-    public ItemLayout(Control control, Anchor dial, HostComponent group) : this(control, dial)
+    public ItemLayout(Control control, Anchor owner, HostComponent group) : this(control, owner)
     {
         // The group must not be null. Its cells and their items are copied into the lists once, so
         // cells or items added to the group later are not picked up.
         GetGroups().Add(group);
         GetCells().AddRange(group.Items);
-        foreach (Alignment ring in group.Items)
+        foreach (Alignment cell in group.Items)
         {
-            GetItems().AddRange(ring.Items);
+            GetItems().AddRange(cell.Items);
         }
     }
 
     /// <summary>
     ///     Constructor.
     /// </summary>
-    public ItemLayout(Control control, Anchor dial, IEnumerable<HoverTip> features) : this(control, dial)
+    public ItemLayout(Control control, Anchor owner, IEnumerable<HoverTip> source) : this(control, owner)
     {
         // With a source set, hit testing walks these items instead of the items list, which stays
         // empty here.
-        SetItemSource(features);
+        SetItemSource(source);
     }
 
     #endregion Constructors 
@@ -116,7 +116,7 @@ internal sealed class ItemLayout : IDisposable
     #region Properties (34) 
 
     /// <summary>
-    ///     The control the dial object has been bound to.
+    ///     The control the owner has been bound to.
     /// </summary>
     public Control GetControl()
     {
@@ -141,34 +141,34 @@ internal sealed class ItemLayout : IDisposable
         activeGroup = value;
     }
 
-    internal bool IsAnyButtonDown()
+    internal bool IsOverScrollRegion()
     {
-        if (IsLeftDown())
+        if (IsOverLeftScroll())
         {
             return true;
         }
 
-        return IsRightDown();
+        return IsOverRightScroll();
     }
 
-    internal bool IsLeftDown()
+    internal bool IsOverLeftScroll()
     {
-        return leftDown;
+        return overLeftScroll;
     }
 
-    internal void SetLeftDown(bool value)
+    internal void SetOverLeftScroll(bool value)
     {
-        leftDown = value;
+        overLeftScroll = value;
     }
 
-    internal bool IsRightDown()
+    internal bool IsOverRightScroll()
     {
-        return rightDown;
+        return overRightScroll;
     }
 
-    internal void SetRightDown(bool value)
+    internal void SetOverRightScroll(bool value)
     {
-        rightDown = value;
+        overRightScroll = value;
     }
 
     internal Alignment GetActiveCell()
@@ -305,7 +305,7 @@ internal sealed class ItemLayout : IDisposable
 
     // Private Methods (9) 
 
-    private void HookEvents() // Hook dial for event driven drawing.
+    private void HookEvents() // Hook the control for event driven drawing.
     {
         if (GetControl() == null)
         {
@@ -320,7 +320,7 @@ internal sealed class ItemLayout : IDisposable
         GetControl().MouseDoubleClick += new MouseEventHandler(OnMouseDoubleClick);
     }
 
-    private void OnMouseDoubleClick(object sender, MouseEventArgs mouseEventArgs_0)
+    private void OnMouseDoubleClick(object sender, MouseEventArgs e)
     {
         if (IsSuspended() || IsDisposed())
         {
@@ -329,21 +329,21 @@ internal sealed class ItemLayout : IDisposable
 
         if (GetActiveCell() != null)
         {
-            GetActiveCell().__nc1c5e0b030fd38562bc3c2e2(mouseEventArgs_0);
+            GetActiveCell().OnDoubleClick(e);
         }
 
         if (GetActiveItem() != null)
         {
-            GetActiveItem().__n270d4d0f2256aef8ad5df518(mouseEventArgs_0);
+            GetActiveItem().OnDoubleClick(e);
         }
 
         if (GetSecondaryItem() != null)
         {
-            GetSecondaryItem().__n270d4d0f2256aef8ad5df518(mouseEventArgs_0);
+            GetSecondaryItem().OnDoubleClick(e);
         }
     }
 
-    private void OnMouseClick(object sender, MouseEventArgs mouseEventArgs_0)
+    private void OnMouseClick(object sender, MouseEventArgs e)
     {
         if (IsSuspended() || IsDisposed())
         {
@@ -352,7 +352,7 @@ internal sealed class ItemLayout : IDisposable
 
         if (GetActiveCell() != null)
         {
-            GetActiveCell().__ne22313ea56a9224b126dddf9(mouseEventArgs_0);
+            GetActiveCell().OnClick(e);
         }
 
         // The click reaches the active item only when it is the item recorded at mouse down.
@@ -360,21 +360,21 @@ internal sealed class ItemLayout : IDisposable
         // below gets the click without that check.
         if (GetActiveItem() != null && GetActiveItem() == pressedItem)
         {
-            if (owner.zp != null)
+            if (owner.openDropDown != null)
             {
-                (owner.zp as BindableComponent).btk();
+                (owner.openDropDown as BindableComponent).CloseDropDown();
             }
 
-            GetActiveItem().__n1765cfabb2a9cd56813605b0(mouseEventArgs_0);
+            GetActiveItem().OnClick(e);
         }
 
         if (GetSecondaryItem() != null)
         {
-            GetSecondaryItem().__n1765cfabb2a9cd56813605b0(mouseEventArgs_0);
+            GetSecondaryItem().OnClick(e);
         }
     }
 
-    private void OnMouseUp(object sender, MouseEventArgs mouseEventArgs_0)
+    private void OnMouseUp(object sender, MouseEventArgs e)
     {
         if (IsSuspended() || IsDisposed())
         {
@@ -385,37 +385,37 @@ internal sealed class ItemLayout : IDisposable
         // active.
         if (GetActiveGroup() != null)
         {
-            if (GetActiveGroup().drn)
+            if (GetActiveGroup().LeftScrollVisible)
             {
-                GetActiveGroup().bfn(false);
-                GetControl().Invalidate(GetActiveGroup().dro);
+                GetActiveGroup().SetLeftScrollPressed(false);
+                GetControl().Invalidate(GetActiveGroup().LeftScrollBounds);
             }
 
-            if (GetActiveGroup().drj)
+            if (GetActiveGroup().RightScrollVisible)
             {
-                GetActiveGroup().bfp(false);
-                GetControl().Invalidate(GetActiveGroup().drm);
+                GetActiveGroup().SetRightScrollPressed(false);
+                GetControl().Invalidate(GetActiveGroup().RightScrollBounds);
             }
         }
 
         if (GetActiveCell() != null)
         {
-            GetActiveCell().cwj(false);
-            GetActiveCell().__n08f9e900157a088e059ab1c5(mouseEventArgs_0);
+            GetActiveCell().SetPressed(false);
+            GetActiveCell().OnMouseUp(e);
             GetControl().Invalidate(GetActiveCell().Bounds);
         }
 
         if (GetActiveItem() != null)
         {
-            GetActiveItem().__nd9f9ca8b9a13bf8d10bcf22b(false);
-            GetActiveItem().__nea5453507bd0a31362587533(mouseEventArgs_0);
+            GetActiveItem().SetPressed(false);
+            GetActiveItem().OnMouseUp(e);
             GetControl().Invalidate(GetActiveItem().Bounds);
         }
 
         if (GetSecondaryItem() != null)
         {
-            GetSecondaryItem().__nd9f9ca8b9a13bf8d10bcf22b(false);
-            GetSecondaryItem().__nea5453507bd0a31362587533(mouseEventArgs_0);
+            GetSecondaryItem().SetPressed(false);
+            GetSecondaryItem().OnMouseUp(e);
             // A secondary item is only set together with an active item, so GetActiveItem is not
             // null here. The intersection limits the repaint to the part of the handle inside the
             // active item; an empty intersection repaints nothing.
@@ -423,14 +423,14 @@ internal sealed class ItemLayout : IDisposable
         }
     }
 
-    private void OnMouseDown(object sender, MouseEventArgs mouseEventArgs_0)
+    private void OnMouseDown(object sender, MouseEventArgs e)
     {
         if (IsSuspended() || IsDisposed())
         {
             return;
         }
 
-        HitTest(mouseEventArgs_0.Location);
+        HitTest(e.Location);
         // Recorded after the hit test, so it names the item actually under the pointer at press
         // time.
         pressedItem = GetActiveItem();
@@ -439,42 +439,42 @@ internal sealed class ItemLayout : IDisposable
         {
             // HitTest has just set these flags from the pointer position, so only the group region
             // under the pointer is marked pressed.
-            if (IsLeftDown())
+            if (IsOverLeftScroll())
             {
-                GetActiveGroup().bfn(true);
-                GetControl().Invalidate(GetActiveGroup().dro);
+                GetActiveGroup().SetLeftScrollPressed(true);
+                GetControl().Invalidate(GetActiveGroup().LeftScrollBounds);
             }
 
-            if (IsRightDown())
+            if (IsOverRightScroll())
             {
-                GetActiveGroup().bfp(true);
-                GetControl().Invalidate(GetActiveGroup().drm);
+                GetActiveGroup().SetRightScrollPressed(true);
+                GetControl().Invalidate(GetActiveGroup().RightScrollBounds);
             }
         }
 
         if (GetActiveCell() != null)
         {
-            GetActiveCell().cwj(true);
-            GetActiveCell().__n1bd50cf3887bb2dc3fe19e52(mouseEventArgs_0);
+            GetActiveCell().SetPressed(true);
+            GetActiveCell().OnMouseDown(e);
             GetControl().Invalidate(GetActiveCell().Bounds);
         }
 
         if (GetActiveItem() != null)
         {
-            GetActiveItem().__nd9f9ca8b9a13bf8d10bcf22b(true);
-            GetActiveItem().__nfde3b7db8005152be59a699a(mouseEventArgs_0);
+            GetActiveItem().SetPressed(true);
+            GetActiveItem().OnMouseDown(e);
             GetControl().Invalidate(GetActiveItem().Bounds);
         }
 
         if (GetSecondaryItem() != null)
         {
-            GetSecondaryItem().__nd9f9ca8b9a13bf8d10bcf22b(true);
-            GetSecondaryItem().__nfde3b7db8005152be59a699a(mouseEventArgs_0);
+            GetSecondaryItem().SetPressed(true);
+            GetSecondaryItem().OnMouseDown(e);
             GetControl().Invalidate(Rectangle.Intersect(GetActiveItem().Bounds, GetSecondaryItem().Bounds));
         }
     }
 
-    private void OnMouseLeave(object sender, EventArgs eventArgs_0)
+    private void OnMouseLeave(object sender, EventArgs e)
     {
         if (IsSuspended() || IsDisposed())
         {
@@ -486,14 +486,14 @@ internal sealed class ItemLayout : IDisposable
         OnMouseMove(sender, new MouseEventArgs(MouseButtons.None, 0, -1, -1, 0));
     }
 
-    private void OnMouseMove(object sender, MouseEventArgs mouseEventArgs_0)
+    private void OnMouseMove(object sender, MouseEventArgs e)
     {
         if (IsSuspended() || IsDisposed())
         {
             return;
         }
 
-        HitTest(mouseEventArgs_0.Location);
+        HitTest(e.Location);
 
         // Leave notifications go out before enter notifications, so the old cell or item clears
         // its hover state before the new one sets its own.
@@ -501,8 +501,8 @@ internal sealed class ItemLayout : IDisposable
         {
             if (GetLastCell() != GetActiveCell())
             {
-                GetLastCell().cwg(false);
-                GetLastCell().__n391c9c6b026ef09407d00903(mouseEventArgs_0);
+                GetLastCell().SetHovered(false);
+                GetLastCell().OnMouseLeave(e);
                 GetControl().Invalidate(GetLastCell().Bounds);
             }
         }
@@ -510,14 +510,14 @@ internal sealed class ItemLayout : IDisposable
         if (GetLastItem() != null && GetLastItem() != GetActiveItem())
         {
             GetLastItem().SetHovered(false);
-            GetLastItem().__ne36cf0b60aeb08a98f24511f(mouseEventArgs_0);
+            GetLastItem().OnMouseLeave(e);
             GetControl().Invalidate(GetLastItem().Bounds);
         }
 
         if (GetLastItemAlt() != null && GetLastItemAlt() != GetSecondaryItem())
         {
             GetLastItemAlt().SetHovered(false);
-            GetLastItemAlt().__ne36cf0b60aeb08a98f24511f(mouseEventArgs_0);
+            GetLastItemAlt().OnMouseLeave(e);
             // A last secondary item implies a last active item, because HitTest sets them
             // together, so GetLastItem is not null here.
             GetControl().Invalidate(Rectangle.Intersect(GetLastItem().Bounds, GetLastItemAlt().Bounds));
@@ -526,24 +526,24 @@ internal sealed class ItemLayout : IDisposable
         // A group the pointer has left clears the hover of its scroll regions.
         if (GetLastGroup() != null && GetLastGroup() != GetActiveGroup())
         {
-            GetLastGroup().bfo(false);
-            GetLastGroup().bfq(false);
-            GetControl().Invalidate(GetLastGroup().dro);
-            GetControl().Invalidate(GetLastGroup().drm);
+            GetLastGroup().SetLeftScrollHovered(false);
+            GetLastGroup().SetRightScrollHovered(false);
+            GetControl().Invalidate(GetLastGroup().LeftScrollBounds);
+            GetControl().Invalidate(GetLastGroup().RightScrollBounds);
         }
 
         if (GetActiveGroup() != null)
         {
-            if (GetActiveGroup().drn)
+            if (GetActiveGroup().LeftScrollVisible)
             {
-                GetActiveGroup().bfo(IsLeftDown());
-                GetControl().Invalidate(GetActiveGroup().dro);
+                GetActiveGroup().SetLeftScrollHovered(IsOverLeftScroll());
+                GetControl().Invalidate(GetActiveGroup().LeftScrollBounds);
             }
 
-            if (GetActiveGroup().drj)
+            if (GetActiveGroup().RightScrollVisible)
             {
-                GetActiveGroup().bfq(IsRightDown());
-                GetControl().Invalidate(GetActiveGroup().drm);
+                GetActiveGroup().SetRightScrollHovered(IsOverRightScroll());
+                GetControl().Invalidate(GetActiveGroup().RightScrollBounds);
             }
         }
 
@@ -553,12 +553,12 @@ internal sealed class ItemLayout : IDisposable
             // hover, notifies it and repaints its bounds.
             if (GetActiveCell() == GetLastCell())
             {
-                GetActiveCell().__ne2871cac033f02e60ad1cb9d(mouseEventArgs_0);
+                GetActiveCell().OnMouseMove(e);
             }
             else
             {
-                GetActiveCell().cwg(true);
-                GetActiveCell().__neceae428c1fa30735bc1b807(mouseEventArgs_0);
+                GetActiveCell().SetHovered(true);
+                GetActiveCell().OnMouseEnter(e);
                 GetControl().Invalidate(GetActiveCell().Bounds);
             }
         }
@@ -567,12 +567,12 @@ internal sealed class ItemLayout : IDisposable
         {
             if (GetActiveItem() == GetLastItem())
             {
-                GetActiveItem().__n3b71844d4315c2f09e16f981(mouseEventArgs_0);
+                GetActiveItem().OnMouseMove(e);
             }
             else
             {
                 GetActiveItem().SetHovered(true);
-                GetActiveItem().__n4d1dcc10a94c86f1e8176dcd(mouseEventArgs_0);
+                GetActiveItem().OnMouseEnter(e);
                 GetControl().Invalidate(GetActiveItem().Bounds);
             }
         }
@@ -581,12 +581,12 @@ internal sealed class ItemLayout : IDisposable
         {
             if (GetSecondaryItem() == GetLastItemAlt())
             {
-                GetSecondaryItem().__n3b71844d4315c2f09e16f981(mouseEventArgs_0);
+                GetSecondaryItem().OnMouseMove(e);
                 return;
             }
 
             GetSecondaryItem().SetHovered(true);
-            GetSecondaryItem().__n4d1dcc10a94c86f1e8176dcd(mouseEventArgs_0);
+            GetSecondaryItem().OnMouseEnter(e);
             GetControl().Invalidate(Rectangle.Intersect(GetActiveItem().Bounds, GetSecondaryItem().Bounds));
         }
     }
@@ -596,7 +596,7 @@ internal sealed class ItemLayout : IDisposable
     /// moved into the last values that OnMouseMove uses for leave notifications. Everything is
     /// cleared first, so anything not found stays null.
     /// </summary>
-    internal void HitTest(Point pointF_0) // at point
+    internal void HitTest(Point point)
     {
         // Remember the previous state and reset the current one.
         SetLastGroup(GetActiveGroup());
@@ -604,8 +604,8 @@ internal sealed class ItemLayout : IDisposable
         SetLastItem(GetActiveItem());
         SetLastItemAlt(GetSecondaryItem());
         SetActiveGroup(null);
-        SetLeftDown(false);
-        SetRightDown(false);
+        SetOverLeftScroll(false);
+        SetOverRightScroll(false);
         SetActiveCell(null);
         SetActiveItem(null);
         SetSecondaryItem(null);
@@ -615,7 +615,7 @@ internal sealed class ItemLayout : IDisposable
         {
             // A primary group, when set, is the only group tested. If the point lies outside it,
             // no group is active even when another group contains the point.
-            if (GetPrimaryGroup().Bounds.Contains(pointF_0))
+            if (GetPrimaryGroup().Bounds.Contains(point))
             {
                 SetActiveGroup(GetPrimaryGroup());
             }
@@ -625,7 +625,7 @@ internal sealed class ItemLayout : IDisposable
             // Otherwise the first group in list order that contains the point wins.
             foreach (HostComponent group in GetGroups())
             {
-                if (group.Bounds.Contains(pointF_0))
+                if (group.Bounds.Contains(point))
                 {
                     SetActiveGroup(group);
                     break;
@@ -635,74 +635,74 @@ internal sealed class ItemLayout : IDisposable
 
         if (GetActiveGroup() != null)
         {
-            SetLeftDown(GetActiveGroup().drn && GetActiveGroup().dro.Contains(pointF_0));
-            SetRightDown(GetActiveGroup().drj && GetActiveGroup().drm.Contains(pointF_0));
+            SetOverLeftScroll(GetActiveGroup().LeftScrollVisible && GetActiveGroup().LeftScrollBounds.Contains(point));
+            SetOverRightScroll(GetActiveGroup().RightScrollVisible && GetActiveGroup().RightScrollBounds.Contains(point));
         }
 
         // When the point lies in either group region, cells and items are not tested and stay
         // null.
-        if (IsAnyButtonDown() == false)
+        if (IsOverScrollRegion() == false)
         {
             // A hover cell, when set, is the only cell tested, in the same way as the primary
             // group above.
             if (GetHoverCell() != null)
             {
-                if (GetHoverCell().Bounds.Contains(pointF_0))
+                if (GetHoverCell().Bounds.Contains(point))
                 {
                     SetActiveCell(GetHoverCell());
                 }
             }
             else
             {
-                foreach (Alignment ring in GetCells())
+                foreach (Alignment cell in GetCells())
                 {
-                    if (ring.Bounds.Contains(pointF_0))
+                    if (cell.Bounds.Contains(point))
                     {
-                        SetActiveCell(ring);
+                        SetActiveCell(cell);
                         break;
                     }
                 }
             }
 
-            IEnumerable<HoverTip> featureCollection = GetItems();
+            IEnumerable<HoverTip> candidates = GetItems();
             if (GetItemSource() != null)
             {
-                featureCollection = GetItemSource();
+                candidates = GetItemSource();
             }
 
             // The first item in collection order that passes the filter and contains the point
             // wins.
-            foreach (HoverTip feature in featureCollection)
+            foreach (HoverTip item in candidates)
             {
-                if (feature.Group == null || !feature.Group.dvb || GetControl() is ItemPanel)
+                if (item.Group == null || !item.Group.Collapsed || GetControl() is ItemPanel)
                 {
-                    if (feature.Bounds.Contains(pointF_0))
+                    if (item.Bounds.Contains(point))
                     {
-                        SetActiveItem(feature);
+                        SetActiveItem(item);
                         break;
                     }
                 }
             }
 
             // Check nested items.
-            ContainerItem iFeatureHasHandles = GetActiveItem() as ContainerItem;
-            INestedItem sizableFeature = GetActiveItem() as INestedItem;
+            ContainerItem container = GetActiveItem() as ContainerItem;
+            INestedItem nested = GetActiveItem() as INestedItem;
             // Only an active item that is a ContainerItem can yield a secondary item. Each handle
             // is clipped to the nested bounds when the item is also an INestedItem, and to the
             // item's own bounds otherwise, so a handle lying outside them is never hit.
-            if (iFeatureHasHandles != null)
+            if (container != null)
             {
                 Rectangle bounds =
-                    sizableFeature != null
-                        ? sizableFeature.TrackBounds
+                    nested != null
+                        ? nested.TrackBounds
                         : GetActiveItem().Bounds;
                 // There is no break here. Unlike groups, cells and items, the last handle that
                 // contains the point wins.
-                foreach (HoverTip handle in iFeatureHasHandles.GetItems())
+                foreach (HoverTip handle in container.GetItems())
                 {
                     Rectangle handleBounds = handle.Bounds;
                     handleBounds.Intersect(bounds);
-                    if (handleBounds.Contains(pointF_0))
+                    if (handleBounds.Contains(point))
                     {
                         SetSecondaryItem(handle);
                     }
@@ -711,7 +711,7 @@ internal sealed class ItemLayout : IDisposable
         }
     }
 
-    private void UnhookEvents() // Unhook dial from event driven drawing.
+    private void UnhookEvents() // Unhook the control from event driven drawing.
     {
         // Removal with new delegates works because delegates with the same target and method
         // compare equal. Removing a handler that is not attached does nothing, so calling this
@@ -727,7 +727,7 @@ internal sealed class ItemLayout : IDisposable
     // Public Methods (3) 
 
     /// <summary>
-    ///     Enable feature event responses. This is the default state.
+    ///     Enable item event responses. This is the default state.
     /// </summary>
     public void Resume()
     {
@@ -737,7 +737,7 @@ internal sealed class ItemLayout : IDisposable
     }
 
     /// <summary>
-    ///     Disable feature event responses.
+    ///     Disable item event responses.
     /// </summary>
     public void Suspend()
     {

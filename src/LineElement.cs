@@ -18,16 +18,16 @@ internal sealed class LineElement : RenderElement
     /// <summary>
     ///     Constructor.
     /// </summary>
-    /// <param name="dial">The Dial object.</param>
+    /// <param name="owner">The owner control.</param>
     /// <param name="graphics">The Graphics object.</param>
-    /// <param name="bounds">The bounds of the control the Dial is assigned to.</param>
-    /// <param name="feature">The responsible feature.</param>
+    /// <param name="bounds">The bounds of the control the owner is assigned to.</param>
+    /// <param name="cell">The responsible cell.</param>
     /// <param name="control">If present; the control that receives the event if the mouse press occurs within the bounds of this control.</param>
-    public LineElement(Anchor dial, Graphics graphics, Rectangle bounds, Alignment feature, Control control)
-        : base(dial, graphics, bounds)
+    public LineElement(Anchor owner, Graphics graphics, Rectangle bounds, Alignment cell, Control control)
+        : base(owner, graphics, bounds)
     {
         // Both values go through the setters, and neither is checked for null.
-        SetCell(feature);
+        SetCell(cell);
         SetHost(control);
     }
 
@@ -36,7 +36,7 @@ internal sealed class LineElement : RenderElement
     #region Properties (4) 
 
     /// <summary>
-    ///     Gets the responsible feature.
+    ///     Gets the responsible cell.
     /// </summary>
     public Alignment GetCell()
     {
@@ -44,7 +44,7 @@ internal sealed class LineElement : RenderElement
     }
 
     /// <summary>
-    ///     Sets the responsible feature.
+    ///     Sets the responsible cell.
     /// </summary>
     public void SetCell(Alignment value)
     {

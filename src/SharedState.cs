@@ -30,7 +30,7 @@ internal static class EventRegistry
 {
     private static readonly List<PanelBase> openPanels = new List<PanelBase>();
 
-    internal static void bmj(PanelBase panel)
+    internal static void Register(PanelBase panel)
     {
         if (!openPanels.Contains(panel))
         {
@@ -38,29 +38,29 @@ internal static class EventRegistry
         }
     }
 
-    internal static void bmk(PanelBase panel)
+    internal static void Unregister(PanelBase panel)
     {
         openPanels.Remove(panel);
     }
 }
 
 /// <summary>
-/// Switches of the window chrome: borderless forms (ana), drop-down shadows (anc) and opaque
-/// borderless forms (ane, off).
+/// Switches of the window chrome: borderless forms, drop-down shadows and opaque borderless forms
+/// (off).
 /// </summary>
 internal static class FeatureFlags
 {
-    internal static bool ana()
+    internal static bool BorderlessForms()
     {
         return true;
     }
 
-    internal static bool anc()
+    internal static bool DropShadows()
     {
         return true;
     }
 
-    internal static bool ane()
+    internal static bool OpaqueBorderless()
     {
         return false;
     }

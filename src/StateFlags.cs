@@ -18,7 +18,7 @@ internal static class StateFlags
     /// <summary>
     /// Whether ItemCollection.DisposeAll walks a snapshot of its panes instead of the list itself.
     /// </summary>
-    internal static bool? bia()
+    internal static bool? GetSnapshotDispose()
     {
         return snapshotDispose;
     }

@@ -28,7 +28,7 @@ public class DropDownTests
             Screens.Pump();
             ItemPanel panel = State.Get<ItemPanel>(menu, "dropDown");
             Assert.True(panel.Visible);
-            Assert.Same(menu, anchor.zp);
+            Assert.Same(menu, anchor.openDropDown);
             Assert.Equal(anchor.PointToScreen(new Point(menu.Bounds.Left, menu.Bounds.Bottom)), panel.GetDropDown().Location);
             Assert.Same(panel, first.SelfControl());
             Assert.Equal(ItemMode.DropDown, first.Mode);
@@ -43,12 +43,12 @@ public class DropDownTests
             Mouse.Click(anchor, Mouse.Center(other.Bounds));
             Screens.Pump();
             Assert.False(panel.Visible);
-            Assert.Null(anchor.zp);
+            Assert.Null(anchor.openDropDown);
             Mouse.Click(anchor, Mouse.Center(menu.Bounds));
             Screens.Pump();
             Assert.True(panel.Visible);
             Assert.Equal(new[] { "closing", "closed", "opening", "shown" }, events);
-            menu.btk();
+            menu.CloseDropDown();
             menu.Dispose();
         }
     }

@@ -139,16 +139,16 @@ public class ItemTests
         using (Graphics graphics = Graphics.FromImage(bitmap))
         {
             swatch.DrawTip(null, new ItemPaintArgs(swatch.Bounds, graphics, ItemMode.Large));
-            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(10, swatch.dpz.Bottom - 8).ToArgb());
-            Assert.Equal(0, bitmap.GetPixel(10, swatch.dpz.Bottom - 9).A);
+            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(10, swatch.ImageBounds.Bottom - 8).ToArgb());
+            Assert.Equal(0, bitmap.GetPixel(10, swatch.ImageBounds.Bottom - 9).A);
             graphics.Clear(Color.Transparent);
             swatch.DrawTip(null, new ItemPaintArgs(swatch.Bounds, graphics, ItemMode.Compact));
-            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(10, swatch.dpz.Bottom - 4).ToArgb());
-            Assert.Equal(0, bitmap.GetPixel(10, swatch.dpz.Bottom - 5).A);
+            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(10, swatch.ImageBounds.Bottom - 4).ToArgb());
+            Assert.Equal(0, bitmap.GetPixel(10, swatch.ImageBounds.Bottom - 5).A);
             swatch.SetColor(Color.Transparent);
             swatch.DrawTip(null, new ItemPaintArgs(swatch.Bounds, graphics, ItemMode.Compact));
-            Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(10, swatch.dpz.Bottom - 2).ToArgb());
-            Assert.Equal(Color.DimGray.ToArgb(), bitmap.GetPixel(10, swatch.dpz.Bottom).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(10, swatch.ImageBounds.Bottom - 2).ToArgb());
+            Assert.Equal(Color.DimGray.ToArgb(), bitmap.GetPixel(10, swatch.ImageBounds.Bottom).ToArgb());
         }
     }
 

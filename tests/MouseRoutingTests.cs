@@ -118,9 +118,9 @@ public class MouseRoutingTests
     {
         using (Form form = Show(60))
         {
-            Assert.True(group.drn && group.drj);
-            Assert.True(group.Items[1].dvb);
-            Point left = Mouse.Center(group.dro);
+            Assert.True(group.LeftScrollVisible && group.RightScrollVisible);
+            Assert.True(group.Items[1].Collapsed);
+            Point left = Mouse.Center(group.LeftScrollBounds);
             Mouse.Move(anchor, left);
             Assert.True(State.Get<bool>(group, "leftHovered"));
             Mouse.Down(anchor, left);
@@ -130,7 +130,7 @@ public class MouseRoutingTests
             Assert.False(State.Get<bool>(group, "leftPressed"));
 
             anchor.Width = 400;
-            Assert.False(group.drn || group.Items[1].dvb);
+            Assert.False(group.LeftScrollVisible || group.Items[1].Collapsed);
         }
     }
 }

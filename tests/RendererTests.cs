@@ -49,7 +49,7 @@ public class RendererTests
             using (Bitmap shot = Screens.Capture(anchor))
             {
                 Assert.True(DarkPixels(shot, label.Bounds) > 10);
-                Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(button.dpz.Left + 8, button.dpz.Top + 8).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(button.ImageBounds.Left + 8, button.ImageBounds.Top + 8).ToArgb());
             }
         }
     }
@@ -76,7 +76,7 @@ public class RendererTests
                 Assert.True(DarkPixels(shot, first.Bounds) > 10);
                 Assert.True(DarkPixels(shot, second.Bounds) > 10);
             }
-            menu.btk();
+            menu.CloseDropDown();
             menu.Dispose();
         }
     }

@@ -19,7 +19,7 @@ namespace QuariLor
 
 		internal static Control ControlFromChildHandle(Point point)
 		{
-			return Control.FromChildHandle(nh.dio(point));
+			return Control.FromChildHandle(WindowLookup.WindowFromPoint(point));
 		}
 
 		/// <summary>

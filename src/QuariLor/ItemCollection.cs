@@ -36,7 +36,7 @@ namespace QuariLor
 
 		internal void DisposeAll()
 		{
-			bool? flag = StateFlags.bia();
+			bool? flag = StateFlags.GetSnapshotDispose();
 			// A null flag counts as false.
 			if (flag.GetValueOrDefault() && flag.HasValue)
 			{

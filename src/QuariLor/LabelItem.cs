@@ -18,7 +18,7 @@ namespace QuariLor
 			set
 			{
 				labelWidth = value;
-				pv();
+				RequestLayout();
 			}
 		}
 
@@ -61,7 +61,7 @@ namespace QuariLor
 			{
 				Owner.Renderer.Visit(new GridElement(Owner, args.GetGraphics(), Bounds, this));
 				StringFormat stringFormat = new StringFormat();
-				stringFormat.Alignment = (StringAlignment)dmb;
+				stringFormat.Alignment = TextAlignment;
 				stringFormat.LineAlignment = StringAlignment.Center;
 				stringFormat.Trimming = StringTrimming.None;
 				stringFormat.FormatFlags |= StringFormatFlags.NoWrap;

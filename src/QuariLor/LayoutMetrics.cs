@@ -99,13 +99,13 @@ namespace QuariLor
         public override void Visit(PanelElement element)
         {
             HostComponent group = element.Renderer();
-            if (group.drn)
+            if (group.LeftScrollVisible)
             {
-                element.Graphics().FillRectangle(brushes.GetBrush(SystemColors.ControlDark), group.dro);
+                element.Graphics().FillRectangle(brushes.GetBrush(SystemColors.ControlDark), group.LeftScrollBounds);
             }
-            if (group.drj)
+            if (group.RightScrollVisible)
             {
-                element.Graphics().FillRectangle(brushes.GetBrush(SystemColors.ControlDark), group.drm);
+                element.Graphics().FillRectangle(brushes.GetBrush(SystemColors.ControlDark), group.RightScrollBounds);
             }
         }
 
@@ -141,7 +141,7 @@ namespace QuariLor
         /// <summary>
         /// The outline of bounds with its corners rounded by radius; 0 or less gives a plain rectangle.
         /// </summary>
-        internal static GraphicsPath cxa(Rectangle bounds, int radius)
+        internal static GraphicsPath CreateRoundedRectangle(Rectangle bounds, int radius)
         {
             GraphicsPath path = new GraphicsPath();
             if (radius <= 0)

@@ -5,13 +5,13 @@ using System.Windows.Forms;
 /// <summary>
 /// Window lookups by screen position, over the open forms of this program.
 /// </summary>
-internal static class nh
+internal static class WindowLookup
 {
     /// <summary>
     /// The handle of the innermost visible window under a screen point, or IntPtr.Zero when no open
     /// form covers it. Of overlapping forms, the one opened last wins.
     /// </summary>
-    internal static IntPtr dio(Point point)
+    internal static IntPtr WindowFromPoint(Point point)
     {
         Control found = null;
         foreach (Form form in Application.OpenForms)
