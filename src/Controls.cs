@@ -32,7 +32,7 @@ class PanelBase : System.Windows.Forms.Control {
         EventHandler current = shown;
         while (true) {
             EventHandler previous = current;
-            EventHandler combined = (EventHandler)Delegate.Combine((Delegate)previous, (Delegate)handler);
+            EventHandler combined = (EventHandler)Delegate.Combine(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref shown, combined, previous);
             if (object.ReferenceEquals(current, previous)) {
                 break;
@@ -47,7 +47,7 @@ class PanelBase : System.Windows.Forms.Control {
         EventHandler current = shown;
         while (true) {
             EventHandler previous = current;
-            Delegate remaining = Delegate.Remove((Delegate)previous, (Delegate)handler);
+            Delegate remaining = Delegate.Remove(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref shown, (EventHandler)remaining, previous);
             if (object.ReferenceEquals(current, previous)) {
                 break;
@@ -58,7 +58,7 @@ class PanelBase : System.Windows.Forms.Control {
         EventHandler current = closed;
         while (true) {
             EventHandler previous = current;
-            EventHandler combined = (EventHandler)Delegate.Combine((Delegate)previous, (Delegate)handler);
+            EventHandler combined = (EventHandler)Delegate.Combine(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref closed, combined, previous);
             if (object.ReferenceEquals(current, previous)) {
                 break;
@@ -69,7 +69,7 @@ class PanelBase : System.Windows.Forms.Control {
         EventHandler current = closed;
         while (true) {
             EventHandler previous = current;
-            Delegate remaining = Delegate.Remove((Delegate)previous, (Delegate)handler);
+            Delegate remaining = Delegate.Remove(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref closed, (EventHandler)remaining, previous);
             if (object.ReferenceEquals(current, previous)) {
                 break;
@@ -80,7 +80,7 @@ class PanelBase : System.Windows.Forms.Control {
         ToolStripDropDownClosingEventHandler current = closing;
         while (true) {
             ToolStripDropDownClosingEventHandler previous = current;
-            ToolStripDropDownClosingEventHandler combined = (ToolStripDropDownClosingEventHandler)Delegate.Combine((Delegate)previous, (Delegate)handler);
+            ToolStripDropDownClosingEventHandler combined = (ToolStripDropDownClosingEventHandler)Delegate.Combine(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<ToolStripDropDownClosingEventHandler>(ref closing, combined, previous);
             if (object.ReferenceEquals(current, previous)) {
                 break;
@@ -91,7 +91,7 @@ class PanelBase : System.Windows.Forms.Control {
         ToolStripDropDownClosingEventHandler current = closing;
         while (true) {
             ToolStripDropDownClosingEventHandler previous = current;
-            Delegate remaining = Delegate.Remove((Delegate)previous, (Delegate)handler);
+            Delegate remaining = Delegate.Remove(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<ToolStripDropDownClosingEventHandler>(ref closing, (ToolStripDropDownClosingEventHandler)remaining, previous);
             if (object.ReferenceEquals(current, previous)) {
                 break;
@@ -102,7 +102,7 @@ class PanelBase : System.Windows.Forms.Control {
         CancelEventHandler current = opening;
         while (true) {
             CancelEventHandler previous = current;
-            CancelEventHandler combined = (CancelEventHandler)Delegate.Combine((Delegate)previous, (Delegate)handler);
+            CancelEventHandler combined = (CancelEventHandler)Delegate.Combine(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<CancelEventHandler>(ref opening, combined, previous);
             if (object.ReferenceEquals(current, previous)) {
                 break;
@@ -113,7 +113,7 @@ class PanelBase : System.Windows.Forms.Control {
         CancelEventHandler current = opening;
         while (true) {
             CancelEventHandler previous = current;
-            Delegate remaining = Delegate.Remove((Delegate)previous, (Delegate)handler);
+            Delegate remaining = Delegate.Remove(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<CancelEventHandler>(ref opening, (CancelEventHandler)remaining, previous);
             if (object.ReferenceEquals(current, previous)) {
                 break;
@@ -217,7 +217,7 @@ class PanelBase : System.Windows.Forms.Control {
             } finally {
                 // The replaced region is released; the new one stays in use by the drop-down.
                 if (region != null) {
-                    ((System.IDisposable)region).Dispose();
+                    region.Dispose();
                 }
             }
         }
@@ -252,7 +252,7 @@ sealed class BorderlessForm : System.Windows.Forms.Form, IBorderlessHost {
         }
         // The handler is created whatever the flags say, because WndProc and OnPaint use it
         // unconditionally.
-        chromeHandler = new FormChromeHandler((IBorderlessHost)this);
+        chromeHandler = new FormChromeHandler(this);
     }
     protected override void OnNotifyMessage(Message m) {
         base.OnNotifyMessage(m);
@@ -294,7 +294,7 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
     private CompactLayoutHandler children;
     private bool avoidBackgroundDrawing;
     public StyledComponent() {
-        children = new CompactLayoutHandler((HoverTip)this);
+        children = new CompactLayoutHandler(this);
         avoidBackgroundDrawing = true;
     }
     /// <summary>

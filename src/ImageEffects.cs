@@ -15,7 +15,7 @@ static class ImageEffects
         int height = source.Height;
         Bitmap texturedBitmap;
         Bitmap maskBitmap = new Bitmap(width, height);
-        using (Graphics g = Graphics.FromImage((Image)maskBitmap))
+        using (Graphics g = Graphics.FromImage(maskBitmap))
         {
             using (SolidBrush brush = new SolidBrush(fillColor))
                 g.FillRectangle(brush, 0, 0, width, height);
@@ -73,7 +73,7 @@ static class ImageEffects
         }
 		
         Bitmap m = new Bitmap(width, height);
-        Graphics g2 = Graphics.FromImage((Image)m);
+        Graphics g2 = Graphics.FromImage(m);
         try
         {
 			SolidBrush b = new SolidBrush(backColor);
@@ -85,7 +85,7 @@ static class ImageEffects
             {
 				g2.FillRectangle(b, 1, 1, width - 2, height - 2);
             }
-			g2.DrawImageUnscaled((Image)texturedBitmap, 0, 0);
+			g2.DrawImageUnscaled(texturedBitmap, 0, 0);
 			b.Dispose();
 			b2.Dispose();
 		}
@@ -93,7 +93,7 @@ static class ImageEffects
         {
 			if (g2 != null)
             {
-				((IDisposable)g2).Dispose();
+				g2.Dispose();
             }
 		}
 		texturedBitmap.Dispose();
@@ -107,7 +107,7 @@ static class ImageEffects
 	public static Bitmap CreateBorderedSquare(Color innerColor, Color borderColor, int size, BrushFactory factory)
 	{
 		Bitmap bitmap = new Bitmap(size, size);
-		using (Graphics graphics = Graphics.FromImage((Image)bitmap))
+		using (Graphics graphics = Graphics.FromImage(bitmap))
 		{
 			SolidBrush b = factory.GetBrush(innerColor);
 			SolidBrush b2 = factory.GetBrush(borderColor);
@@ -120,7 +120,7 @@ static class ImageEffects
 	public static Bitmap CreateSolidSquare(Color color, int size, BrushFactory factory)
 	{
 		Bitmap bitmap = new Bitmap(size, size);
-		using (Graphics graphics = Graphics.FromImage((Image)bitmap))
+		using (Graphics graphics = Graphics.FromImage(bitmap))
 		{
 			SolidBrush b = factory.GetBrush(color);
 			graphics.FillRectangle(b, 0, 0, size, size);
@@ -155,16 +155,16 @@ static class ImageEffects
 		Bitmap c;
 		Graphics g;
 		c = new Bitmap(width, height);
-		g = Graphics.FromImage((Image)c);
+		g = Graphics.FromImage(c);
 		try
 		{
 			SolidBrush b = factory.GetBrush(backColor);
 			g.FillRectangle(b, 0, 0, width, height);
-			g.DrawImageUnscaled((Image)backImage, 0, 0);
+			g.DrawImageUnscaled(backImage, 0, 0);
 			backImage.Dispose();
 			if (overlayImage != null)
 			{
-				g.DrawImageUnscaled((Image)overlay, 0, 0);
+				g.DrawImageUnscaled(overlay, 0, 0);
 				overlay.Dispose();
 			}
 			if (borderColor.HasValue)
@@ -179,18 +179,18 @@ static class ImageEffects
 		{
 			if (g != null)
 			{
-				((IDisposable)g).Dispose();
+				g.Dispose();
 			}
 		}
 		Bitmap backImage2 = CopyAlphaFromMask(c, shapeMask);
 		c.Dispose();
 		Graphics g2;
-		g2 = Graphics.FromImage((Image)backImage2);
+		g2 = Graphics.FromImage(backImage2);
 		try
 		{
 			if (titleContainerImage != null)
 			{
-				g2.DrawImageUnscaled((Image)titleContainerImage, 0, 0);
+				g2.DrawImageUnscaled(titleContainerImage, 0, 0);
 				titleContainerImage.Dispose();
 			}
 		}
@@ -198,7 +198,7 @@ static class ImageEffects
 		{
 			if (g2 != null)
 			{
-				((IDisposable)g2).Dispose();
+				g2.Dispose();
 			}
 		}
 		return backImage2;
@@ -247,9 +247,9 @@ static class ImageEffects
 	{
 		Bitmap bitmap = new Bitmap(canvas);
 		int num = (canvas.Width - image.Width) / 2;
-		using (Graphics graphics = Graphics.FromImage((Image)bitmap))
+		using (Graphics graphics = Graphics.FromImage(bitmap))
 		{
-			graphics.DrawImage((Image)image, num, num);
+			graphics.DrawImage(image, num, num);
 		}
 		return bitmap;
 	}
@@ -261,13 +261,13 @@ static class ImageEffects
 		// 12, and the far side at 2*48-12 = 84. A part wider than num gives a negative num2.
 		int num = (bitmap.Width - bottom.Width) / 2;
 		int num2 = (num - bottom.Width) / 2;
-		using (Graphics graphics = Graphics.FromImage((Image)bitmap))
+		using (Graphics graphics = Graphics.FromImage(bitmap))
 		{
-			graphics.DrawImageUnscaled((Image)top, num, num2);
-			graphics.DrawImageUnscaled((Image)center, num, num);
-			graphics.DrawImageUnscaled((Image)bottom, num, 2 * num - num2);
-			graphics.DrawImageUnscaled((Image)left, num2, num);
-			graphics.DrawImageUnscaled((Image)right, 2 * num - num2, num);
+			graphics.DrawImageUnscaled(top, num, num2);
+			graphics.DrawImageUnscaled(center, num, num);
+			graphics.DrawImageUnscaled(bottom, num, 2 * num - num2);
+			graphics.DrawImageUnscaled(left, num2, num);
+			graphics.DrawImageUnscaled(right, 2 * num - num2, num);
 		}
 		return bitmap;
 	}
@@ -283,7 +283,7 @@ static class ImageEffects
 		{
 			Pen p;
 			Pen p2;
-			using (Graphics g = Graphics.FromImage((Image)bitmap))
+			using (Graphics g = Graphics.FromImage(bitmap))
 			{
 				p = factory.GetPen(lineColor, 1);
 				g.DrawLines(p, new Point[]

@@ -356,7 +356,7 @@ internal class DataSource : List<HoverTip>, IList
 
     internal void LayoutItems(Point pt)
     {
-        this.LayoutItems((IEnumerable<HoverTip>)this, pt);
+        this.LayoutItems(this, pt);
     }
 
     /// <summary>
@@ -383,17 +383,17 @@ internal class DataSource : List<HoverTip>, IList
 
     internal void CenterItems(Rectangle rect)
     {
-        CenterItems((IEnumerable<HoverTip>)this, rect);
+        CenterItems(this, rect);
     }
 
     internal void AlignItemsLeft(Rectangle rect)
     {
-        AlignItemsLeft((IEnumerable<HoverTip>)this, rect);
+        AlignItemsLeft(this, rect);
     }
 
     internal void AlignItemsTop(Rectangle rect)
     {
-        AlignItemsTop((IEnumerable<HoverTip>)this, rect);
+        AlignItemsTop(this, rect);
     }
 
     /// <summary>
@@ -585,7 +585,7 @@ internal sealed class RibbonPopupEventArgs : PopupEventArgs
     private PopupEventArgs _createArgs;
 
     public RibbonPopupEventArgs(IPopupOwner owner) :
-        base((IWin32Window)owner.SelfControl(), (Control)owner.SelfControl(), false, new Size(-1, -1))
+        base(owner.SelfControl(), owner.SelfControl(), false, new Size(-1, -1))
     {
         _owner = owner;
     }

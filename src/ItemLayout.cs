@@ -362,7 +362,7 @@ internal sealed class ItemLayout : IDisposable
         {
             if (owner.openDropDown != null)
             {
-                (owner.openDropDown as BindableComponent).CloseDropDown();
+                owner.openDropDown.CloseDropDown();
             }
 
             GetActiveItem().OnClick(e);

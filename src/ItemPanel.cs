@@ -150,7 +150,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 			// -50, content 300 and track 100, this gives (4 - -46) / 200 = 0.25. When the content
 			// fits, the result is 0, which also avoids dividing by zero.
 			if (contentBounds.Height > TrackBounds.Height) {
-				return ((double)TrackBounds.Top - (double)contentBounds.Top) / (contentBounds.Height - TrackBounds.Height);
+				return (TrackBounds.Top - (double)contentBounds.Top) / (contentBounds.Height - TrackBounds.Height);
 			}
 			return 0;
 		}
@@ -414,7 +414,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 		if (TrackBounds.Height < contentBounds.Height) {
 			// This is the visible fraction of the content and sets the thumb length. With track
 			// 100, content 300 and 90 px between the buttons, the thumb is ceil(90 / 3) = 30 px.
-			double visibleRatio = contentBounds.Height <= TrackBounds.Height ? 0 : (double)TrackBounds.Height / (double)contentBounds.Height;
+			double visibleRatio = contentBounds.Height <= TrackBounds.Height ? 0 : TrackBounds.Height / (double)contentBounds.Height;
 			double trackLength = DownButtonBounds.Top - UpButtonBounds.Bottom;
 			double thumbHeight = Math.Ceiling(visibleRatio * trackLength);
 			// The thumb is never shorter than 30 px, so it stays grabbable. It is only shorter
@@ -701,8 +701,8 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 		// rows do not draw over the frame or the grip.
 		RectangleF previousClip = e.Graphics.ClipBounds;
 		RectangleF itemClip = previousClip;
-		itemClip.Y = (float)GetStyle().ContentPadding.Top;
-		itemClip.Height = (float)(Bounds.Bottom - gripBounds.Height - GetStyle().ContentPadding.Vertical);
+		itemClip.Y = GetStyle().ContentPadding.Top;
+		itemClip.Height = Bounds.Bottom - gripBounds.Height - GetStyle().ContentPadding.Vertical;
 		e.Graphics.SetClip(itemClip);
 		foreach (HoverTip item in GetItems()) {
 			// Only items overlapping the visible track are drawn.
