@@ -94,11 +94,11 @@ internal class AutoHideStrip : Control
     /// <summary>
     ///     Notifies inheriting classes when the left mouse button is pressed.
     /// </summary>
-    protected override void OnMouseDown(MouseEventArgs mouseEventArgs_0)
+    protected override void OnMouseDown(MouseEventArgs e)
     {
-        base.OnMouseDown(mouseEventArgs_0);
+        base.OnMouseDown(e);
 
-        if (mouseEventArgs_0.Button != MouseButtons.Left)
+        if (e.Button != MouseButtons.Left)
         {
             return;
         }
@@ -118,15 +118,15 @@ internal class AutoHideStrip : Control
     /// <summary>
     ///     Handles the WinProc.
     /// </summary>
-    protected override void WndProc(ref Message message_0)
+    protected override void WndProc(ref Message m)
     {
-        if (message_0.Msg == WM_MOUSEACTIVATE)
+        if (m.Msg == WM_MOUSEACTIVATE)
         {
             // Discard the window message so that the control is not activated.
             return;
         }
 
-        base.WndProc(ref message_0);
+        base.WndProc(ref m);
     }
 
     #endregion Methods 

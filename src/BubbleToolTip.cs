@@ -168,23 +168,21 @@ internal sealed partial class BubbleToolTip : ToolTip
                        // With a title but no image, the body is indented 15 px under the title.
                        left += 15;
                    }
-                   Size size2 = graphics.MeasureString(GetToolTip(e.AssociatedControl), font, 200).ToSize();
+                   Size textSize = graphics.MeasureString(GetToolTip(e.AssociatedControl), font, 200).ToSize();
                    // Body text wraps at 200 px; 4 px extra width keeps the last glyphs from being
                    // cut.
-                   textBounds = Rectangle.FromLTRB(left, top, size2.Width + left + 4, top + size2.Height);
+                   textBounds = Rectangle.FromLTRB(left, top, textSize.Width + left + 4, top + textSize.Height);
                    left = textBounds.Right;
                    // The tooltip covers the wider of text and title and the taller of text and
                    // image, plus right and bottom padding.
-                   Size size = new Size(Math.Max(textBounds.Right, titleBounds.Right) + padding.Right, Math.Max(textBounds.Bottom, imageBounds.Bottom) + padding.Bottom);
-                   e.ToolTipSize = size;
+                   e.ToolTipSize = new Size(Math.Max(textBounds.Right, titleBounds.Right) + padding.Right, Math.Max(textBounds.Bottom, imageBounds.Bottom) + padding.Bottom);
                    graphics.Dispose();
                }
                else
                {
                    Size toolTipSize = e.ToolTipSize;
                    Control control = e.AssociatedControl;
-                   object obj2 = control.Tag;
-                   Image image = obj2 as Image;
+                   Image image = control.Tag as Image;
                    if (image != null)
                    {
                        // In the standard layout the image is treated as a square as high as the

@@ -20,9 +20,9 @@ internal sealed class ColorGroup
         return group.primaryColor;
 
     }
-    public void PrimaryColor(Color obj)
+    public void PrimaryColor(Color value)
     {
-        primaryColor = obj;
+        primaryColor = value;
     }
 
     public Color SecondaryColor()
@@ -32,9 +32,9 @@ internal sealed class ColorGroup
         return group.secondaryColor;
 
     }
-    public void SecondaryColor(Color obj)
+    public void SecondaryColor(Color value)
     {
-        secondaryColor = obj;
+        secondaryColor = value;
     }
 
     public Color TertiaryColor()
@@ -44,8 +44,8 @@ internal sealed class ColorGroup
         return group.tertiaryColor;
 
     }
-    public void TertiaryColor(Color obj)
+    public void TertiaryColor(Color value)
     {
-        tertiaryColor = obj;
+        tertiaryColor = value;
     }
 }

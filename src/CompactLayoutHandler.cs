@@ -17,9 +17,7 @@ internal sealed class CompactLayoutHandler : DataSource
     }
     public HoverTip Context()
     {
-        CompactLayoutHandler obj = this;
-
-        return obj.context;
+        return context;
     }
     /// <summary>
     /// Mode is set before the base add, so the item is already compact when the base code receives

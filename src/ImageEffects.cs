@@ -13,57 +13,57 @@ static class ImageEffects
     {
         int width = source.Width;
         int height = source.Height;
-        Bitmap texturedBitmap;
-        Bitmap maskBitmap = new Bitmap(width, height);
-        using (Graphics g = Graphics.FromImage(maskBitmap))
+        Bitmap tinted;
+        Bitmap fillBitmap = new Bitmap(width, height);
+        using (Graphics g = Graphics.FromImage(fillBitmap))
         {
             using (SolidBrush brush = new SolidBrush(fillColor))
                 g.FillRectangle(brush, 0, 0, width, height);
         }
-        // The source is read through a rectangle of the mask's size, so it must be at least that
+        // The source is read through a rectangle of the fill's size, so it must be at least that
         // large.
-        texturedBitmap = new Bitmap(maskBitmap.Width, maskBitmap.Height,
+        tinted = new Bitmap(fillBitmap.Width, fillBitmap.Height,
                                     PixelFormat.Format32bppArgb);
 		
-        BitmapData textureData, maskData, dstData;
-        Rectangle r = new Rectangle(0, 0, maskBitmap.Width, maskBitmap.Height);
+        BitmapData sourceData, fillData, resultData;
+        Rectangle r = new Rectangle(0, 0, fillBitmap.Width, fillBitmap.Height);
 
-		textureData = source.LockBits(r, ImageLockMode.ReadOnly,
+		sourceData = source.LockBits(r, ImageLockMode.ReadOnly,
                                     PixelFormat.Format32bppArgb);
-        maskData = maskBitmap.LockBits(r, ImageLockMode.ReadOnly,
+        fillData = fillBitmap.LockBits(r, ImageLockMode.ReadOnly,
                                     PixelFormat.Format32bppArgb);
-        dstData = texturedBitmap.LockBits(r, ImageLockMode.WriteOnly,
+        resultData = tinted.LockBits(r, ImageLockMode.WriteOnly,
                                     PixelFormat.Format32bppArgb);
 		
-        for (var maskY = 0; maskY < maskBitmap.Height; maskY++)
+        for (var y = 0; y < fillBitmap.Height; y++)
         {
             unsafe
             {
-                byte* texturedRow = (byte*)textureData.Scan0 + maskY * textureData.Stride;
-                byte* maskRow = (byte*)maskData.Scan0 + maskY * maskData.Stride;
-                byte* maskedTextureRow = (byte*)dstData.Scan0 + maskY * dstData.Stride;
+                byte* sourceRow = (byte*)sourceData.Scan0 + y * sourceData.Stride;
+                byte* fillRow = (byte*)fillData.Scan0 + y * fillData.Stride;
+                byte* resultRow = (byte*)resultData.Scan0 + y * resultData.Stride;
 
-                for (var maskX = 0; maskX < maskBitmap.Width; maskX++)
+                for (var x = 0; x < fillBitmap.Width; x++)
                 {
-                    maskedTextureRow[4 * maskX + 0] =
-                        maskRow[4 * maskX + 0]; 
-                    maskedTextureRow[4 * maskX + 1] =
-                        maskRow[4 * maskX + 1]; 
-                    maskedTextureRow[4 * maskX + 2] =
-                        maskRow[4 * maskX + 2]; 
+                    resultRow[4 * x + 0] =
+                        fillRow[4 * x + 0]; 
+                    resultRow[4 * x + 1] =
+                        fillRow[4 * x + 1]; 
+                    resultRow[4 * x + 2] =
+                        fillRow[4 * x + 2]; 
                     // Alpha comes from byte 0 of the source, not byte 3, so a grey-scale image
                     // acts as the mask: white is opaque, black is transparent.
-                    maskedTextureRow[4 * maskX + 3] =
-                        texturedRow[4 * maskX];
+                    resultRow[4 * x + 3] =
+                        sourceRow[4 * x];
                 }
             }
         }
 		
-        source.UnlockBits(textureData);
-        maskBitmap.UnlockBits(maskData);
-        texturedBitmap.UnlockBits(dstData);
+        source.UnlockBits(sourceData);
+        fillBitmap.UnlockBits(fillData);
+        tinted.UnlockBits(resultData);
 
-        maskBitmap.Dispose();
+        fillBitmap.Dispose();
 		
         // With no border colour, the border is painted in backColor, and the inner fill below is
         // then skipped as redundant.
@@ -72,32 +72,32 @@ static class ImageEffects
             borderColor = backColor;
         }
 		
-        Bitmap m = new Bitmap(width, height);
-        Graphics g2 = Graphics.FromImage(m);
+        Bitmap result = new Bitmap(width, height);
+        Graphics graphics = Graphics.FromImage(result);
         try
         {
-			SolidBrush b = new SolidBrush(backColor);
-            SolidBrush b2 = new SolidBrush(borderColor.Value);
+			SolidBrush backBrush = new SolidBrush(backColor);
+            SolidBrush borderBrush = new SolidBrush(borderColor.Value);
 			// The whole tile is filled with the border colour first, then the inset fill leaves a
 			// one-pixel frame. For a 20×20 tile the inner fill covers 18×18 at (1,1).
-			g2.FillRectangle(b2, 0, 0, width, height);
+			graphics.FillRectangle(borderBrush, 0, 0, width, height);
 			if (backColor != borderColor.Value)
             {
-				g2.FillRectangle(b, 1, 1, width - 2, height - 2);
+				graphics.FillRectangle(backBrush, 1, 1, width - 2, height - 2);
             }
-			g2.DrawImageUnscaled(texturedBitmap, 0, 0);
-			b.Dispose();
-			b2.Dispose();
+			graphics.DrawImageUnscaled(tinted, 0, 0);
+			backBrush.Dispose();
+			borderBrush.Dispose();
 		}
         finally
         {
-			if (g2 != null)
+			if (graphics != null)
             {
-				g2.Dispose();
+				graphics.Dispose();
             }
 		}
-		texturedBitmap.Dispose();
-		return m;
+		tinted.Dispose();
+		return result;
 	}
 	
 	/// <summary>
@@ -109,10 +109,10 @@ static class ImageEffects
 		Bitmap bitmap = new Bitmap(size, size);
 		using (Graphics graphics = Graphics.FromImage(bitmap))
 		{
-			SolidBrush b = factory.GetBrush(innerColor);
-			SolidBrush b2 = factory.GetBrush(borderColor);
-			graphics.FillRectangle(b2, 0, 0, size, size);
-			graphics.FillRectangle(b, 1, 1, size - 2, size - 2);
+			SolidBrush innerBrush = factory.GetBrush(innerColor);
+			SolidBrush borderBrush = factory.GetBrush(borderColor);
+			graphics.FillRectangle(borderBrush, 0, 0, size, size);
+			graphics.FillRectangle(innerBrush, 1, 1, size - 2, size - 2);
 		}
 		return bitmap;
 	}
@@ -122,8 +122,8 @@ static class ImageEffects
 		Bitmap bitmap = new Bitmap(size, size);
 		using (Graphics graphics = Graphics.FromImage(bitmap))
 		{
-			SolidBrush b = factory.GetBrush(color);
-			graphics.FillRectangle(b, 0, 0, size, size);
+			SolidBrush brush = factory.GetBrush(color);
+			graphics.FillRectangle(brush, 0, 0, size, size);
 		}
 		return bitmap;
 	}
@@ -144,22 +144,19 @@ static class ImageEffects
 		{
 			titleContainerImage = CopyAlphaFromMask(titleImage, titleMask);
 		}
-		Bitmap backImage;
-		backImage = CopyAlphaFromMask(backImageSource, backMask);
+		Bitmap backImage = CopyAlphaFromMask(backImageSource, backMask);
 		Bitmap overlay = null;
 		if (overlayImage != null)
 		{
 			// overlayMask is required whenever overlayImage is given.
 			overlay = CopyAlphaFromMask(overlayImage, overlayMask);
 		}
-		Bitmap c;
-		Graphics g;
-		c = new Bitmap(width, height);
-		g = Graphics.FromImage(c);
+		Bitmap canvas = new Bitmap(width, height);
+		Graphics g = Graphics.FromImage(canvas);
 		try
 		{
-			SolidBrush b = factory.GetBrush(backColor);
-			g.FillRectangle(b, 0, 0, width, height);
+			SolidBrush backBrush = factory.GetBrush(backColor);
+			g.FillRectangle(backBrush, 0, 0, width, height);
 			g.DrawImageUnscaled(backImage, 0, 0);
 			backImage.Dispose();
 			if (overlayImage != null)
@@ -171,8 +168,8 @@ static class ImageEffects
 			{
 				// The rectangle is one pixel smaller than the canvas so that the 1-pixel pen stays
 				// inside the right and bottom edges.
-				Pen p = factory.GetPen(borderColor.Value, 1);
-				g.DrawRectangle(p, 0, 0, width - 1, height - 1);
+				Pen borderPen = factory.GetPen(borderColor.Value, 1);
+				g.DrawRectangle(borderPen, 0, 0, width - 1, height - 1);
 			}
 		}
 		finally
@@ -182,26 +179,25 @@ static class ImageEffects
 				g.Dispose();
 			}
 		}
-		Bitmap backImage2 = CopyAlphaFromMask(c, shapeMask);
-		c.Dispose();
-		Graphics g2;
-		g2 = Graphics.FromImage(backImage2);
+		Bitmap result = CopyAlphaFromMask(canvas, shapeMask);
+		canvas.Dispose();
+		Graphics titleGraphics = Graphics.FromImage(result);
 		try
 		{
 			if (titleContainerImage != null)
 			{
-				g2.DrawImageUnscaled(titleContainerImage, 0, 0);
+				titleGraphics.DrawImageUnscaled(titleContainerImage, 0, 0);
 				titleContainerImage.Dispose();
 			}
 		}
 		finally
 		{
-			if (g2 != null)
+			if (titleGraphics != null)
 			{
-				g2.Dispose();
+				titleGraphics.Dispose();
 			}
 		}
-		return backImage2;
+		return result;
 	}
 	
 	/// <summary>
@@ -212,31 +208,31 @@ static class ImageEffects
 	{
 		int width = bitmap.Width;
 		int height = bitmap.Height;
-		Rectangle rectangle = new Rectangle(0, 0, width, height);
-		Bitmap img = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-		BitmapData bitmapData = mask.LockBits(rectangle, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-		BitmapData bitmapData2 = bitmap.LockBits(rectangle, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-		BitmapData bitmapData3 = img.LockBits(rectangle, ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+		Rectangle bounds = new Rectangle(0, 0, width, height);
+		Bitmap result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+		BitmapData maskData = mask.LockBits(bounds, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+		BitmapData sourceData = bitmap.LockBits(bounds, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+		BitmapData resultData = result.LockBits(bounds, ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
 		for (int i = 0; i < height; i++)
 		{
 			unsafe
 			{
-				byte* ptr = (byte*)(void*)bitmapData.Scan0 + i * bitmapData.Stride;
-				byte* ptr2 = (byte*)(void*)bitmapData2.Scan0 + i * bitmapData2.Stride;
-				byte* ptr3 = (byte*)(void*)bitmapData3.Scan0 + i * bitmapData3.Stride;
+				byte* maskRow = (byte*)maskData.Scan0 + i * maskData.Stride;
+				byte* sourceRow = (byte*)sourceData.Scan0 + i * sourceData.Stride;
+				byte* resultRow = (byte*)resultData.Scan0 + i * resultData.Stride;
 				for (int j = 0; j < width; j++)
 				{
-					ptr3[4 * j] = ptr2[4 * j];
-					ptr3[4 * j + 1] = ptr2[4 * j + 1];
-					ptr3[4 * j + 2] = ptr2[4 * j + 2];
-					ptr3[4 * j + 3] = ptr[4 * j];
+					resultRow[4 * j] = sourceRow[4 * j];
+					resultRow[4 * j + 1] = sourceRow[4 * j + 1];
+					resultRow[4 * j + 2] = sourceRow[4 * j + 2];
+					resultRow[4 * j + 3] = maskRow[4 * j];
 				}
 			}
 		}
-		mask.UnlockBits(bitmapData);
-		bitmap.UnlockBits(bitmapData2);
-		img.UnlockBits(bitmapData3);
-		return img;
+		mask.UnlockBits(maskData);
+		bitmap.UnlockBits(sourceData);
+		result.UnlockBits(resultData);
+		return result;
 	}
 	
 	/// <summary>
@@ -246,10 +242,10 @@ static class ImageEffects
 	public static Bitmap CenterOnCanvas(Bitmap image, Bitmap canvas)
 	{
 		Bitmap bitmap = new Bitmap(canvas);
-		int num = (canvas.Width - image.Width) / 2;
+		int offset = (canvas.Width - image.Width) / 2;
 		using (Graphics graphics = Graphics.FromImage(bitmap))
 		{
-			graphics.DrawImage(image, num, num);
+			graphics.DrawImage(image, offset, offset);
 		}
 		return bitmap;
 	}
@@ -257,17 +253,18 @@ static class ImageEffects
 	public static Bitmap ArrangeAroundCenter(Bitmap background, Bitmap bottom, Bitmap center, Bitmap left, Bitmap right, Bitmap top)
 	{
 		Bitmap bitmap = new Bitmap(background);
-		// num centres a part. num2 places the outer parts: width 120 and part 24 give num 48, num2
-		// 12, and the far side at 2*48-12 = 84. A part wider than num gives a negative num2.
-		int num = (bitmap.Width - bottom.Width) / 2;
-		int num2 = (num - bottom.Width) / 2;
+		// middle centres a part. outer places the outer parts: width 120 and part 24 give middle
+		// 48, outer 12, and the far side at 2*48-12 = 84. A part wider than middle gives a
+		// negative outer.
+		int middle = (bitmap.Width - bottom.Width) / 2;
+		int outer = (middle - bottom.Width) / 2;
 		using (Graphics graphics = Graphics.FromImage(bitmap))
 		{
-			graphics.DrawImageUnscaled(top, num, num2);
-			graphics.DrawImageUnscaled(center, num, num);
-			graphics.DrawImageUnscaled(bottom, num, 2 * num - num2);
-			graphics.DrawImageUnscaled(left, num2, num);
-			graphics.DrawImageUnscaled(right, 2 * num - num2, num);
+			graphics.DrawImageUnscaled(top, middle, outer);
+			graphics.DrawImageUnscaled(center, middle, middle);
+			graphics.DrawImageUnscaled(bottom, middle, 2 * middle - outer);
+			graphics.DrawImageUnscaled(left, outer, middle);
+			graphics.DrawImageUnscaled(right, 2 * middle - outer, middle);
 		}
 		return bitmap;
 	}
@@ -278,50 +275,46 @@ static class ImageEffects
 	/// </summary>
 	public static Bitmap DrawConnectorLinks(Bitmap mask, Color backColor, Color lineColor, BrushFactory factory)
 	{
-		Bitmap result;
 		using (Bitmap bitmap = CreateSolidSquare(backColor, mask.Width, factory))
 		{
-			Pen p;
-			Pen p2;
 			using (Graphics g = Graphics.FromImage(bitmap))
 			{
-				p = factory.GetPen(lineColor, 1);
-				g.DrawLines(p, new Point[]
+				Pen thinPen = factory.GetPen(lineColor, 1);
+				g.DrawLines(thinPen, new Point[]
 				{
 					new Point(36, 25),
 					new Point(36, 0),
 					new Point(75, 0),
 					new Point(75, 25)
 				});
-				g.DrawLines(p, new Point[]
+				g.DrawLines(thinPen, new Point[]
 				{
 					new Point(86, 36),
 					new Point(111, 36),
 					new Point(111, 75),
 					new Point(86, 75)
 				});
-				g.DrawLines(p, new Point[]
+				g.DrawLines(thinPen, new Point[]
 				{
 					new Point(75, 86),
 					new Point(75, 111),
 					new Point(36, 111),
 					new Point(36, 86)
 				});
-				g.DrawLines(p, new Point[]
+				g.DrawLines(thinPen, new Point[]
 				{
 					new Point(25, 75),
 					new Point(0, 75),
 					new Point(0, 36),
 					new Point(25, 36)
 				});
-				p2 = factory.GetPen(lineColor, 2);
-				g.DrawLine(p2, new Point(36, 25), new Point(25, 36));
-				g.DrawLine(p2, new Point(75, 25), new Point(86, 36));
-				g.DrawLine(p2, new Point(86, 75), new Point(75, 86));
-				g.DrawLine(p2, new Point(36, 86), new Point(25, 75));
+				Pen thickPen = factory.GetPen(lineColor, 2);
+				g.DrawLine(thickPen, new Point(36, 25), new Point(25, 36));
+				g.DrawLine(thickPen, new Point(75, 25), new Point(86, 36));
+				g.DrawLine(thickPen, new Point(86, 75), new Point(75, 86));
+				g.DrawLine(thickPen, new Point(36, 86), new Point(25, 75));
 			}
-			result = CopyAlphaFromMask(bitmap, mask);
+			return CopyAlphaFromMask(bitmap, mask);
 		}
-		return result;
 	}
 }

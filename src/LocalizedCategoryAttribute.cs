@@ -10,10 +10,6 @@ internal sealed class LocalizedCategoryAttribute : CategoryAttribute
     /// </summary>
     protected override string GetLocalizedString(string value)
     {
-        string value2 = value;
-
-        string obj = LocalStrings.GetString(value2);
-
-        return obj;
+        return LocalStrings.GetString(value);
     }
 }

@@ -11,358 +11,356 @@ using System.Windows.Forms.Design;
 using System.Windows.Forms.VisualStyles;
 using System.Xml.Serialization;
 // ReSharper disable All
-internal sealed class DropDownHostItem                                                                   :                                       HoverTip,             ContainerItem, IDesignItem
+internal sealed class DropDownHostItem : HoverTip, ContainerItem, IDesignItem
+{
+
+    #region Member
+
+    private CompactLayoutHandler overflowItems;
+    private bool overflowVisible;
+
+    private Padding dropDownMargin;
+
+    private Padding itemPadding;
+    private ItemLayout itemsLayout;
+    private BindableComponent dropDownButton;
+    private bool showDropDownButton;
+
+    #endregion
+
+    #region Init / Dispose
+
+    internal DropDownHostItem(Anchor owner)
     {
-
-        #region Member
-
-        private CompactLayoutHandler                                                                        overflowItems;
-        private bool overflowVisible;
-
-        private Padding                                                                                     dropDownMargin;
-
-        private Padding                                                                                     itemPadding;
-        private ItemLayout                                                                                  itemsLayout;
-        private BindableComponent dropDownButton;
-        private bool                                                                                        showDropDownButton;
-
-        #endregion
-
-        #region Init / Dispose
-
-        internal DropDownHostItem(                                                                      Anchor owner)
+        if (owner == null)
         {
-            if (owner == null)
+            throw new ArgumentNullException(Resources2.GetString(-855416075));
+        }
+        // SetRenderer must run before CreateArrowImage, which reads Owner.Renderer to pick the
+        // arrow colours.
+        SetRenderer(owner);
+
+        dropDownButton = new BindableComponent();
+        dropDownButton.SetRenderer(owner);
+        dropDownButton.Image = CreateArrowImage();
+        dropDownButton.Style = ButtonStyle.DropDown;
+
+        dropDownMargin = new Padding(9);
+        itemPadding = new Padding(3, 0, 0, 0);
+
+        overflowItems = new CompactLayoutHandler(this);
+        // showDropDownButton is still false here, so this read of OverflowItems does not add
+        // the button yet; it joins on the first read after the flag is set below.
+        itemsLayout = new ItemLayout(owner, owner, OverflowItems);
+
+        showDropDownButton = true;
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        // Children, the button and the layout are disposed only when no DesignContext instance
+        // exists.
+        if (disposing && DesignContext.Current == null)
+        {
+            foreach (HoverTip child in overflowItems)
             {
-                throw                                          new        ArgumentNullException(Resources2.GetString(-855416075));
+                child.Dispose();
             }
-            // SetRenderer must run before CreateArrowImage, which reads Owner.Renderer to pick the
-            // arrow colours.
-            SetRenderer(owner);
 
-            dropDownButton          =                        new BindableComponent();
-            dropDownButton.SetRenderer(owner);
-            dropDownButton.Image                     = CreateArrowImage();
-            dropDownButton.Style                      = ButtonStyle.DropDown;
-
-                   dropDownMargin                    = new Padding(9);
-            itemPadding = new Padding(3, 0, 0, 0);
-
-                 overflowItems       = new CompactLayoutHandler(this);
-            // showDropDownButton is still false here, so this read of OverflowItems does not add
-            // the button yet; it joins on the first read after the flag is set below.
-            itemsLayout          =      new ItemLayout(owner, owner, OverflowItems);
-
-            showDropDownButton =             true;
+            dropDownButton.Dispose();
+            itemsLayout.Dispose();
         }
 
-        protected override void Dispose(bool disposing)
+        base.Dispose(disposing);
+    }
+
+    private Image CreateArrowImage()
+    {
+        Color arrowColor;
+        Color shadowColor;
+
+        Bitmap image = new Bitmap(7, 7);
+
+        // Theme colours are used only when the renderer is a LayoutMetrics; otherwise navy on
+        // white. The image is built once, in the constructor.
+        LayoutMetrics metrics = Owner.Renderer as LayoutMetrics;
+        Color defaultArrowColor = Color.Navy;
+        Color defaultShadowColor = Color.White;
+
+        if (metrics != null)
         {
-            // Children, the button and the layout are disposed only when no DesignContext instance
-            // exists.
-            if (disposing && DesignContext.Current == null)
+            arrowColor = ThemeProvider.GetColors().ArrowColor;
+            shadowColor = ThemeProvider.GetColors().ShadowColor;
+        }
+        else
+        {
+            arrowColor = defaultArrowColor;
+            shadowColor = defaultShadowColor;
+        }
+
+        using (Graphics graphics = Graphics.FromImage(image))
+        {
+            // The shadow is drawn first, one pixel lower, so the arrow covers it and only its
+            // lower edge shows.
+            DrawArrow(graphics, shadowColor, 0, 1);
+            DrawArrow(graphics, arrowColor, 0, 0);
+        }
+
+        return image;
+    }
+
+    private void DrawArrow(Graphics graphics, Color color, int x, int y)
+    {
+        using (Pen pen = new Pen(color))
+        {
+            using (SolidBrush solidBrush = new SolidBrush(color))
             {
-                foreach (HoverTip child in overflowItems)
+                graphics.DrawLine(pen, x, y, x + 4, y);
+                graphics.FillPolygon(solidBrush, new Point[3]
                 {
-                    child . Dispose();
-                }
-
-                dropDownButton.Dispose();
-                itemsLayout  . Dispose();
-            }
-
-            base.Dispose(disposing);
-        }
-
-        private Image CreateArrowImage()
-        {
-            Color arrowColor;
-            Color shadowColor;
-
-            Bitmap image = new Bitmap(7, 7);
-
-            // Theme colours are used only when the renderer is a LayoutMetrics; otherwise navy on
-            // white. The image is built once, in the constructor.
-            LayoutMetrics metrics = ((object)Owner.Renderer as LayoutMetrics);
-            Color defaultArrowColor = Color.Navy;
-            Color defaultShadowColor = Color.White;
-
-            if (metrics != null)
-            {
-                arrowColor = ThemeProvider.GetColors().ArrowColor;
-                shadowColor = ThemeProvider.GetColors().ShadowColor;
-            }
-            else 
-            {
-                arrowColor = defaultArrowColor;
-                shadowColor = defaultShadowColor;
-            }
-
-            using (Graphics graphics = Graphics.FromImage(image))
-            {
-                // The shadow is drawn first, one pixel lower, so the arrow covers it and only its
-                // lower edge shows.
-                DrawArrow(graphics, shadowColor, 0, 1);
-                DrawArrow(graphics, arrowColor, 0, 0);
-            }
-
-            return image;
-        }
-
-        private void DrawArrow(Graphics graphics, Color color, int x, int y)
-        {
-          using  (Pen  pen =new Pen(color))
-            {
-                using (SolidBrush solidBrush =          new            SolidBrush                                                                                            (color))
-                    {
-                        graphics.DrawLine(pen, x, y, x + 4, y);
-                        graphics.FillPolygon(solidBrush, new Point[3]
-                        {
                             new Point(x, y + 3),
                             new Point(x + 5, y + 3),
                             new Point(x + 2, y + 6)
-                        });
-                    }
+                });
             }
         }
+    }
 
-        #endregion
+    #endregion
 
-        #region Properties
+    #region Properties
 
-        [Description("Shows or hides the dropdown button of the toolbar")]
-        [DefaultValue(true)]
-        public bool ShowDropDownButton
+    [Description("Shows or hides the dropdown button of the toolbar")]
+    [DefaultValue(true)]
+    public bool ShowDropDownButton
+    {
+        get
         {
-            get
-            {
-                return showDropDownButton;
-            }
-            set
-            {
-                showDropDownButton = value;
-                // The layout pass reads OverflowItems, which adds or removes the button to match
-                // this flag.
-                Owner.RecalcLayout();
-            }
+            return showDropDownButton;
         }
+        set
+        {
+            showDropDownButton = value;
+            // The layout pass reads OverflowItems, which adds or removes the button to match
+            // this flag.
+            Owner.RecalcLayout();
+        }
+    }
 
-        internal Rectangle GetDropDownBounds()
-        {
-            // The span starts ItemPadding.Horizontal left of the item and ends at the button's
-            // right edge.
-            return Rectangle.FromLTRB(Bounds.Left - ItemPadding.Horizontal, Bounds.Top, DropDownButtonProperty.Bounds.Right, Bounds.Bottom);
-        }
+    internal Rectangle GetDropDownBounds()
+    {
+        // The span starts ItemPadding.Horizontal left of the item and ends at the button's
+        // right edge.
+        return Rectangle.FromLTRB(Bounds.Left - ItemPadding.Horizontal, Bounds.Top, DropDownButtonProperty.Bounds.Right, Bounds.Bottom);
+    }
 
-        [Browsable(false)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public BindableComponent DropDownButtonProperty
+    [Browsable(false)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public BindableComponent DropDownButtonProperty
+    {
+        get
         {
-            get
-            {
-                return dropDownButton;
-            }
+            return dropDownButton;
         }
-        [Description("The drop down items of the dropdown button of the toolbar")]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public DataSource DropDownMenuItems
+    }
+    [Description("The drop down items of the dropdown button of the toolbar")]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+    public DataSource DropDownMenuItems
+    {
+        get
         {
-            get
-            {
-                return dropDownButton.Items;
-            }
+            return dropDownButton.Items;
         }
-        [Browsable(false)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public Padding ItemPadding
+    }
+    [Browsable(false)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public Padding ItemPadding
+    {
+        get
         {
-            get
-            {
-                return itemPadding;
-            }
+            return itemPadding;
         }
+    }
 
-        [Browsable(false)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public Padding DropDownMargin
+    [Browsable(false)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public Padding DropDownMargin
+    {
+        get
         {
-            get
-            {
-                return dropDownMargin;
-            }
+            return dropDownMargin;
         }
+    }
 
-        [Browsable(false)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public bool OverflowVisible
+    [Browsable(false)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public bool OverflowVisible
+    {
+        get
         {
-            get
-            {
-                return overflowVisible;
-            }
-            set
-            {
-                overflowVisible  = value;
-            }
+            return overflowVisible;
         }
+        set
+        {
+            overflowVisible = value;
+        }
+    }
 
-        [Browsable(false)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public ItemLayout ItemsLayoutProperty
+    [Browsable(false)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public ItemLayout ItemsLayoutProperty
+    {
+        get
         {
-            get
-            {
-                return itemsLayout;
-            }
+            return itemsLayout;
         }
-        /// <summary>
-        /// Every read of this property syncs the button with ShowDropDownButton, adding it when
-        /// shown and removing it when hidden, so callers see the button in the collection exactly
-        /// when it is shown.
-        /// </summary>
-        [         DesignerSerializationVisibility                         (DesignerSerializationVisibility    .Content   )]
-        public      CompactLayoutHandler   OverflowItems
+    }
+    /// <summary>
+    /// Every read of this property syncs the button with ShowDropDownButton, adding it when
+    /// shown and removing it when hidden, so callers see the button in the collection exactly
+    /// when it is shown.
+    /// </summary>
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+    public CompactLayoutHandler OverflowItems
+    {
+        get
         {
-            get
+            if (ShowDropDownButton)
             {
-                if (ShowDropDownButton)
+                if (!overflowItems.Contains(DropDownButtonProperty))
                 {
-                    if (!overflowItems.Contains(DropDownButtonProperty))
-                    {
-                        overflowItems.AddItem(DropDownButtonProperty);
-                    }
-                }
-                else if (overflowItems.Contains(DropDownButtonProperty))
-                {
-                    overflowItems.Remove(DropDownButtonProperty);
-                }
-
-                return overflowItems;
-            }
-        }
-
-        #endregion
-        #region Overridables
-
-        public override void DrawTip(object sender, ItemPaintArgs e)
-        {
-            if (Visible && Owner.ItemsVisible)
-            {
-                // The background is painted only for the default style; items are then drawn in
-                // compact mode at their own bounds.
-                if (Owner.BackgroundStyle == BackgroundStyle.Default)
-                {
-                    Owner.Renderer.Leave(new RenderElement(Owner, e.GetGraphics(), e.GetClipRectangle()));
-                }
-                foreach (HoverTip item in OverflowItems)
-                {
-                    item.DrawTip(this, new ItemPaintArgs(item.Bounds, e.GetGraphics(), ItemMode.Compact));
+                    overflowItems.AddItem(DropDownButtonProperty);
                 }
             }
-        }
-
-        public override Size MeasureTip(object sender, LayoutContext e)
-        {
-            if (!Visible || !Owner.ItemsVisible)
+            else if (overflowItems.Contains(DropDownButtonProperty))
             {
-                SetMeasuredSize(new Size(0, 0));
-                return              MeasuredSize;
+                overflowItems.Remove(DropDownButtonProperty);
             }
 
-            // Width is the padding plus each item's width with a 1-pixel gap after it, less the
-            // final gap; height is at least 16. Two items 20 and 30 wide give 3 + 21 + 31 - 1 =
-            // 54. With no items besides the button the width is 2.
-            int num = ItemPadding.Horizontal;
-            int num2 = 16;
+            return overflowItems;
+        }
+    }
+
+    #endregion
+    #region Overridables
+
+    public override void DrawTip(object sender, ItemPaintArgs e)
+    {
+        if (Visible && Owner.ItemsVisible)
+        {
+            // The background is painted only for the default style; items are then drawn in
+            // compact mode at their own bounds.
+            if (Owner.BackgroundStyle == BackgroundStyle.Default)
+            {
+                Owner.Renderer.Leave(new RenderElement(Owner, e.GetGraphics(), e.GetClipRectangle()));
+            }
             foreach (HoverTip item in OverflowItems)
             {
-                // The drop-down button is left out here because SetBounds places it outside this
-                // item's own bounds.
-                if (!item.Equals(DropDownButtonProperty))
-                {
-                    item.SetMode(ItemMode.Compact);
-                    Size size = item.MeasureTip(this, new LayoutContext(e.Graphics(), ItemMode.Compact));
-                    num += size.Width + 1;
-                    num2 = Math.Max(num2, size.Height);
-                }
-            }
-
-            num--;
-            // In design mode 16 extra pixels are reserved.
-            if (Site != null && Site.DesignMode)
-            {
-                num += 16;
-            }
-
-            Size result = new Size(num, num2);
-            SetMeasuredSize(result);
-            return result;
-        }
-
-        public override void SetBounds(Rectangle bounds)
-        {
-            base.SetBounds(bounds);
-            if (Owner.RightToLeft  == RightToLeft.No)
-            {
-                int num   = bounds.Left       + ItemPadding.Left;
-                foreach  (HoverTip item in  OverflowItems)
-                {
-                    // The drop-down button is also placed in this loop, but its bounds are set
-                    // again after the loop.
-                    item.SetBounds(new Rectangle(new Point(num, bounds.Top), item.MeasuredSize));
-                    Rectangle itemBounds = item.Bounds;
-                    num = itemBounds.Right + 1;
-                }
-
-                // The button is 12 wide and sits Height/2 + 2 pixels past the right edge: Right
-                // 100 and Height 24 give x = 114.
-                DropDownButtonProperty    .SetBounds(new Rectangle(bounds.Right + (bounds.Height / 2) +  2 , bounds.Top, 12, bounds.Height));
-            }
-            else
-            {
-                int num3 = bounds.Left + ItemPadding.Left;
-                // Items are walked last to first while positions still grow left to right, so the
-                // order is mirrored.
-                for (int num   = OverflowItems. Count - 1; num >= 0; num  --)
-                {
-                    OverflowItems[num]          . SetBounds                     (new Rectangle(new Point(num3, bounds.Top), OverflowItems[num].MeasuredSize));
-                    Rectangle itemBounds =OverflowItems[num]         .Bounds;
-                    num3 = itemBounds.Right + 1     ;
-                }
-
-                // This mirrors the left-to-right case, leaving a Height/2 + 2 gap before the left
-                // edge: Left 100 and Height 24 give x = 74, spanning 74 to 86.
-                DropDownButtonProperty               . SetBounds      (new Rectangle(bounds.Left -  (bounds.Height  /2) - 14, bounds.Top, 12,bounds.Height));
+                item.DrawTip(this, new ItemPaintArgs(item.Bounds, e.GetGraphics(), ItemMode.Compact));
             }
         }
-
-        public IEnumerable<Component> GetItemsArray()
-        {
-            return OverflowItems        .ToArray();
-        }
-
-        public IEnumerable<HoverTip> GetItems()
-        {
-            return OverflowItems;
-        }
-
-        // The toolbar's own ItemLayout routes the mouse to its items, so the anchor's layout gets
-        // none of them as nested items.
-        IEnumerable<HoverTip> ContainerItem.GetItems()
-        {
-            return new HoverTip[0];
-        }
-
-        public Rectangle GetBounds()
-        {
-            return Bounds;
-        }
-        #endregion
     }
+
+    public override Size MeasureTip(object sender, LayoutContext e)
+    {
+        if (!Visible || !Owner.ItemsVisible)
+        {
+            SetMeasuredSize(new Size(0, 0));
+            return MeasuredSize;
+        }
+
+        // Width is the padding plus each item's width with a 1-pixel gap after it, less the
+        // final gap; height is at least 16. Two items 20 and 30 wide give 3 + 21 + 31 - 1 =
+        // 54. With no items besides the button the width is 2.
+        int width = ItemPadding.Horizontal;
+        int height = 16;
+        foreach (HoverTip item in OverflowItems)
+        {
+            // The drop-down button is left out here because SetBounds places it outside this
+            // item's own bounds.
+            if (!item.Equals(DropDownButtonProperty))
+            {
+                item.SetMode(ItemMode.Compact);
+                Size size = item.MeasureTip(this, new LayoutContext(e.Graphics(), ItemMode.Compact));
+                width += size.Width + 1;
+                height = Math.Max(height, size.Height);
+            }
+        }
+
+        width--;
+        // In design mode 16 extra pixels are reserved.
+        if (Site != null && Site.DesignMode)
+        {
+            width += 16;
+        }
+
+        Size result = new Size(width, height);
+        SetMeasuredSize(result);
+        return result;
+    }
+
+    public override void SetBounds(Rectangle bounds)
+    {
+        base.SetBounds(bounds);
+        if (Owner.RightToLeft == RightToLeft.No)
+        {
+            int x = bounds.Left + ItemPadding.Left;
+            foreach (HoverTip item in OverflowItems)
+            {
+                // The drop-down button is also placed in this loop, but its bounds are set
+                // again after the loop.
+                item.SetBounds(new Rectangle(new Point(x, bounds.Top), item.MeasuredSize));
+                x = item.Bounds.Right + 1;
+            }
+
+            // The button is 12 wide and sits Height/2 + 2 pixels past the right edge: Right
+            // 100 and Height 24 give x = 114.
+            DropDownButtonProperty.SetBounds(new Rectangle(bounds.Right + (bounds.Height / 2) + 2, bounds.Top, 12, bounds.Height));
+        }
+        else
+        {
+            int x = bounds.Left + ItemPadding.Left;
+            // Items are walked last to first while positions still grow left to right, so the
+            // order is mirrored.
+            for (int i = OverflowItems.Count - 1; i >= 0; i--)
+            {
+                OverflowItems[i].SetBounds(new Rectangle(new Point(x, bounds.Top), OverflowItems[i].MeasuredSize));
+                x = OverflowItems[i].Bounds.Right + 1;
+            }
+
+            // This mirrors the left-to-right case, leaving a Height/2 + 2 gap before the left
+            // edge: Left 100 and Height 24 give x = 74, spanning 74 to 86.
+            DropDownButtonProperty.SetBounds(new Rectangle(bounds.Left - (bounds.Height / 2) - 14, bounds.Top, 12, bounds.Height));
+        }
+    }
+
+    public IEnumerable<Component> GetItemsArray()
+    {
+        return OverflowItems.ToArray();
+    }
+
+    public IEnumerable<HoverTip> GetItems()
+    {
+        return OverflowItems;
+    }
+
+    // The toolbar's own ItemLayout routes the mouse to its items, so the anchor's layout gets
+    // none of them as nested items.
+    IEnumerable<HoverTip> ContainerItem.GetItems()
+    {
+        return new HoverTip[0];
+    }
+
+    public Rectangle GetBounds()
+    {
+        return Bounds;
+    }
+    #endregion
+}
 internal abstract class StateImageButton : Control
 {
 
- private bool hovered;
+    private bool hovered;
     private bool pressed;
 
     public abstract Bitmap GetNormalImage();
@@ -372,8 +370,8 @@ internal abstract class StateImageButton : Control
 
     protected StateImageButton()
     {
-        SetStyle(                                                            ControlStyles .           SupportsTransparentBackColor  ,true);
-        BackColor =              Color                                               .                    Transparent;
+        SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        BackColor = Color.Transparent;
     }
 
     protected bool IsHovered()
@@ -416,7 +414,7 @@ internal abstract class StateImageButton : Control
             return new Size(16, 15);
         }
     }
-  
+
     /// <summary>
     /// Hover follows the pointer position as well as enter and leave, so dragging out while the
     /// button is held clears it.
@@ -425,10 +423,10 @@ internal abstract class StateImageButton : Control
     {
         base.OnMouseMove(e);
         Rectangle clientRectangle = ClientRectangle;
-        bool flag = clientRectangle.Contains(e.X, e.Y);
-        if (IsHovered() != flag)
+        bool hovered = clientRectangle.Contains(e.X, e.Y);
+        if (IsHovered() != hovered)
         {
-            SetHovered(flag);
+            SetHovered(hovered);
         }
     }
 
@@ -481,20 +479,20 @@ internal abstract class StateImageButton : Control
             }
             using (ImageAttributes imageAttributes = new ImageAttributes())
             {
-                    // Without a normal image the base image is recoloured: black becomes ForeColor
-                    // and the colour of pixel (0, 0) is treated as background and made
-                    // transparent.
-                    ColorMap[] array = new ColorMap[2]
-                    {
+                // Without a normal image the base image is recoloured: black becomes ForeColor
+                // and the colour of pixel (0, 0) is treated as background and made
+                // transparent.
+                ColorMap[] array = new ColorMap[2]
+                {
                         new ColorMap(),
                         new ColorMap()
-                    };
-                    array[0].OldColor = Color.FromArgb(0, 0, 0);
-                    array[0].NewColor = ForeColor;
-                    array[1].OldColor = GetBaseImage().GetPixel(0, 0);
-                    array[1].NewColor = Color.Transparent;
-                    imageAttributes.SetRemapTable(array);
-                    e.Graphics.DrawImage(GetBaseImage(), new Rectangle(0, 0, GetBaseImage().Width, GetBaseImage().Height), 0, 0, GetBaseImage().Width, GetBaseImage().Height, GraphicsUnit.Pixel, imageAttributes);
+                };
+                array[0].OldColor = Color.FromArgb(0, 0, 0);
+                array[0].NewColor = ForeColor;
+                array[1].OldColor = GetBaseImage().GetPixel(0, 0);
+                array[1].NewColor = Color.Transparent;
+                imageAttributes.SetRemapTable(array);
+                e.Graphics.DrawImage(GetBaseImage(), new Rectangle(0, 0, GetBaseImage().Width, GetBaseImage().Height), 0, 0, GetBaseImage().Width, GetBaseImage().Height, GraphicsUnit.Pixel, imageAttributes);
             }
         }
         else
@@ -525,67 +523,70 @@ internal abstract class StateImageButton : Control
     /// </summary>
     public void UpdateHoverState()
     {
-        if (              IsDisposed              )      {
-            return               ;
+        if (IsDisposed)
+        {
+            return;
 
-  }
+        }
 
-        Rectangle clientRectangle                          =ClientRectangle;
-        bool           flag = clientRectangle .   Contains (PointToClient(MousePosition));
-        if (IsHovered()   !=        flag                 )     {
-            SetHovered(           flag)   ;
+        Rectangle clientRectangle = ClientRectangle;
+        bool hovered = clientRectangle.Contains(PointToClient(MousePosition));
+        if (IsHovered() != hovered)
+        {
+            SetHovered(hovered);
 
         }
 
         OnHoverStateUpdated();
     }
-    protected virtual void           OnHoverStateUpdated               ()
-    {}
+    protected virtual void OnHoverStateUpdated()
+    { }
 }
-internal sealed class      LayoutSettings2
+internal sealed class LayoutSettings2
 {
     /// <summary>
     /// Unlike the public gaps, this one defaults to 0 and is reached only through GetGap and
     /// SetGap.
     /// </summary>
     private int gap;
-    public int      HorizontalGap   =         4;
+    public int HorizontalGap = 4;
 
-    public int VerticalGap =  4;
-        public int     ItemGap =               6;
-    public int GetGap                                      ()
+    public int VerticalGap = 4;
+    public int ItemGap = 6;
+    public int GetGap()
     {
-                 return gap;
+        return gap;
     }
     public void SetGap(int value)
     {
-              this.gap                               =     value;
+        this.gap = value;
     }
 }
-internal sealed class FlatDropDown : ToolStripDropDown                       {
+internal sealed class FlatDropDown : ToolStripDropDown
+{
 
     public FlatDropDown()
     {
-        DoubleBuffered                       =                 false;
+        DoubleBuffered = false;
         // Opaque with AllPaintingInWmPaint skips the background erase and does all drawing in the
         // paint message.
-        SetStyle                  (                     ControlStyles.Opaque, true);
-        SetStyle                 (                   ControlStyles   .           AllPaintingInWmPaint, true);
+        SetStyle(ControlStyles.Opaque, true);
+        SetStyle(ControlStyles.AllPaintingInWmPaint, true);
         // Not selectable, so the drop-down does not take focus from its owner.
-        SetStyle                     (            ControlStyles.Selectable,        false);
+        SetStyle(ControlStyles.Selectable, false);
 
-        SetStyle       (            ControlStyles.ResizeRedraw                                                                                            , false);
+        SetStyle(ControlStyles.ResizeRedraw, false);
         // Size is left to the caller rather than computed from the items.
-        AutoSize =   false;
+        AutoSize = false;
     }
 }
 [TypeConverter(typeof(ExpandableValueConverter))]
-internal sealed class         LayoutSettings : PanelSettings
+internal sealed class LayoutSettings : PanelSettings
 {
 
     private Color textColor = SystemColors.ControlText;
 
-    public  LayoutSettings  ()
+    public LayoutSettings()
     {
     }
 
@@ -594,7 +595,7 @@ internal sealed class         LayoutSettings : PanelSettings
     /// </summary>
     [DefaultValue(typeof(Color), "ControlText")]
 
-    public                      Color TextColor
+    public Color TextColor
     {
         get
         {
@@ -606,7 +607,8 @@ internal sealed class         LayoutSettings : PanelSettings
         }
     }
 }
-internal sealed class  ColorPair4{
+internal sealed class ColorPair4
+{
 
     /// <summary>
     /// Both colours start as Color.Empty until set.
@@ -617,24 +619,24 @@ internal sealed class  ColorPair4{
 
     public Color GetFirstColor()
     {
-        return    this    .firstColor;
+        return this.firstColor;
     }
 
-    public void SetFirstColor( Color value)
+    public void SetFirstColor(Color value)
     {
         firstColor = value;
 
     }
 
-    public       Color       GetSecondColor()
+    public Color GetSecondColor()
     {
         return secondColor;
     }
 
 
-    public void SetSecondColor (Color value )
+    public void SetSecondColor(Color value)
     {
-        secondColor       =value;
+        secondColor = value;
     }
 }
 #pragma warning restore

@@ -36,9 +36,9 @@ namespace QuariLor
 
 		internal void DisposeAll()
 		{
-			bool? flag = StateFlags.GetSnapshotDispose();
-			// A null flag counts as false.
-			if (flag.GetValueOrDefault() && flag.HasValue)
+			bool? snapshot = StateFlags.GetSnapshotDispose();
+			// A null value counts as false.
+			if (snapshot.GetValueOrDefault() && snapshot.HasValue)
 			{
 				// Snapshot and reverse walk both keep the loop valid if Dispose removes the pane from
 				// this collection.
@@ -51,9 +51,9 @@ namespace QuariLor
 			}
 			else
 			{
-				for (int num = base.Count - 1; num >= 0; num--)
+				for (int i = base.Count - 1; i >= 0; i--)
 				{
-					base[num].Dispose();
+					base[i].Dispose();
 				}
 			}
 		}

@@ -45,13 +45,13 @@ namespace QuariLor
 			Font font = (Owner != null) ? Owner.Font : new Font(Resources2.GetString(-855418839), 8f);
 			// LabelWidth above 0 fixes the width; otherwise the width is the measured text plus 6.
 			// Empty text gives 0.
-			int num = ((!string.IsNullOrEmpty(Text)) ? ((LabelWidth <= 0) ? (context.Graphics().MeasureString(Text, font).ToSize().Width + 6) : LabelWidth) : 0);
+			int width = ((!string.IsNullOrEmpty(Text)) ? ((LabelWidth <= 0) ? (context.Graphics().MeasureString(Text, font).ToSize().Width + 6) : LabelWidth) : 0);
 			// Only the font made here is released; the owner's font stays in use.
 			if (Owner == null)
 			{
 				font.Dispose();
 			}
-			SetMeasuredSize(new Size(num, GetPaddingHeight()));
+			SetMeasuredSize(new Size(width, GetPaddingHeight()));
 			return MeasuredSize;
 		}
 
