@@ -458,23 +458,17 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
         return Resources2.GetString(-855412630) + count.ToString() + Resources2.GetString(-855412636);
     }
     public System.Collections.Generic.IEnumerable<HoverTip> GetItems() {
-        CompactLayoutHandler items = Children;
-        IEnumerable<HoverTip> result = items;
-        return result;
+        return Children;
     }
     /// <summary>
     /// The result is inset by one pixel on left, top and right but not bottom. LTRB (0,0,100,20)
     /// becomes (1,1,99,20).
     /// </summary>
     public Rectangle GetInnerBounds() {
-        Rectangle bounds = Bounds;
-        Rectangle inner = Rectangle.FromLTRB(bounds.Left + 1, bounds.Top + 1, bounds.Right - 1, bounds.Bottom);
-        return inner;
+        return Rectangle.FromLTRB(Bounds.Left + 1, Bounds.Top + 1, Bounds.Right - 1, Bounds.Bottom);
     }
     public IEnumerable<Component> GetComponents() {
-        CompactLayoutHandler items = Children;
-        HoverTip[] array = items.ToArray();
-        return array;
+        return Children.ToArray();
     }
 }
 

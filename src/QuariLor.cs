@@ -482,16 +482,16 @@ internal abstract class StateImageButton : Control
                 // Without a normal image the base image is recoloured: black becomes ForeColor
                 // and the colour of pixel (0, 0) is treated as background and made
                 // transparent.
-                ColorMap[] array = new ColorMap[2]
+                ColorMap[] colorMap = new ColorMap[2]
                 {
                         new ColorMap(),
                         new ColorMap()
                 };
-                array[0].OldColor = Color.FromArgb(0, 0, 0);
-                array[0].NewColor = ForeColor;
-                array[1].OldColor = GetBaseImage().GetPixel(0, 0);
-                array[1].NewColor = Color.Transparent;
-                imageAttributes.SetRemapTable(array);
+                colorMap[0].OldColor = Color.FromArgb(0, 0, 0);
+                colorMap[0].NewColor = ForeColor;
+                colorMap[1].OldColor = GetBaseImage().GetPixel(0, 0);
+                colorMap[1].NewColor = Color.Transparent;
+                imageAttributes.SetRemapTable(colorMap);
                 e.Graphics.DrawImage(GetBaseImage(), new Rectangle(0, 0, GetBaseImage().Width, GetBaseImage().Height), 0, 0, GetBaseImage().Width, GetBaseImage().Height, GraphicsUnit.Pixel, imageAttributes);
             }
         }
