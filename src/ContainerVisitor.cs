@@ -31,13 +31,13 @@ internal sealed class ContainerVisitor : DataSource
         // Items that are not BindableComponent come out null from the cast and are rejected here.
         if (component == null)
         {
-            throw new System.ApplicationException(DecryptString(-855411933));
+            throw new System.ApplicationException(GetString(-855411933));
         }
 
         // Only components whose State is still the default can be added.
         if (component.State != default)
         {
-            throw new System.ApplicationException(DecryptString(-855411846));
+            throw new System.ApplicationException(GetString(-855411846));
         }
     }
 

@@ -66,7 +66,7 @@ internal sealed class RecordCatalog
         // Cleared first, so a reload replaces entries rather than appending; a failed open leaves
         // the catalogue empty.
         items.Clear();
-        using (System.IO.StreamReader reader = new System.IO.StreamReader(path, Encoding.GetEncoding(DecryptString(-855410144))))
+        using (System.IO.StreamReader reader = new System.IO.StreamReader(path, Encoding.GetEncoding(GetString(-855410144))))
         {
             using (RecordReader recordReader = new RecordReader(reader))
             {
@@ -74,7 +74,7 @@ internal sealed class RecordCatalog
                 while ((fields = recordReader.ReadRecord()) != null)
                 {
                     // Records whose first field starts with the marker prefix are skipped.
-                    if (fields.Count <= 0 || !fields[0].StartsWith(DecryptString(-855418712)))
+                    if (fields.Count <= 0 || !fields[0].StartsWith(GetString(-855418712)))
                     {
                         // A record with exactly two fields has an empty third field.
                         if (fields.Count >= 2)

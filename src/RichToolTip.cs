@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 {
-	private System.Drawing.Font m_Font = new System.Drawing.Font(Localization.GetString(-1696024180), 8f);
+	private System.Drawing.Font m_Font = new System.Drawing.Font(Resources2.GetString(-1696024180), 8f);
 
 	private Padding m_Padding = new Padding(5, 5, 5, 5);
 
@@ -32,7 +32,7 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 		}
 		catch (System.Exception exception)
 		{
-			Trace.TraceError(Localization.GetString(-1696035328) + exception.ToString());
+			Trace.TraceError(Resources2.GetString(-1696035328) + exception.ToString());
 			throw;
 		}
 	}
@@ -77,7 +77,7 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 		}
 		catch (System.Exception exception)
 		{
-			Trace.TraceError(Localization.GetString(-1696035415) + exception.ToString());
+			Trace.TraceError(Resources2.GetString(-1696035415) + exception.ToString());
 			throw;
 		}
 	}
@@ -167,7 +167,7 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 		}
 		catch (System.Exception exception)
 		{
-			Trace.TraceError(Localization.GetString(-1696035369) + exception.ToString());
+			Trace.TraceError(Resources2.GetString(-1696035369) + exception.ToString());
 			throw;
 		}
 	}

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 internal sealed partial class TitledToolTip : ToolTip
 {
     // Fields
-    private Font textFont = new Font(fh.bmo(-1235596207), 8f);
+    private Font textFont = new Font(Resources2.GetString(-1235596207), 8f);
     private Padding contentPadding = new Padding(5, 5, 5, 5);
     private Rectangle imageBounds = new Rectangle();
     private Rectangle titleBounds = new Rectangle();
@@ -30,7 +30,7 @@ internal sealed partial class TitledToolTip : ToolTip
         catch (Exception exception)
         {
             // Errors are logged with the full exception and rethrown with their stack intact.
-            string message = fh.bmo(-1235584035) + exception.ToString();
+            string message = Resources2.GetString(-1235584035) + exception.ToString();
             Trace.TraceError(message);
             throw;
         }
@@ -86,7 +86,7 @@ internal sealed partial class TitledToolTip : ToolTip
         }
         catch (Exception exception)
         {
-            string message = fh.bmo(-1235584908) + exception.ToString();
+            string message = Resources2.GetString(-1235584908) + exception.ToString();
             Trace.TraceError(message);
             throw;
         }
@@ -182,7 +182,7 @@ internal sealed partial class TitledToolTip : ToolTip
         }
         catch (Exception exception)
         {
-            string message = fh.bmo(-1235585014) + exception.ToString();
+            string message = Resources2.GetString(-1235585014) + exception.ToString();
             Trace.TraceError(message);
             throw;
         }

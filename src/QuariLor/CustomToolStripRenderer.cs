@@ -105,7 +105,7 @@ namespace QuariLor
 
 		private bool isActive;
 
-		private static string gripImageName = Resources2.dgt(-855409335);
+		private static string gripImageName = Resources2.GetString(-855409335);
 
 		private static Bitmap gripImage;
 	}

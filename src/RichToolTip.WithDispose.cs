@@ -14,7 +14,7 @@ using System.Windows.Forms;
 internal sealed partial class RichToolTip : ToolTip
 {
 	#region Private Fields
-	private Font font = new Font(StringTable.Get(-1774795450), 8F);
+	private Font font = new Font(Resources2.GetString(-1774795450), 8F);
 	private Padding padding = new Padding(5, 5, 5, 5);
 	/// <summary>
 	/// Set by the detailed layout in OnPopup and read by OnDraw. A zero width or height means that
@@ -46,7 +46,7 @@ internal sealed partial class RichToolTip : ToolTip
 		}
 		catch (Exception ex)
 		{
-			string message = StringTable.Get(-1774783847) + ex.ToString();
+			string message = Resources2.GetString(-1774783847) + ex.ToString();
 			Trace.TraceError(message);
 			// A bare throw keeps the original stack trace after logging.
 			throw;
@@ -83,7 +83,7 @@ internal sealed partial class RichToolTip : ToolTip
 		}
 		catch (Exception ex)
 		{
-			string message = StringTable.Get(-1774783793) + ex.ToString();
+			string message = Resources2.GetString(-1774783793) + ex.ToString();
 			Trace.TraceError(message);
 			throw;
 		}
@@ -137,7 +137,7 @@ internal sealed partial class RichToolTip : ToolTip
 		}
 		catch (Exception ex)
 		{
-			string message = StringTable.Get(-1774784254) + ex.ToString();
+			string message = Resources2.GetString(-1774784254) + ex.ToString();
 			Trace.TraceError(message);
 			throw;
 		}
@@ -237,7 +237,7 @@ internal sealed partial class RichToolTip : ToolTip
 		}
 		catch (Exception ex)
 		{
-			string message = StringTable.Get(-1774784188) + ex.ToString();
+			string message = Resources2.GetString(-1774784188) + ex.ToString();
 			Trace.TraceError(message);
 			throw;
 		}

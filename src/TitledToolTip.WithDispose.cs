@@ -8,7 +8,7 @@ using System.Windows.Forms.Design;
 
 internal sealed partial class TitledToolTip : ToolTip
   {
-    private Font font = new Font(StringTable.GetString(1723568974), 8f);
+    private Font font = new Font(Resources2.GetString(1723568974), 8f);
     private Padding padding = new Padding(5, 5, 5, 5);
     private Rectangle imageBounds = new Rectangle();
     private Rectangle titleBounds = new Rectangle();
@@ -30,7 +30,7 @@ internal sealed partial class TitledToolTip : ToolTip
       }
       catch (Exception ex)
       {
-        string str = StringTable.GetString(1723575512) + ex.ToString();
+        string str = Resources2.GetString(1723575512) + ex.ToString();
         Trace.TraceError(str);
         throw;
       }
@@ -58,7 +58,7 @@ internal sealed partial class TitledToolTip : ToolTip
       }
       catch (Exception ex)
       {
-        string str = StringTable.GetString(1723575446) + ex.ToString();
+        string str = Resources2.GetString(1723575446) + ex.ToString();
         Trace.TraceError(str);
         throw;
       }
@@ -103,7 +103,7 @@ internal sealed partial class TitledToolTip : ToolTip
       }
       catch (Exception ex)
       {
-        string str = StringTable.GetString(1723575459) + ex.ToString();
+        string str = Resources2.GetString(1723575459) + ex.ToString();
         Trace.TraceError(str);
         throw;
       }
@@ -182,7 +182,7 @@ internal sealed partial class TitledToolTip : ToolTip
       }
       catch (Exception ex)
       {
-        string str = StringTable.GetString(1723576173) + ex.ToString();
+        string str = Resources2.GetString(1723576173) + ex.ToString();
         Trace.TraceError(str);
         throw;
       }
