@@ -17,13 +17,13 @@ internal sealed partial class TitledToolTip : ToolTip
     private bool useStandardLayout = true;
 
     // Methods
-    public TitledToolTip(dt dt)
+    public TitledToolTip(IPopupHost host)
     {
         try
         {
-            this.bgd = dt;
-            this.bgu(true);
-            this.bhg(false);
+            this.owner = host;
+            this.OwnerDraw = true;
+            this.IsBalloon = false;
             this.Popup += new PopupEventHandler(this.OnPopup);
             this.Draw += new DrawToolTipEventHandler(this.OnDraw);
         }
@@ -42,19 +42,19 @@ internal sealed partial class TitledToolTip : ToolTip
         {
             e.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
             string text = GetToolTip(e.AssociatedControl);
-            er context = new er(bgs(), e.Graphics, e.Bounds, text);
-            context.bgc(Color.Black);
-            context.bgc(this.textFont);
-            bgs().cao().bgv(context);
+            LabelElement painter = new LabelElement(GetOwner(), e.Graphics, e.Bounds, text);
+            painter.TextColor(Color.Black);
+            painter.Font(this.textFont);
+            GetOwner().GetRenderer().Enter(painter);
             StringFormat format = new StringFormat();
             format.Trimming = StringTrimming.None;
-            context.bgc(format);
+            painter.TextFormat(format);
             // Areas that the popup layout left at zero size are not drawn.
             if (this.imageBounds.Width > 0)
             {
                 if (this.imageBounds.Height > 0)
                 {
-                    e.Graphics.DrawImage(this.bge, this.imageBounds);
+                    e.Graphics.DrawImage(this.TipImage, this.imageBounds);
                 }
             }
             if (this.textBounds.Width > 0)
@@ -63,9 +63,9 @@ internal sealed partial class TitledToolTip : ToolTip
                 {
                     format.Alignment = StringAlignment.Near;
                     format.LineAlignment = StringAlignment.Near;
-                    context.bls(this.textBounds);
-                    context.bgc(text);
-                    bgs().cao().bgz(context);
+                    painter.Bounds(this.textBounds);
+                    painter.Text(text);
+                    GetOwner().GetRenderer().Visit(painter);
                 }
             }
             // The title is drawn last with a bold copy of the text font, which is disposed once it
@@ -75,10 +75,10 @@ internal sealed partial class TitledToolTip : ToolTip
                 if (this.titleBounds.Height > 0)
                 {
                     Font titleFont = new Font(this.textFont, FontStyle.Bold);
-                    context.bls(this.titleBounds);
-                    context.bgc(bgx());
-                    context.bgc(titleFont);
-                    bgs().cao().bgz(context);
+                    painter.Bounds(this.titleBounds);
+                    painter.Text(GetTitleText());
+                    painter.Font(titleFont);
+                    GetOwner().GetRenderer().Visit(painter);
                     titleFont.Dispose();
                 }
             }
@@ -101,10 +101,10 @@ internal sealed partial class TitledToolTip : ToolTip
         Font titleFont = default;
         SizeF measured = default;
         Size size = default;
-        // The bgp handler runs first, and if it cancels the popup, all layout is skipped.
-        if (this.bgp != null)
+        // The BeforePopup handler runs first, and if it cancels the popup, all layout is skipped.
+        if (this.BeforePopup != null)
         {
-            this.bgp(sender, e);
+            this.BeforePopup(sender, e);
             if (e.Cancel)
             {
                 return;
@@ -112,7 +112,7 @@ internal sealed partial class TitledToolTip : ToolTip
         }
         try
         {
-            if (this.bgt())
+            if (this.UseCustomSize())
             {
                 if (!this.useStandardLayout)
                 {
@@ -136,9 +136,9 @@ internal sealed partial class TitledToolTip : ToolTip
                         top = this.titleBounds.Bottom + 5;
                         titleFont.Dispose();
                     }
-                    if (this.bge != null)
+                    if (this.TipImage != null)
                     {
-                        this.imageBounds = new Rectangle(left, top, this.bge.Width + 2, this.bge.Height + 2);
+                        this.imageBounds = new Rectangle(left, top, this.TipImage.Width + 2, this.TipImage.Height + 2);
                         left = this.imageBounds.Right + 10;
                     }
                     else
