@@ -20,11 +20,11 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 	/// rectangles, and Draw paints into those rectangles, so the two handlers must agree on the
 	/// layout.
 	/// </summary>
-	public RichToolTip(ToolTipOwner oOwner)
+	public RichToolTip(ToolTipOwner owner)
 	{
 		try
 		{
-			m_Owner = oOwner;
+			m_Owner = owner;
 			base.OwnerDraw = true;
 			base.ShowAlways = false;
 			base.Popup += Tooltip_Popup;
@@ -42,38 +42,38 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 		try
 		{
 			e.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-			string ctext = base.GetToolTip(e.AssociatedControl);
-			TipTextPainter ofont = new TipTextPainter(Owner, e.Graphics, e.Bounds, ctext);
-			ofont.SetForeColor(Color.Black);
-			ofont.SetFont(m_Font);
-			Owner.GetDrawing().PrepareText(ofont);
-			StringFormat sfformat = new StringFormat();
-			sfformat.Trimming = StringTrimming.None;
-			ofont.SetFormat(sfformat);
+			string text = base.GetToolTip(e.AssociatedControl);
+			TipTextPainter painter = new TipTextPainter(Owner, e.Graphics, e.Bounds, text);
+			painter.SetForeColor(Color.Black);
+			painter.SetFont(m_Font);
+			Owner.GetDrawing().PrepareText(painter);
+			StringFormat format = new StringFormat();
+			format.Trimming = StringTrimming.None;
+			painter.SetFormat(format);
 			if (m_ImageRect.Width > 0 && m_ImageRect.Height > 0)
 			{
 				e.Graphics.DrawImage(m_ToolTipImage, m_ImageRect);
 			}
 			if (m_TextRect.Width > 0 && m_TextRect.Height > 0)
 			{
-				sfformat.Alignment = StringAlignment.Near;
-				sfformat.LineAlignment = StringAlignment.Near;
-				ofont.SetBounds(m_TextRect);
-				ofont.SetText(ctext);
-				Owner.GetDrawing().DrawClearText(ofont);
+				format.Alignment = StringAlignment.Near;
+				format.LineAlignment = StringAlignment.Near;
+				painter.SetBounds(m_TextRect);
+				painter.SetText(text);
+				Owner.GetDrawing().DrawClearText(painter);
 			}
 			// The title is drawn last, in a bold copy of the font, which is disposed after
 			// drawing.
 			if (m_TitleRect.Width > 0 && m_TitleRect.Height > 0)
 			{
-				System.Drawing.Font objfont = new Font(m_Font, FontStyle.Bold);
-				ofont.SetBounds(m_TitleRect);
-				ofont.SetText(base.ToolTipTitle);
-				ofont.SetFont(objfont);
-				Owner.GetDrawing().DrawClearText(ofont);
-				objfont.Dispose();
+				System.Drawing.Font boldFont = new Font(m_Font, FontStyle.Bold);
+				painter.SetBounds(m_TitleRect);
+				painter.SetText(base.ToolTipTitle);
+				painter.SetFont(boldFont);
+				Owner.GetDrawing().DrawClearText(painter);
+				boldFont.Dispose();
 			}
-			sfformat.Dispose();
+			format.Dispose();
 		}
 		catch (System.Exception exception)
 		{
@@ -84,12 +84,12 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 
 	private void Tooltip_Popup(object sender, PopupEventArgs e)
 	{
-		System.Drawing.Graphics ogfx;
+		System.Drawing.Graphics graphics;
 		int left;
 		int top;
-		System.Drawing.Font objfont;
-		SizeF ssz;
-		Size tsz;
+		System.Drawing.Font boldFont;
+		SizeF measured;
+		Size size;
 		if ((m_Popup != null))
 		{
 			// A cancelled Popup from the chained handler skips the custom sizing.
@@ -105,7 +105,7 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 			{
 				if (!m_StandardLayout)
 				{
-					ogfx = e.AssociatedControl.CreateGraphics();
+					graphics = e.AssociatedControl.CreateGraphics();
 					left = m_Padding.Left;
 					top = m_Padding.Top;
 					// Title and image areas start empty, so a tip without them keeps none from an
@@ -114,16 +114,16 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 					m_ImageRect = Rectangle.Empty;
 					if (!string.IsNullOrEmpty(base.ToolTipTitle))
 					{
-						objfont = new Font(m_Font, FontStyle.Bold);
-						ssz = ogfx.MeasureString(base.ToolTipTitle, objfont, 200);
-						tsz = ssz.ToSize();
+						boldFont = new Font(m_Font, FontStyle.Bold);
+						measured = graphics.MeasureString(base.ToolTipTitle, boldFont, 200);
+						size = measured.ToSize();
 						// The title is measured wrapped at 200 and then made at least 200 wide.
 						// With a title 120 wide, the rectangle is 200; with a title 198 wide, it
 						// is 203.
-						tsz.Width = System.Math.Max(tsz.Width + 5, 200);
-						m_TitleRect = new Rectangle(left, top, tsz.Width, tsz.Height);
+						size.Width = System.Math.Max(size.Width + 5, 200);
+						m_TitleRect = new Rectangle(left, top, size.Width, size.Height);
 						top = (m_TitleRect.Bottom + 5);
-						objfont.Dispose();
+						boldFont.Dispose();
 					}
 					if (m_ToolTipImage != null)
 					{
@@ -136,32 +136,32 @@ internal sealed partial class RichToolTip : System.Windows.Forms.ToolTip
 						// the left padding.
 						left += 15;
 					}
-					ssz = ogfx.MeasureString(base.GetToolTip(e.AssociatedControl), m_Font, 200);
-					tsz = ssz.ToSize();
-					m_TextRect = Rectangle.FromLTRB(left, top, tsz.Width + left + 4, top + tsz.Height);
+					measured = graphics.MeasureString(base.GetToolTip(e.AssociatedControl), m_Font, 200);
+					size = measured.ToSize();
+					m_TextRect = Rectangle.FromLTRB(left, top, size.Width + left + 4, top + size.Height);
 					left = m_TextRect.Right;
 					// The width is taken from the wider of the text and title, and the height from
 					// the lower of the text and image. When there is no title, image or text, the
 					// empty rectangle contributes zero to the size.
-					Size sz = new Size(System.Math.Max(m_TextRect.Right, m_TitleRect.Right) + m_Padding.Right, System.Math.Max(m_TextRect.Bottom, m_ImageRect.Bottom) + m_Padding.Bottom);
-					e.ToolTipSize = sz;
-					ogfx.Dispose();
+					Size tipSize = new Size(System.Math.Max(m_TextRect.Right, m_TitleRect.Right) + m_Padding.Right, System.Math.Max(m_TextRect.Bottom, m_ImageRect.Bottom) + m_Padding.Bottom);
+					e.ToolTipSize = tipSize;
+					graphics.Dispose();
 				}
 				else
 				{
-					Size sz = e.ToolTipSize;
+					Size tipSize = e.ToolTipSize;
 					if (e.AssociatedControl.Tag is System.Drawing.Image)
 					{
 						// With an image in the Tag, the standard size is widened by a square slot
 						// as wide as the tip is high, plus the left padding.
-						m_ImageWidth = sz.Height;
-						sz.Width += (m_ImageWidth + m_Padding.Left);
+						m_ImageWidth = tipSize.Height;
+						tipSize.Width += (m_ImageWidth + m_Padding.Left);
 					}
 					else
 					{
-						sz.Width += m_Padding.Left;
+						tipSize.Width += m_Padding.Left;
 					}
-					e.ToolTipSize = sz;
+					e.ToolTipSize = tipSize;
 				}
 			}
 		}
