@@ -21,50 +21,50 @@ internal sealed class AdornerDesigner : ComponentDesigner
 		return this.Component as HostComponent;
 	}
 
-    public void AddItem(object obj, EventArgs e)
+    public void AddItem(object sender, EventArgs e)
     {
         IDesignerHost designerHost = this.GetService(typeof(IDesignerHost)) as IDesignerHost;
         if(designerHost != null && GetHostComponent() != null)
         {
             // All changes are wrapped in one transaction so the designer treats them as a single
             // undoable step.
-            DesignerTransaction t = designerHost.CreateTransaction(Resources2.GetString(-855416214) + Component.Site.Name);
+            DesignerTransaction transaction = designerHost.CreateTransaction(Resources2.GetString(-855416214) + Component.Site.Name);
             MemberDescriptor prop = TypeDescriptor.GetProperties(Component)[Resources2.GetString(-855416197)];
             // ComponentChanging must be raised before the items collection changes, so that the
             // designer serializer and undo record the prior state.
             base.RaiseComponentChanging(prop);
             
-            var comp = designerHost.CreateComponent(typeof(Alignment)) as Alignment;
-            if (comp != null)
+            var newCell = designerHost.CreateComponent(typeof(Alignment)) as Alignment;
+            if (newCell != null)
             {
-                comp.Text = comp.Site.Name;
+                newCell.Text = newCell.Site.Name;
 
                 // The count is taken before the add, so indexes run 0, 1, 2 in order of addition.
-                comp.Index = GetHostComponent().Items.Count;
+                newCell.Index = GetHostComponent().Items.Count;
 
                 // The first item becomes the default. Each later item becomes the only selected
                 // one.
-                if (comp.Index == 0)
+                if (newCell.Index == 0)
                 {
-                    comp.IsDefault = true;
+                    newCell.IsDefault = true;
                 }
                 else
                 {
-                    foreach (Alignment page in GetHostComponent().Items)
+                    foreach (Alignment cell in GetHostComponent().Items)
                     {
-                        page.IsSelected = false;
+                        cell.IsSelected = false;
                     }
                     
-                    comp.IsSelected = true;
+                    newCell.IsSelected = true;
                 }
 
-                GetHostComponent().Items.Add(comp);
+                GetHostComponent().Items.Add(newCell);
                 GetHostComponent().Owner?.RecalcLayout();
             }
             // Changed is raised and the transaction committed even when the component could not be
             // created, so the transaction is always closed.
             base.RaiseComponentChanged(prop, null, null);
-            t.Commit();
+            transaction.Commit();
         }
     }
     

@@ -3,8 +3,8 @@ using System.Drawing;
 
 public sealed class BorderedComboBox : ComboBox
 {
-    private Color brdr = Color.Black;
-    private ButtonBorderStyle brdsty = ButtonBorderStyle.Solid;
+    private Color borderColor = Color.Black;
+    private ButtonBorderStyle borderStyle = ButtonBorderStyle.Solid;
     public BorderedComboBox()
     {
 
@@ -21,7 +21,7 @@ public sealed class BorderedComboBox : ComboBox
             using (Graphics g = Graphics.FromHwnd(Handle))
             {
                 Rectangle rect = new Rectangle(0, 0, Width, Height);
-                ControlPaint.DrawBorder(g, rect, brdr, brdsty);
+                ControlPaint.DrawBorder(g, rect, borderColor, borderStyle);
             }
         }
     }
@@ -29,10 +29,10 @@ public sealed class BorderedComboBox : ComboBox
     [System.ComponentModel.Category("Appearance")]
     public Color BorderColor
     {
-        get { return brdr; }
+        get { return borderColor; }
         set
         {
-            brdr = value;
+            borderColor = value;
             // Invalidate queues a WM_PAINT, which makes WndProc redraw the frame in the new
             // colour.
             Invalidate();
@@ -42,10 +42,10 @@ public sealed class BorderedComboBox : ComboBox
     [System.ComponentModel.Category("Appearance")]
     public ButtonBorderStyle BorderStyle
     {
-        get { return brdsty; }
+        get { return borderStyle; }
         set
         {
-            brdsty = value;
+            borderStyle = value;
             // Same repaint path as BorderColor, applying the new line style.
             Invalidate();
         }

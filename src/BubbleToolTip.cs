@@ -32,8 +32,7 @@ internal sealed partial class BubbleToolTip : ToolTip
        }
        catch (Exception exception)
        {
-           string message = Resources2.GetString(-1530150595) + exception.ToString();
-           Trace.TraceError(message);
+           Trace.TraceError(Resources2.GetString(-1530150595) + exception.ToString());
            throw;
        }
    }
@@ -62,8 +61,7 @@ internal sealed partial class BubbleToolTip : ToolTip
        }
        catch (Exception exception)
        {
-           string message = Resources2.GetString(-1530150541) + exception.ToString();
-           Trace.TraceError(message);
+           Trace.TraceError(Resources2.GetString(-1530150541) + exception.ToString());
            throw;
        }
    }
@@ -110,8 +108,7 @@ internal sealed partial class BubbleToolTip : ToolTip
        }
        catch (Exception exception)
        {
-           string message = Resources2.GetString(-1530150586) + exception.ToString();
-           Trace.TraceError(message);
+           Trace.TraceError(Resources2.GetString(-1530150586) + exception.ToString());
            throw;
        }
    }
@@ -145,8 +142,7 @@ internal sealed partial class BubbleToolTip : ToolTip
                    if (!string.IsNullOrEmpty(ToolTipTitle))
                    {
                        Font boldFont = new Font(font, FontStyle.Bold);
-                       SizeF measured = graphics.MeasureString(ToolTipTitle, boldFont, 200);
-                       Size titleSize = measured.ToSize();
+                       Size titleSize = graphics.MeasureString(ToolTipTitle, boldFont, 200).ToSize();
                        // The title is wrapped at 200 px but never laid out narrower than 200; a
                        // 120 px title gets 200, a 198 px title gets 203.
                        titleSize.Width = Math.Max(titleSize.Width + 5, 200);
@@ -181,9 +177,7 @@ internal sealed partial class BubbleToolTip : ToolTip
                else
                {
                    Size toolTipSize = e.ToolTipSize;
-                   Control control = e.AssociatedControl;
-                   Image image = control.Tag as Image;
-                   if (image != null)
+                   if (e.AssociatedControl.Tag is Image)
                    {
                        // In the standard layout the image is treated as a square as high as the
                        // tooltip, so 100x20 becomes 125x20 with 5 px padding.
@@ -200,8 +194,7 @@ internal sealed partial class BubbleToolTip : ToolTip
        }
        catch (Exception exception)
        {
-           string message = Resources2.GetString(-1530150264) + exception.ToString();
-           Trace.TraceError(message);
+           Trace.TraceError(Resources2.GetString(-1530150264) + exception.ToString());
            throw;
        }
    }

@@ -15,9 +15,7 @@ internal sealed class ColorGroup
     //Methods
     public Color PrimaryColor()
     {
-        ColorGroup group = this;
-
-        return group.primaryColor;
+        return primaryColor;
 
     }
     public void PrimaryColor(Color value)
@@ -27,9 +25,7 @@ internal sealed class ColorGroup
 
     public Color SecondaryColor()
     {
-        ColorGroup group = this;
-
-        return group.secondaryColor;
+        return secondaryColor;
 
     }
     public void SecondaryColor(Color value)
@@ -39,9 +35,7 @@ internal sealed class ColorGroup
 
     public Color TertiaryColor()
     {
-        ColorGroup group = this;
-
-        return group.tertiaryColor;
+        return tertiaryColor;
 
     }
     public void TertiaryColor(Color value)

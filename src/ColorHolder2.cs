@@ -12,19 +12,19 @@ internal sealed class ColorHolder2
     /// <summary>
     /// Defaults to Color.Empty until a colour is set.
     /// </summary>
-    private Color _backColor1;
+    private Color storedColor;
     #endregion
 
     #region StoredColor
     /// <summary>
     /// Gets the stored color.
     /// </summary>
-    public Color GetStoredColor() => _backColor1;
+    public Color GetStoredColor() => storedColor;
 
     /// <summary>
     /// Sets the stored color.
     /// </summary>
-    public void SetStoredColor(Color value) => _backColor1 = value;
+    public void SetStoredColor(Color value) => storedColor = value;
     #endregion
 }
 #endregion

@@ -23,34 +23,34 @@ internal sealed class ColorSwatch : BindableComponent
     /// Lock-free add: retries the compare-exchange until no other thread has replaced the delegate
     /// between the read and the write, so concurrent subscriptions are never lost.
     /// </summary>
-    public void SubscribeChanged(EventHandler eventHandler)
+    public void SubscribeChanged(EventHandler handler)
     {
-        EventHandler eventHandler2 = changed;
-        EventHandler eventHandler3;
+        EventHandler current = changed;
+        EventHandler previous;
         do
         {
-            eventHandler3 = eventHandler2;
-            EventHandler value = (EventHandler) Delegate.Combine(eventHandler3, eventHandler);
-            eventHandler2 = Interlocked.CompareExchange(ref changed, value, eventHandler3);
+            previous = current;
+            EventHandler combined = (EventHandler) Delegate.Combine(previous, handler);
+            current = Interlocked.CompareExchange(ref changed, combined, previous);
         }
-        while (eventHandler2 != eventHandler3);
+        while (current != previous);
     }
 
     /// <summary>
     /// Same retry loop as subscription; removing a handler that was never added leaves the list
     /// unchanged.
     /// </summary>
-    public void UnsubscribeChanged(EventHandler eventHandler)
+    public void UnsubscribeChanged(EventHandler handler)
     {
-        EventHandler eventHandler2 = changed;
-        EventHandler eventHandler3;
+        EventHandler current = changed;
+        EventHandler previous;
         do
         {
-            eventHandler3 = eventHandler2;
-            EventHandler value = (EventHandler) Delegate.Remove(eventHandler3, eventHandler);
-            eventHandler2 = Interlocked.CompareExchange(ref changed, value, eventHandler3);
+            previous = current;
+            EventHandler remaining = (EventHandler) Delegate.Remove(previous, handler);
+            current = Interlocked.CompareExchange(ref changed, remaining, previous);
         }
-        while (eventHandler2 != eventHandler3);
+        while (current != previous);
     }
 
     [Description("Height of the color preview on the large image")]

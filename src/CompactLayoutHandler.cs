@@ -5,38 +5,38 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class CompactLayoutHandler : DataSource
 {
-    readonly HoverTip context;
+    readonly HoverTip ownerItem;
     /// <summary>
-    /// manager must be non-null, because its Panel is handed to the base list at construction.
+    /// ownerItem must be non-null, because its Panel is handed to the base list at construction.
     /// </summary>
-    internal CompactLayoutHandler(HoverTip manager)
+    internal CompactLayoutHandler(HoverTip ownerItem)
     {
-        context = manager;
-        SetPanel(manager.Panel);
-        SetRenderer(manager.Owner);
+        this.ownerItem = ownerItem;
+        SetPanel(ownerItem.Panel);
+        SetRenderer(ownerItem.Owner);
     }
     public HoverTip Context()
     {
-        return context;
+        return ownerItem;
     }
     /// <summary>
     /// Mode is set before the base add, so the item is already compact when the base code receives
-    /// it. A null control throws here.
+    /// it. A null item throws here.
     /// </summary>
-    public override void AddItem(HoverTip control)
+    public override void AddItem(HoverTip item)
     {
-        control.SetMode(ItemMode.Compact);
-        base.AddItem(control);
+        item.SetMode(ItemMode.Compact);
+        base.AddItem(item);
     }
-    public override void AddItem(IEnumerable<HoverTip> controls)
+    public override void AddItem(IEnumerable<HoverTip> items)
     {
-        foreach (HoverTip control in controls)
-            control.SetMode(ItemMode.Compact);
-        base.AddItem(controls);
+        foreach (HoverTip item in items)
+            item.SetMode(ItemMode.Compact);
+        base.AddItem(items);
     }
-    public override void AddItem(int index, HoverTip control)
+    public override void AddItem(int index, HoverTip item)
     {
-        control.SetMode(ItemMode.Compact);
-        base.AddItem(index, control);
+        item.SetMode(ItemMode.Compact);
+        base.AddItem(index, item);
     }
 }

@@ -45,86 +45,62 @@ internal sealed class DockLayoutInfo
 
     public DockPane Owner()
     {
-        DockLayoutInfo info = this;
-
-        return info.owner;
+        return owner;
     }
 
     public NestedPaneCollection Container()
     {
-        DockLayoutInfo info = this;
-
-        return info.container;
+        return container;
     }
 
     public DockPane ContainerPane()
     {
-        DockLayoutInfo info = this;
-
-        return info.containerPane;
+        return containerPane;
     }
 
     public DockAlignment Alignment()
     {
-        DockLayoutInfo info = this;
-
-        return info.alignment;
+        return alignment;
     }
 
     public double Proportion()
     {
-        DockLayoutInfo info = this;
-
-        return info.proportion;
+        return proportion;
     }
 
     public bool IsAutoHide()
     {
-        DockLayoutInfo info = this;
-
-        return info.isAutoHide;
+        return isAutoHide;
     }
 
     public DockPane AutoHidePane()
     {
-        DockLayoutInfo info = this;
-
-        return info.autoHidePane;
+        return autoHidePane;
     }
 
     public DockAlignment AutoHideAlignment()
     {
-        DockLayoutInfo info = this;
-
-        return info.autoHideAlignment;
+        return autoHideAlignment;
     }
 
     public double AutoHideProportion()
     {
-        DockLayoutInfo info = this;
-
-        return info.autoHideProportion;
+        return autoHideProportion;
     }
 
     public Rectangle FloatBounds()
     {
-        DockLayoutInfo info = this;
-
-        return info.floatBounds;
+        return floatBounds;
     }
 
     public Rectangle HideBounds()
     {
-        DockLayoutInfo info = this;
-
-        return info.hideBounds;
+        return hideBounds;
     }
 
     public Rectangle DockBounds()
     {
-        DockLayoutInfo info = this;
-
-        return info.dockBounds;
+        return dockBounds;
     }
     //Methods
     internal void SetContainer(NestedPaneCollection container, DockPane referencedPane, DockAlignment dockAlignment, double proportion)
@@ -137,10 +113,10 @@ internal sealed class DockLayoutInfo
         this.proportion = proportion;
     }
 
-    internal void SetAutoHide(bool boolValue, DockPane referencedPane, DockAlignment dockAlignment, double proportion)
+    internal void SetAutoHide(bool isAutoHide, DockPane referencedPane, DockAlignment dockAlignment, double proportion)
     {
         // SetAutoHide leaves the docked values untouched, so both layouts are held at once.
-        isAutoHide = boolValue;
+        this.isAutoHide = isAutoHide;
         autoHidePane = referencedPane;
         autoHideAlignment = dockAlignment;
         autoHideProportion = proportion;

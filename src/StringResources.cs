@@ -3,7 +3,7 @@
 /// </summary>
 internal static class StringResources
 {
-    internal static string TopButtonText()
+    internal static string FloatButtonText()
     {
         return "Float";
     }
