@@ -12,7 +12,7 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
     private ButtonStyle style;
     private readonly DataSource items = new DataSource();
     private Rectangle imageBounds;
-    private ItemPanel dropDown;
+    private ItemPanel dropDownPanel;
 
     public event PropertyChangedEventHandler PropertyChanged;
 
@@ -78,18 +78,18 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
             SetMeasuredSize(Size.Empty);
             return MeasuredSize;
         }
-        Size image = GetImageSize();
+        Size imageSize = GetImageSize();
         Font font = Owner != null ? Owner.Font : Control.DefaultFont;
         int textWidth = string.IsNullOrEmpty(Text) ? 0 : e.Graphics().MeasureString(Text, font).ToSize().Width + 3;
-        SetMeasuredSize(new Size(image.Width + textWidth + 6, image.Height + 6));
+        SetMeasuredSize(new Size(imageSize.Width + textWidth + 6, imageSize.Height + 6));
         return MeasuredSize;
     }
 
     public override void SetBounds(Rectangle bounds)
     {
         base.SetBounds(bounds);
-        Size image = GetImageSize();
-        imageBounds = new Rectangle(bounds.Left + 3, bounds.Top + (bounds.Height - image.Height) / 2, image.Width, image.Height);
+        Size imageSize = GetImageSize();
+        imageBounds = new Rectangle(bounds.Left + 3, bounds.Top + (bounds.Height - imageSize.Height) / 2, imageSize.Width, imageSize.Height);
     }
 
     /// <summary>
@@ -132,12 +132,12 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
     /// </summary>
     private void ShowDropDown()
     {
-        if (dropDown == null)
+        if (dropDownPanel == null)
         {
-            dropDown = new ItemPanel(this, Items, Owner, ItemMode.DropDown);
+            dropDownPanel = new ItemPanel(this, Items, Owner, ItemMode.DropDown);
         }
         Owner.openDropDown = this;
-        dropDown.ShowDropDown(SelfControl().PointToScreen(new Point(Bounds.Left, Bounds.Bottom)));
+        dropDownPanel.ShowDropDown(SelfControl().PointToScreen(new Point(Bounds.Left, Bounds.Bottom)));
     }
 
     /// <summary>
@@ -149,9 +149,9 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
         {
             Owner.openDropDown = null;
         }
-        if (dropDown != null)
+        if (dropDownPanel != null)
         {
-            dropDown.CloseDropDown();
+            dropDownPanel.CloseDropDown();
         }
     }
 
@@ -160,13 +160,13 @@ internal class BindableComponent : HoverTip, INotifyPropertyChanged
     /// </summary>
     protected override void Dispose(bool disposing)
     {
-        if (disposing && dropDown != null)
+        if (disposing && dropDownPanel != null)
         {
-            if (dropDown.GetDropDown() != null)
+            if (dropDownPanel.GetDropDown() != null)
             {
-                dropDown.GetDropDown().Dispose();
+                dropDownPanel.GetDropDown().Dispose();
             }
-            dropDown.Dispose();
+            dropDownPanel.Dispose();
         }
         base.Dispose(disposing);
     }

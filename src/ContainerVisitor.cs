@@ -45,7 +45,7 @@ internal sealed class ContainerVisitor : DataSource
     {
         BindableComponent component = item as BindableComponent;
         ValidateComponent(component);
-        item.SetRenderer(Renderer);
+        item.SetRenderer(Owner);
         item.SetPalette(Palette);
         item.SetDesign(Design);
         item.SetCanvas(Canvas);
@@ -62,7 +62,7 @@ internal sealed class ContainerVisitor : DataSource
         {
             BindableComponent component = item as BindableComponent;
             ValidateComponent(component);
-            item.SetRenderer(Renderer);
+            item.SetRenderer(Owner);
             item.SetPalette(Palette);
             item.SetDesign(Design);
             item.SetCanvas(Canvas);
@@ -76,7 +76,7 @@ internal sealed class ContainerVisitor : DataSource
     {
         BindableComponent component = item as BindableComponent;
         ValidateComponent(component);
-        item.SetRenderer(Renderer);
+        item.SetRenderer(Owner);
         item.SetPalette(Palette);
         item.SetDesign(Design);
         item.SetCanvas(Canvas);

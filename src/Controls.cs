@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
-// === CONTROL: PanelBase ===
 [ToolboxItem(false)]
 class PanelBase : System.Windows.Forms.Control {
     private FlatDropDown dropDown;
@@ -208,16 +207,16 @@ class PanelBase : System.Windows.Forms.Control {
     /// </summary>
     protected override void OnPaint(PaintEventArgs e) {
         base.OnPaint(e);
-        Region region;
+        Region previousRegion;
         using (GraphicsPath path = LayoutMetrics.CreateRoundedRectangle(new Rectangle(Point.Empty, Size), CornerRadius())) {
             Region pathRegion = new Region(path);
-            region = GetDropDown().Region;
+            previousRegion = GetDropDown().Region;
             try {
                 GetDropDown().Region = pathRegion;
             } finally {
                 // The replaced region is released; the new one stays in use by the drop-down.
-                if (region != null) {
-                    region.Dispose();
+                if (previousRegion != null) {
+                    previousRegion.Dispose();
                 }
             }
         }
@@ -237,7 +236,6 @@ class PanelBase : System.Windows.Forms.Control {
     }
 }
 
-// === CONTROL: BorderlessForm ===
 sealed class BorderlessForm : System.Windows.Forms.Form, IBorderlessHost {
     private FormChromeHandler chromeHandler;
     public BorderlessForm() {
@@ -260,7 +258,7 @@ sealed class BorderlessForm : System.Windows.Forms.Form, IBorderlessHost {
     protected override void WndProc(ref Message m) {
         // The chrome handler sees every message first. When it returns true the message counts as
         // handled and base.WndProc is skipped.
-        if (!GetPainter().HandleMessage(ref m)) {
+        if (!GetChromeHandler().HandleMessage(ref m)) {
             base.WndProc(ref m);
         }
     }
@@ -284,7 +282,7 @@ sealed class BorderlessForm : System.Windows.Forms.Form, IBorderlessHost {
     protected override void OnPaint(PaintEventArgs e) {
         chromeHandler.PaintForm(this, e);
     }
-    public FormChromeHandler GetPainter() {
+    public FormChromeHandler GetChromeHandler() {
         return chromeHandler;
     }
 }
@@ -303,8 +301,7 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
     /// </summary>
     protected override void Dispose(bool disposing) {
         if (disposing && DesignContext.Current == null) {
-            CompactLayoutHandler items = children;
-            foreach (HoverTip item in items) {
+            foreach (HoverTip item in children) {
                 item.Dispose();
             }
         }
@@ -336,9 +333,7 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
         get {
             // Returns null when the group is empty.
             if (Children.Count > 0) {
-                CompactLayoutHandler items = Children;
-                HoverTip first = items[0];
-                return first;
+                return Children[0];
             } else {
                 return null;
             }
@@ -349,9 +344,7 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
     public HoverTip LastChild {
         get {
             if (Children.Count > 0) {
-                CompactLayoutHandler items = Children;
-                HoverTip last = items[Children.Count - 1];
-                return last;
+                return Children[Children.Count - 1];
             } else {
                 return null;
             }
@@ -376,8 +369,7 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
     public override void SetBounds(System.Drawing.Rectangle bounds) {
         base.SetBounds(bounds);
         int left = bounds.Left;
-        CompactLayoutHandler items = Children;
-        foreach (HoverTip child in items) {
+        foreach (HoverTip child in Children) {
             child.SetBounds(new Rectangle(new Point(left, bounds.Top), child.MeasuredSize));
             left = child.Bounds.Right + 1;
         }
@@ -390,8 +382,7 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
         if (AvoidBackgroundDrawing) {
             Owner.Renderer.Visit(new GridElement(Owner, args.GetGraphics(), args.GetClipRectangle(), this));
         }
-        CompactLayoutHandler items = Children;
-        foreach (HoverTip child in items) {
+        foreach (HoverTip child in Children) {
             child.DrawTip(this, new ItemPaintArgs(child.Bounds, args.GetGraphics(), ItemMode.Compact));
         }
         if (AvoidBackgroundDrawing) {
@@ -410,8 +401,7 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
         int totalWidth = 0;
         int maxHeight = 16;
         int minWidth = 16;
-        CompactLayoutHandler items = Children;
-        foreach (HoverTip child in items) {
+        foreach (HoverTip child in Children) {
             Size childSize = child.MeasureTip(this, new LayoutContext(context.Graphics(), ItemMode.Compact));
             // Each child adds one pixel for the gap that SetBounds leaves. The decrement below drops
             // the gap after the last child. Widths 20 and 30 give 21 + 31 - 1 = 51.
@@ -448,14 +438,12 @@ sealed class StyledComponent : HoverTip, ContainerItem, IDesignItem {
     /// </summary>
     internal override void SetMode(ItemMode value) {
         base.SetMode(value);
-        CompactLayoutHandler items = Children;
-        foreach (HoverTip child in items) {
+        foreach (HoverTip child in Children) {
             child.SetMode(ItemMode.Compact);
         }
     }
     public override string ToString() {
-        int count = Children.Count;
-        return Resources2.GetString(-855412630) + count.ToString() + Resources2.GetString(-855412636);
+        return Resources2.GetString(-855412630) + Children.Count.ToString() + Resources2.GetString(-855412636);
     }
     public System.Collections.Generic.IEnumerable<HoverTip> GetItems() {
         return Children;

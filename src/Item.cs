@@ -94,18 +94,18 @@ internal sealed class ColorPair3
 [Editor("System.Windows.Forms.RibbonItemCollectionEditor", typeof(System.Drawing.Design.UITypeEditor))]
 internal class DataSource : List<HoverTip>, IList
 {
-    private Anchor _renderer;
+    private Anchor _owner;
     private HostComponent _panel;
     private Alignment _group;
     #region Identity
     /// <summary>
-    /// Gets the renderer associated with this instance.
+    /// Gets the owner associated with this instance.
     /// </summary>
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public Anchor Renderer
+    public Anchor Owner
     {
-        get { return _renderer; }
+        get { return _owner; }
     }
 
     /// <summary>
@@ -130,7 +130,7 @@ internal class DataSource : List<HoverTip>, IList
 
     public virtual void AddItem(HoverTip item)
     {
-        item.SetRenderer(this.Renderer);
+        item.SetRenderer(this.Owner);
         item.SetGroup(this.Group);
         item.SetPanel(this.Panel);
         Add(item);
@@ -144,7 +144,7 @@ internal class DataSource : List<HoverTip>, IList
     {
         foreach (HoverTip item in items)
         {
-            item.SetRenderer(this.Renderer);
+            item.SetRenderer(this.Owner);
             item.SetGroup(this.Group);
             item.SetPanel(this.Panel);
         }
@@ -153,7 +153,7 @@ internal class DataSource : List<HoverTip>, IList
 
     public virtual void AddItem(int index, HoverTip item)
     {
-        item.SetRenderer(this.Renderer);
+        item.SetRenderer(this.Owner);
         item.SetGroup(this.Group);
         item.SetPanel(this.Panel);
         Insert(index, item);
@@ -170,15 +170,15 @@ internal class DataSource : List<HoverTip>, IList
         if (this.Count == 0)
             return 0;
 
-        int off = int.MaxValue;
+        int left = int.MaxValue;
 
         foreach (HoverTip item in collection)
         {
-            if (item.Bounds.X < off)
-                off = item.Bounds.X;
+            if (item.Bounds.X < left)
+                left = item.Bounds.X;
         }
 
-        return off;
+        return left;
     }
 
     internal int MaxRight(IEnumerable<HoverTip> collection)
@@ -186,15 +186,15 @@ internal class DataSource : List<HoverTip>, IList
         if (this.Count == 0)
             return 0;
 
-        int off = int.MinValue;
+        int right = int.MinValue;
 
         foreach (HoverTip item in collection)
         {
-            if (item.Bounds.Right > off)
-                off = item.Bounds.Right;
+            if (item.Bounds.Right > right)
+                right = item.Bounds.Right;
         }
 
-        return off;
+        return right;
     }
 
     internal int MinTop(IEnumerable<HoverTip> collection)
@@ -202,15 +202,15 @@ internal class DataSource : List<HoverTip>, IList
         if (this.Count == 0)
             return 0;
 
-        int off = int.MaxValue;
+        int top = int.MaxValue;
 
         foreach (HoverTip item in collection)
         {
-            if (item.Bounds.Y < off)
-                off = item.Bounds.Y;
+            if (item.Bounds.Y < top)
+                top = item.Bounds.Y;
         }
 
-        return off;
+        return top;
     }
 
     internal int MaxBottom(IEnumerable<HoverTip> collection)
@@ -218,15 +218,15 @@ internal class DataSource : List<HoverTip>, IList
         if (this.Count == 0)
             return 0;
 
-        int off = int.MinValue;
+        int bottom = int.MinValue;
 
         foreach (HoverTip item in collection)
         {
-            if (item.Bounds.Bottom > off)
-                off = item.Bounds.Bottom;
+            if (item.Bounds.Bottom > bottom)
+                bottom = item.Bounds.Bottom;
         }
 
-        return off;
+        return bottom;
     }
 
     /// <summary>
@@ -234,14 +234,12 @@ internal class DataSource : List<HoverTip>, IList
     /// </summary>
     internal int GetWidth(IEnumerable<HoverTip> collection)
     {
-        int width = this.MaxRight(collection) - this.MinLeft(collection);
-        return width;
+        return this.MaxRight(collection) - this.MinLeft(collection);
     }
 
     internal int GetHeight(IEnumerable<HoverTip> collection)
     {
-        int height = this.MaxBottom(collection) - this.MinTop(collection);
-        return height;
+        return this.MaxBottom(collection) - this.MinTop(collection);
     }
 
     internal Rectangle GetBounds(IEnumerable<HoverTip> collection)
@@ -257,15 +255,15 @@ internal class DataSource : List<HoverTip>, IList
         if (this.Count == 0)
             return 0;
 
-        int off = int.MaxValue;
+        int left = int.MaxValue;
 
         foreach (HoverTip item in this)
         {
-            if (item.Bounds.X < off)
-                off = item.Bounds.X;
+            if (item.Bounds.X < left)
+                left = item.Bounds.X;
         }
 
-        return off;
+        return left;
     }
 
     /// <summary>
@@ -277,22 +275,22 @@ internal class DataSource : List<HoverTip>, IList
         if (this.Count == 0)
             return 0;
 
-        int off = int.MinValue;
+        int right = int.MinValue;
 
         foreach (HoverTip item in this)
         {
             // We only interested in visible items
             if (item.Visible)
             {
-                if (item.Bounds.Right > off)
-                    off = item.Bounds.Right;
+                if (item.Bounds.Right > right)
+                    right = item.Bounds.Right;
             }
         }
 
-        if (off == int.MinValue)
-            off = 0;
+        if (right == int.MinValue)
+            right = 0;
 
-        return off;
+        return right;
     }
 
     internal int MinTop()
@@ -300,15 +298,15 @@ internal class DataSource : List<HoverTip>, IList
         if (this.Count == 0)
             return 0;
 
-        int off = int.MaxValue;
+        int top = int.MaxValue;
 
         foreach (HoverTip item in this)
         {
-            if (item.Bounds.Y < off)
-                off = item.Bounds.Y;
+            if (item.Bounds.Y < top)
+                top = item.Bounds.Y;
         }
 
-        return off;
+        return top;
     }
 
     /// <summary>
@@ -319,34 +317,32 @@ internal class DataSource : List<HoverTip>, IList
         if (this.Count == 0)
             return 0;
 
-        int off = int.MinValue;
+        int bottom = int.MinValue;
 
         foreach (HoverTip item in this)
         {
             // We only interested in visible items
             if (item.Visible)
             {
-                if (item.Bounds.Bottom > off)
-                    off = item.Bounds.Bottom;
+                if (item.Bounds.Bottom > bottom)
+                    bottom = item.Bounds.Bottom;
             }
         }
 
-        if (off == int.MinValue)
-            off = 0;
+        if (bottom == int.MinValue)
+            bottom = 0;
 
-        return off;
+        return bottom;
     }
 
     internal int GetWidth()
     {
-        int width = this.MaxRight() - this.MinLeft();
-        return width;
+        return this.MaxRight() - this.MinLeft();
     }
 
     internal int GetHeight()
     {
-        int height = this.MaxBottom() - this.MinTop();
-        return height;
+        return this.MaxBottom() - this.MinTop();
     }
 
     internal Rectangle GetBounds()
@@ -367,14 +363,14 @@ internal class DataSource : List<HoverTip>, IList
     internal void LayoutItems(IEnumerable<HoverTip> collection, Point pt)
     {
         // Get the items bounding rectangle
-        Rectangle items = GetBounds(collection);
+        Rectangle bounds = GetBounds(collection);
 
         // Move each item by the correct offset
         foreach (HoverTip item in collection)
         {
             // Calculate relative offset between item and bounding rectangle
-            int itemX = item.Bounds.X - items.Left;
-            int itemY = item.Bounds.Y - items.Top;
+            int itemX = item.Bounds.X - bounds.Left;
+            int itemY = item.Bounds.Y - bounds.Top;
 
             // Update to final position
             item.SetBounds(new Rectangle(new Point(pt.X + itemX, pt.Y + itemY), item.Bounds.Size));
@@ -431,11 +427,11 @@ internal class DataSource : List<HoverTip>, IList
     /// The value is stored so that later AddItem calls pass it on, and it is also pushed to every
     /// item already in the list.
     /// </summary>
-    internal void SetRenderer(Anchor renderer)
+    internal void SetRenderer(Anchor owner)
     {
-        _renderer = renderer;
+        _owner = owner;
         foreach (HoverTip item in this)
-            item.SetRenderer(renderer);
+            item.SetRenderer(owner);
     }
 
     internal void SetPanel(HostComponent panel)
@@ -498,14 +494,14 @@ internal sealed class TabColors
 }
 
 /// <summary>
-/// Event data carrying what a paint pass needs: renderer, graphics, clip area, owning control and
+/// Event data carrying what a paint pass needs: owner, graphics, clip area, owning control and
 /// an optional state object.
 /// </summary>
 internal sealed class PaintContext : EventArgs
 {
-    public PaintContext(Anchor renderer, Graphics graphics, Rectangle bounds, Control control, object state)
+    public PaintContext(Anchor owner, Graphics graphics, Rectangle bounds, Control control, object state)
     {
-        Renderer(renderer);
+        Owner(owner);
         Graphics(graphics);
         ClipRectangle(bounds);
         OwnerControl(control);
@@ -513,7 +509,7 @@ internal sealed class PaintContext : EventArgs
     }
 
     private object _state;
-    private Anchor _renderer;
+    private Anchor _owner;
     private Graphics _graphics;
     private Rectangle _bounds;
     private Control _control;
@@ -531,15 +527,15 @@ internal sealed class PaintContext : EventArgs
     }
 
     /// <summary>
-    /// Gets the renderer associated with the context.
+    /// Gets the owner associated with the context.
     /// </summary>
-    public Anchor Renderer()
+    public Anchor Owner()
     {
-        return _renderer;
+        return _owner;
     }
-    public void Renderer(Anchor value)
+    public void Owner(Anchor value)
     {
-        _renderer = value;
+        _owner = value;
     }
 
     /// <summary>

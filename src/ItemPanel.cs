@@ -9,11 +9,11 @@ using System.Windows.Forms;
 internal sealed class ItemPanel : PanelBase, INestedItem {
 	private IEnumerable<HoverTip> items;
 
-	private bool showHeader;
+	private bool showGrip;
 
-	private int headerHeight;
+	private int gripSize;
 
-	private Anchor style;
+	private Anchor owner;
 
 	private ItemLayout itemLayout;
 
@@ -84,12 +84,12 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 		SetIsDirty(true);
 	}
 
-	internal ItemPanel(HoverTip selectedItem, IEnumerable<HoverTip> items, Anchor style, ItemMode mode) : this() {
+	internal ItemPanel(HoverTip selectedItem, IEnumerable<HoverTip> items, Anchor owner, ItemMode mode) : this() {
 		this.items = items;
-		this.style = style;
-		headerHeight = 12;
+		this.owner = owner;
+		gripSize = 12;
 		this.selectedItem = selectedItem;
-		itemLayout = new ItemLayout(this, GetStyle(), items);
+		itemLayout = new ItemLayout(this, GetOwner(), items);
 		this.mode = mode;
 		columnWidth = 16;
 		if (GetItems() != null) {
@@ -337,36 +337,36 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 		return itemLayout;
 	}
 
-	public Anchor GetStyle() {
-		return style;
+	public Anchor GetOwner() {
+		return owner;
 	}
 
 	public IEnumerable<HoverTip> GetItems() {
 		return items;
 	}
 
-	public bool GetShowHeader() {
-		return showHeader;
+	public bool GetShowGrip() {
+		return showGrip;
 	}
 
-	public void SetShowHeader(bool value) {
-		showHeader = value;
+	public void SetShowGrip(bool value) {
+		showGrip = value;
 		UpdateSize();
 	}
 
 	[DefaultValue(12)]
-	public int HeaderHeight {
+	public int GripSize {
 		get {
-			return headerHeight;
+			return gripSize;
 		}
 		set {
-			headerHeight = value;
+			gripSize = value;
 		}
 	}
 
 	public void UpdateLayout() {
-		if (GetShowHeader()) {
-			gripBounds = Rectangle.FromLTRB(ClientSize.Width - HeaderHeight, ClientSize.Height - HeaderHeight, ClientSize.Width, ClientSize.Height);
+		if (GetShowGrip()) {
+			gripBounds = Rectangle.FromLTRB(ClientSize.Width - GripSize, ClientSize.Height - GripSize, ClientSize.Width, ClientSize.Height);
 		}
 		else {
 			gripBounds = Rectangle.Empty;
@@ -377,8 +377,8 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 			thumbBounds.Width = columnWidth;
 			// The up and down buttons are squares one column wide, stacked at the right edge. The
 			// down button sits above the grip and the bottom padding.
-			upButtonBounds = new Rectangle(ClientSize.Width - buttonWidth - 1, GetStyle().ContentPadding.Top, buttonWidth, buttonHeight);
-			downButtonBounds = new Rectangle(upButtonBounds.Left, ClientSize.Height - buttonHeight - gripBounds.Height - GetStyle().ContentPadding.Bottom - 1, buttonWidth, buttonHeight);
+			upButtonBounds = new Rectangle(ClientSize.Width - buttonWidth - 1, GetOwner().ContentPadding.Top, buttonWidth, buttonHeight);
+			downButtonBounds = new Rectangle(upButtonBounds.Left, ClientSize.Height - buttonHeight - gripBounds.Height - GetOwner().ContentPadding.Bottom - 1, buttonWidth, buttonHeight);
 			thumbBounds.X = upButtonBounds.Left;
 			canScrollUp = scrollOffset < 0;
 			// Only a negative offset scrolls the list, so a positive offset is brought back to 0
@@ -390,10 +390,10 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 		}
 		// Items are narrowed by the scrollbar column only while the scrollbar is shown.
 		int scrollbarWidth = NeedsScrollbar ? GetColumnWidth() : 0;
-		int itemWidth = Math.Max(0, ClientSize.Width - GetStyle().ContentPadding.Horizontal - scrollbarWidth);
-		trackBounds = Rectangle.FromLTRB(GetStyle().ContentPadding.Left, GetStyle().ContentPadding.Top, ClientSize.Width - scrollbarWidth - GetStyle().ContentPadding.Right, ClientSize.Height - GetStyle().ContentPadding.Bottom - gripBounds.Height);
-		int top = GetStyle().ContentPadding.Top + scrollOffset;
-		int left = GetStyle().ContentPadding.Left;
+		int itemWidth = Math.Max(0, ClientSize.Width - GetOwner().ContentPadding.Horizontal - scrollbarWidth);
+		trackBounds = Rectangle.FromLTRB(GetOwner().ContentPadding.Left, GetOwner().ContentPadding.Top, ClientSize.Width - scrollbarWidth - GetOwner().ContentPadding.Right, ClientSize.Height - GetOwner().ContentPadding.Bottom - gripBounds.Height);
+		int top = GetOwner().ContentPadding.Top + scrollOffset;
+		int left = GetOwner().ContentPadding.Left;
 		int contentTop = top;
 		int bottom = top;
 		// All bounds are cleared first so no item keeps a stale rectangle from an earlier layout.
@@ -491,7 +491,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 	}
 
 	private void UpdateSize() {
-		int height = GetStyle().ContentPadding.Vertical;
+		int height = GetOwner().ContentPadding.Vertical;
 		int width = 0;
 		// The height starts at the vertical padding and adds each item plus its 1 px gap.
 		using (Graphics graphics = CreateGraphics()) {
@@ -503,10 +503,10 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 		}
 		bool fitsOnScreen = false;
 		// A max height smaller than the content forces the scrolling branch. Otherwise the popup
-		// scrolls only if its full height, including the header and its 2 px plus 1 px, exceeds
+		// scrolls only if its full height, including the grip and its 2 px plus 1 px, exceeds
 		// the primary screen working area.
 		if (maxHeight <= 0 || maxHeight >= height || isResizing) {
-			int totalHeight = height + (GetShowHeader() ? HeaderHeight + 2 : 0) + 1;
+			int totalHeight = height + (GetShowGrip() ? GripSize + 2 : 0) + 1;
 			fitsOnScreen = totalHeight <= Screen.PrimaryScreen.WorkingArea.Height;
 		}
 		if (!fitsOnScreen) {
@@ -514,7 +514,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 				height = maxHeight;
 			}
 			else {
-				height = Screen.PrimaryScreen.WorkingArea.Height - ((GetShowHeader() ? HeaderHeight + 2 : 0) + 1);
+				height = Screen.PrimaryScreen.WorkingArea.Height - ((GetShowGrip() ? GripSize + 2 : 0) + 1);
 			}
 			// Room is made for the scrollbar column next to the widest item.
 			width += columnWidth;
@@ -523,7 +523,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 		}
 		// During a mouse resize the user-chosen size is kept, and only the layout is recomputed.
 		if (!isResizing) {
-			Size = new Size(width + GetStyle().ContentPadding.Horizontal, height + (GetShowHeader() ? HeaderHeight + 2 : 0) + 1);
+			Size = new Size(width + GetOwner().ContentPadding.Horizontal, height + (GetShowGrip() ? GripSize + 2 : 0) + 1);
 		}
 		// The host window is kept the same size as the panel so the popup is not clipped.
 		if (GetDropDown() != null) {
@@ -597,7 +597,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 
 	protected override void OnMouseMove(MouseEventArgs e) {
 		base.OnMouseMove(e);
-		if (GetShowHeader()) {
+		if (GetShowGrip()) {
 			Rectangle grip = GetGripBounds();
 			if (grip.Contains(e.X, e.Y)) {
 				Cursor = Cursors.SizeNWSE;
@@ -624,7 +624,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 					GetDropDown().Size = Size;
 				}
 				// This is the room left for items after the padding and the grip.
-				int availableHeight = Bounds.Height - GetStyle().ContentPadding.Vertical - gripBounds.Height;
+				int availableHeight = Bounds.Height - GetOwner().ContentPadding.Vertical - gripBounds.Height;
 				if (availableHeight < contentBounds.Height) {
 					needsScrollbar = true;
 					// When the panel grows, the offset is pulled up so no empty space shows below
@@ -696,13 +696,13 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 
 	protected override void OnPaint(PaintEventArgs e) {
 		base.OnPaint(e);
-		GetStyle().Renderer.Visit(new PaintContext(GetStyle(), e.Graphics, new Rectangle(Point.Empty, ClientSize), this, GetSelectedItem()));
+		GetOwner().Renderer.Visit(new PaintContext(GetOwner(), e.Graphics, new Rectangle(Point.Empty, ClientSize), this, GetSelectedItem()));
 		// Items are clipped to the area between the top padding and the grip, so partly scrolled
 		// rows do not draw over the frame or the grip.
 		RectangleF previousClip = e.Graphics.ClipBounds;
 		RectangleF itemClip = previousClip;
-		itemClip.Y = GetStyle().ContentPadding.Top;
-		itemClip.Height = Bounds.Bottom - gripBounds.Height - GetStyle().ContentPadding.Vertical;
+		itemClip.Y = GetOwner().ContentPadding.Top;
+		itemClip.Height = Bounds.Bottom - gripBounds.Height - GetOwner().ContentPadding.Vertical;
 		e.Graphics.SetClip(itemClip);
 		foreach (HoverTip item in GetItems()) {
 			// Only items overlapping the visible track are drawn.
@@ -711,7 +711,7 @@ internal sealed class ItemPanel : PanelBase, INestedItem {
 			}
 		}
 		if (NeedsScrollbar) {
-			GetStyle().Renderer.Visit(e.Graphics, this, GetStyle());
+			GetOwner().Renderer.Visit(e.Graphics, this, GetOwner());
 		}
 		// The previous clip is restored so later painting is not limited to the item area.
 		e.Graphics.SetClip(previousClip);

@@ -78,7 +78,7 @@ internal interface IPopupHost
 /// </summary>
 internal interface IBorderlessHost
 {
-    FormChromeHandler GetPainter();
+    FormChromeHandler GetChromeHandler();
 }
 
 internal class PanelSettings

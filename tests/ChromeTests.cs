@@ -100,7 +100,7 @@ public class ChromeTests
         }
         Assert.False(paintEvent);
         Message hitTest = Message.Create(form.Handle, 0x84, IntPtr.Zero, IntPtr.Zero);
-        Assert.False(form.GetPainter().HandleMessage(ref hitTest));
+        Assert.False(form.GetChromeHandler().HandleMessage(ref hitTest));
         form.Close();
     }
 }

@@ -26,7 +26,7 @@ public class DropDownTests
             anchor.Items.Add2(group);
             Mouse.Click(anchor, Mouse.Center(menu.Bounds));
             Screens.Pump();
-            ItemPanel panel = State.Get<ItemPanel>(menu, "dropDown");
+            ItemPanel panel = State.Get<ItemPanel>(menu, "dropDownPanel");
             Assert.True(panel.Visible);
             Assert.Same(menu, anchor.openDropDown);
             Assert.Equal(anchor.PointToScreen(new Point(menu.Bounds.Left, menu.Bounds.Bottom)), panel.GetDropDown().Location);
@@ -61,7 +61,7 @@ public class DropDownTests
         }
         ItemPanel panel = new ItemPanel(null, items, new Anchor(), ItemMode.DropDown);
         panel.SetMaxHeight(maxHeight);
-        panel.SetShowHeader(true);
+        panel.SetShowGrip(true);
         return panel;
     }
 
@@ -120,7 +120,7 @@ public class DropDownTests
     }
 
     [Fact]
-    public void PanelResizesByItsGripWhenTheHeaderShows()
+    public void PanelResizesByItsGripWhenTheGripShows()
     {
         List<BindableComponent> items = new List<BindableComponent>();
         using (ItemPanel panel = Scrolling(items))
@@ -142,7 +142,7 @@ public class DropDownTests
             }
             Assert.Equal(panel.GetGripBounds().Top - 2, items.Last().Bounds.Bottom);
 
-            panel.SetShowHeader(false);
+            panel.SetShowGrip(false);
             Mouse.Move(panel, grip);
             Assert.Equal(Cursors.Default, panel.Cursor);
             panel.CloseDropDown();

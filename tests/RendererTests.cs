@@ -67,7 +67,7 @@ public class RendererTests
             anchor.Items.Add2(GroupOf(menu));
             Mouse.Click(anchor, Mouse.Center(menu.Bounds));
             Screens.Pump();
-            ItemPanel panel = State.Get<ItemPanel>(menu, "dropDown");
+            ItemPanel panel = State.Get<ItemPanel>(menu, "dropDownPanel");
             panel.Refresh();
             Screens.Pump();
             using (Bitmap shot = Screens.Capture(panel))
