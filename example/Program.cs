@@ -44,7 +44,7 @@ internal static class Program
         form.Controls.Add(anchor);
         form.Controls.Add(combo);
         form.Controls.Add(about);
-        anchor.Items.Add2(group);
+        anchor.Items.AddGroup(group);
         Application.Run(form);
     }
 }

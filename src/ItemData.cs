@@ -26,7 +26,7 @@ internal sealed class ItemData
 
     public object Note;
 
-    public ErrorKind Link;
+    public ErrorKind Error;
 
     #endregion Fields 
 
@@ -43,7 +43,7 @@ internal sealed class ItemData
 
     public ItemData(ItemData original)
     {
-        // A copy gets a new id and the same Source and Payload references. Note and Link are not
+        // A copy gets a new id and the same Source and Payload references. Note and Error are not
         // carried over.
         Id = Interlocked.Increment(ref nextId);
         Source = original.Source;

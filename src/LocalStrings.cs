@@ -18,9 +18,7 @@ internal static class LocalStrings
 
     public static System.String GetString(System.String key)
     {
-        System.Resources.ResourceManager manager = GetResourceManager();
         // Null when the key has no resource for the current UI culture or its fallbacks.
-        System.String value = manager.GetString(key);
-        return value;
+        return GetResourceManager().GetString(key);
     }
 }

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using static Resources2;
 
 /// <summary>
-/// List whose *2 methods also set each item's owner and tell the owner after every change; the
-/// inherited List methods do neither.
+/// List whose group methods (AddGroup ...) also set each item's owner and tell the owner after
+/// every change; the inherited List methods do neither.
 /// </summary>
 internal sealed class ObservedList : List<HostComponent>
 {
@@ -31,7 +31,7 @@ internal sealed class ObservedList : List<HostComponent>
         }
     }
 
-    public void Add2(HostComponent item)
+    public void AddGroup(HostComponent item)
     {
         // The owner is set before the item goes in, so the owner's change handler sees it
         // assigned.
@@ -40,7 +40,7 @@ internal sealed class ObservedList : List<HostComponent>
         Owner.OnItemsChanged();
     }
 
-    public void AddRange2(IEnumerable<HostComponent> items)
+    public void AddGroups(IEnumerable<HostComponent> items)
     {
         // Owners are set on all items before any are added; items is enumerated twice and must
         // give the same sequence both times.
@@ -52,14 +52,14 @@ internal sealed class ObservedList : List<HostComponent>
         Owner.OnItemsChanged();
     }
 
-    public void Insert2(System.Int32 index, HostComponent item)
+    public void InsertGroup(System.Int32 index, HostComponent item)
     {
         item.SetOwner(Owner);
         Insert(index, item);
         Owner.OnItemsChanged();
     }
 
-    public void Remove2(HostComponent item)
+    public void RemoveGroup(HostComponent item)
     {
         Remove(item);
         Owner.OnItemsChanged();
@@ -73,13 +73,13 @@ internal sealed class ObservedList : List<HostComponent>
         throw new System.ApplicationException(GetString(-855416280));
     }
 
-    public void RemoveAt2(System.Int32 index)
+    public void RemoveGroupAt(System.Int32 index)
     {
         RemoveAt(index);
         Owner.OnItemsChanged();
     }
 
-    public void RemoveRange2(int index, int count)
+    public void RemoveGroupRange(int index, int count)
     {
         RemoveRange(index, count);
         Owner.OnItemsChanged();

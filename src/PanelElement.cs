@@ -2,24 +2,22 @@ using System.Drawing;
 
 internal sealed class PanelElement : RenderElement
 {
-    HostComponent renderer;
+    HostComponent group;
 
-    public PanelElement(Anchor anchor, Graphics graph, Rectangle rect, HostComponent host)
-        : base(anchor, graph, rect)
+    public PanelElement(Anchor anchor, Graphics graphics, Rectangle bounds, HostComponent group)
+        : base(anchor, graphics, bounds)
     {
-        // The host is set through the setter, so it can be replaced later. It is not null-checked.
-        Renderer(host);
+        // The group is set through the setter, so it can be replaced later. It is not null-checked.
+        Group(group);
     }
 
-    public HostComponent Renderer()
+    public HostComponent Group()
     {
-        PanelElement element = this;
-
-        return element.renderer;
+        return group;
     }
 
-    public void Renderer(HostComponent value)
+    public void Group(HostComponent value)
     {
-        renderer = value;
+        group = value;
     }
 }

@@ -10,14 +10,14 @@ internal sealed class GraphicsEventArgs : EventArgs
 {
     #region Fields
     private Graphics _graphics;
-    private ItemPanel _paintData;
+    private ItemPanel _panel;
     #endregion
 
     #region Identity
-    public GraphicsEventArgs(Graphics graphics, ItemPanel paintData)
+    public GraphicsEventArgs(Graphics graphics, ItemPanel panel)
     {
         SetGraphics(graphics);
-        SetPaintData(paintData);
+        SetPanel(panel);
     }
     #endregion
 
@@ -27,10 +27,10 @@ internal sealed class GraphicsEventArgs : EventArgs
     public void SetGraphics(Graphics value) => _graphics = value;
     #endregion
 
-    #region PaintData
-    public ItemPanel GetPaintData() => _paintData;
+    #region Panel
+    public ItemPanel GetPanel() => _panel;
 
-    public void SetPaintData(ItemPanel value) => _paintData = value;
+    public void SetPanel(ItemPanel value) => _panel = value;
     #endregion
 }
 #endregion
@@ -42,7 +42,7 @@ internal sealed class GraphicsEventArgs : EventArgs
 internal sealed class SizedRenderEventArgs : HandledEventArgs
 {
     #region Fields
-    private ItemMode _item;
+    private ItemMode _mode;
     private Graphics _graphics;
     private Size _size;
     #endregion
@@ -51,14 +51,14 @@ internal sealed class SizedRenderEventArgs : HandledEventArgs
     /// <summary>
     /// The size starts as Size.Empty; handlers are expected to set it through SetRenderSize.
     /// </summary>
-    internal SizedRenderEventArgs(Graphics graphics, ItemMode item)
+    internal SizedRenderEventArgs(Graphics graphics, ItemMode mode)
     {
         _graphics = graphics;
-        _item = item;
+        _mode = mode;
     }
     #endregion
 
-    public ItemMode GetRenderItem() => _item;
+    public ItemMode GetRenderMode() => _mode;
 
     public Graphics GetRenderGraphics() => _graphics;
 

@@ -60,7 +60,7 @@ public class AnchorTests
         {
             Alignment cell = CellOf(items);
             HostComponent group = GroupOf(cell);
-            anchor.Items.Add2(group);
+            anchor.Items.AddGroup(group);
 
             Assert.Equal(anchor.ClientRectangle, group.Bounds);
             Assert.Equal(new Rectangle(2, 2, 40, 20), label.Bounds);

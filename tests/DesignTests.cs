@@ -16,10 +16,10 @@ public class DesignTests
             IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
             Anchor anchor = new Anchor();
             HostComponent group = (HostComponent)host.CreateComponent(typeof(HostComponent));
-            anchor.Items.Add2(group);
+            anchor.Items.AddGroup(group);
             int transactions = 0;
             host.TransactionClosed += (s, e) => transactions++;
-            DesignerVerb verb = ((ComponentDesigner)host.GetDesigner(group)).Verbs[0];
+            DesignerVerb verb = host.GetDesigner(group).Verbs[0];
 
             verb.Invoke();
             Assert.Equal(1, transactions);
@@ -37,7 +37,7 @@ public class DesignTests
             Assert.Contains(group.Items[2], State.Get<ItemLayout>(anchor, "layout").GetCells());
 
             HostComponent loose = (HostComponent)host.CreateComponent(typeof(HostComponent));
-            ((ComponentDesigner)host.GetDesigner(loose)).Verbs[0].Invoke();
+            host.GetDesigner(loose).Verbs[0].Invoke();
             Assert.Equal(4, transactions);
             Assert.Single(loose.Items);
         }
@@ -73,16 +73,16 @@ public class DesignTests
         cell.Items.AddItem(item);
         HostComponent first = new HostComponent(), second = new HostComponent();
         first.Items.Add(cell);
-        anchor.Items.Add2(first);
+        anchor.Items.AddGroup(first);
         Assert.Same(anchor, first.Owner);
         Assert.Same(anchor, item.Owner);
         Assert.Same(first, item.Panel);
         Assert.Equal(anchor.ClientRectangle, first.Bounds);
-        anchor.Items.Insert2(0, second);
+        anchor.Items.InsertGroup(0, second);
         Assert.Same(anchor, second.Owner);
-        anchor.Items.Remove2(first);
+        anchor.Items.RemoveGroup(first);
         Assert.Equal(new[] { second }, State.Get<ItemLayout>(anchor, "layout").GetGroups());
-        Assert.Throws<ApplicationException>(() => anchor.Items.RemoveAll(g => true));
+        Assert.Throws<ApplicationException>(() => anchor.Items.RemoveAll(group => true));
         Assert.Single(anchor.Items);
         Assert.Throws<ArgumentNullException>(() => new StyleComponent(null));
     }

@@ -12,7 +12,7 @@ public class DockAreaEditorTests
     /// </summary>
     private sealed class EditorService : IWindowsFormsEditorService, IServiceProvider
     {
-        public string[] Pressed;
+        public string[] InitiallyChecked;
 
         public object GetService(Type serviceType)
         {
@@ -23,7 +23,7 @@ public class DockAreaEditorTests
         {
             CheckBox[] buttons = control.Controls.OfType<CheckBox>().ToArray();
             Assert.Equal(6, buttons.Length);
-            Pressed = buttons.Where(b => b.Checked).Select(b => b.Dock + b.Text).ToArray();
+            InitiallyChecked = buttons.Where(b => b.Checked).Select(b => b.Dock + b.Text).ToArray();
             buttons.Single(b => b.Dock == DockStyle.Bottom).Checked = true;
             buttons.Single(b => b.Dock == DockStyle.Fill).Checked = true;
         }
@@ -44,7 +44,7 @@ public class DockAreaEditorTests
         EditorService service = new EditorService();
         DockAreaEditor editor = new DockAreaEditor();
         object result = editor.EditValue(null, service, DockAreas.DockTop | DockAreas.Float);
-        Assert.Equal(new[] { "Top", "TopFloat" }, service.Pressed.OrderBy(p => p));
+        Assert.Equal(new[] { "Top", "TopFloat" }, service.InitiallyChecked.OrderBy(p => p));
         Assert.Equal(DockAreas.DockTop | DockAreas.Float | DockAreas.DockBottom | DockAreas.Document, (DockAreas)result);
     }
 }

@@ -23,7 +23,7 @@ public class DropDownTests
         List<string> events = new List<string>();
         using (Form form = Screens.Show(anchor))
         {
-            anchor.Items.Add2(group);
+            anchor.Items.AddGroup(group);
             Mouse.Click(anchor, Mouse.Center(menu.Bounds));
             Screens.Pump();
             ItemPanel panel = State.Get<ItemPanel>(menu, "dropDownPanel");

@@ -21,7 +21,7 @@ public class ItemTests
         cell.Items.AddItem(toolbar);
         HostComponent group = new HostComponent();
         group.Items.Add(cell);
-        anchor.Items.Add2(group);
+        anchor.Items.AddGroup(group);
         BindableComponent a = new BindableComponent(), b = new BindableComponent();
         toolbar.OverflowItems.AddItem(a);
         toolbar.OverflowItems.AddItem(new[] { b });

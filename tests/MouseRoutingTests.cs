@@ -54,7 +54,7 @@ public class MouseRoutingTests
     {
         anchor.Bounds = new Rectangle(0, 0, width, 40);
         Form form = Screens.Show(anchor);
-        anchor.Items.Add2(group);
+        anchor.Items.AddGroup(group);
         return form;
     }
 

@@ -43,7 +43,7 @@ public class RendererTests
         BindableComponent button = new BindableComponent { Image = red };
         using (Form form = Screens.Show(anchor))
         {
-            anchor.Items.Add2(GroupOf(label, button));
+            anchor.Items.AddGroup(GroupOf(label, button));
             anchor.Refresh();
             Screens.Pump();
             using (Bitmap shot = Screens.Capture(anchor))
@@ -64,7 +64,7 @@ public class RendererTests
         menu.Items.AddItem(second);
         using (Form form = Screens.Show(anchor))
         {
-            anchor.Items.Add2(GroupOf(menu));
+            anchor.Items.AddGroup(GroupOf(menu));
             Mouse.Click(anchor, Mouse.Center(menu.Bounds));
             Screens.Pump();
             ItemPanel panel = State.Get<ItemPanel>(menu, "dropDownPanel");

@@ -24,7 +24,7 @@ public class ToolTipTests
         group.Items.Add(cell);
         using (Form form = Screens.Show(anchor))
         {
-            anchor.Items.Add2(group);
+            anchor.Items.AddGroup(group);
             BubbleToolTip tip = State.Get<BubbleToolTip>(item, "toolTip");
             Mouse.Move(anchor, Mouse.Center(item.Bounds));
             Wait(500);

@@ -37,12 +37,9 @@ namespace QuariLor
 		/// </summary>
 		internal static uint GetNonClientHitTest(Control control)
 		{
-			Rectangle clientRectangle = control.ClientRectangle;
-			int width = control.Width;
-			int top = clientRectangle.Top;
-			Point point = control.PointToClient(control.Location);
-			Rectangle rectangle = new Rectangle(control.Location.X, control.Location.Y, width, top - point.Y);
-			if (rectangle.Contains(Control.MousePosition))
+			Point windowOrigin = control.PointToClient(control.Location);
+			Rectangle captionStrip = new Rectangle(control.Location.X, control.Location.Y, control.Width, control.ClientRectangle.Top - windowOrigin.Y);
+			if (captionStrip.Contains(Control.MousePosition))
 			{
 				return 2u;
 			}

@@ -25,7 +25,7 @@ namespace QuariLor
 		/// <summary>
 		/// Example: a vertical padding of 4 gives 20, the same as the default with no Owner.
 		/// </summary>
-		protected int GetPaddingHeight()
+		protected int GetItemHeight()
 		{
 			if (Owner != null)
 			{
@@ -51,7 +51,7 @@ namespace QuariLor
 			{
 				font.Dispose();
 			}
-			SetMeasuredSize(new Size(width, GetPaddingHeight()));
+			SetMeasuredSize(new Size(width, GetItemHeight()));
 			return MeasuredSize;
 		}
 
@@ -67,8 +67,8 @@ namespace QuariLor
 				stringFormat.FormatFlags |= StringFormatFlags.NoWrap;
 				// Text area is inset 3 px left and right, and by Owner.ContentPadding top and bottom. Example:
 				// bounds 0..100 across give 3..97.
-				Rectangle clipRectangle = Rectangle.FromLTRB(Bounds.Left + 3, Bounds.Top + Owner.ContentPadding.Top, Bounds.Right - 3, Bounds.Bottom - Owner.ContentPadding.Bottom);
-				Owner.Renderer.Visit(new ShapeElement(Owner, args.GetGraphics(), Bounds, this, clipRectangle, Text, stringFormat));
+				Rectangle textBounds = Rectangle.FromLTRB(Bounds.Left + 3, Bounds.Top + Owner.ContentPadding.Top, Bounds.Right - 3, Bounds.Bottom - Owner.ContentPadding.Bottom);
+				Owner.Renderer.Visit(new ShapeElement(Owner, args.GetGraphics(), Bounds, this, textBounds, Text, stringFormat));
 				stringFormat.Dispose();
 			}
 		}

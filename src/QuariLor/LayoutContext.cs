@@ -4,23 +4,23 @@ using System.Drawing;
 namespace QuariLor
 {
 	/// <summary>
-	/// Measure-pass data: the Graphics to measure with and the item being laid out.
+	/// Measure-pass data: the Graphics to measure with and the mode the item is laid out in.
 	/// </summary>
 	internal sealed class LayoutContext : EventArgs
 	{
-		private ItemMode item;
+		private ItemMode mode;
 
 		private Graphics graphics;
 
-		internal LayoutContext(Graphics graphics, ItemMode item)
+		internal LayoutContext(Graphics graphics, ItemMode mode)
 		{
 			this.graphics = graphics;
-			this.item = item;
+			this.mode = mode;
 		}
 
-		public ItemMode Item()
+		public ItemMode Mode()
 		{
-			return item;
+			return mode;
 		}
 
 		public Graphics Graphics()

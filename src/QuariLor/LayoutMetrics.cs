@@ -98,7 +98,7 @@ namespace QuariLor
         /// </summary>
         public override void Visit(PanelElement element)
         {
-            HostComponent group = element.Renderer();
+            HostComponent group = element.Group();
             if (group.LeftScrollVisible)
             {
                 element.Graphics().FillRectangle(brushes.GetBrush(SystemColors.ControlDark), group.LeftScrollBounds);

@@ -15,7 +15,7 @@ namespace QuariLor
 
 		private Anchor host;
 
-		private ObservedList binder;
+		private ObservedList groups;
 
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -23,8 +23,8 @@ namespace QuariLor
 
 		public StyleComponent(Anchor owner)
 		{
-			// Host stays null until SetHost; the constructor's owner only reaches the binder.
-			binder = new ObservedList(owner);
+			// Host stays null until SetHost; the constructor's owner only reaches the groups.
+			groups = new ObservedList(owner);
 		}
 
 		public string Caption()
@@ -47,16 +47,16 @@ namespace QuariLor
 			accent = value;
 		}
 
-		public ObservedList Binder()
+		public ObservedList Groups()
 		{
-			return binder;
+			return groups;
 		}
 
 		internal void SetHost(Anchor value)
 		{
 			host = value;
-			// Keeps the binder's owner in step with Host.
-			binder.SetOwner(value);
+			// Keeps the groups' owner in step with Host.
+			groups.SetOwner(value);
 		}
 	}
 }
