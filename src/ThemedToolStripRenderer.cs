@@ -16,12 +16,12 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
     /// Brushes and pen are built once from the theme stores at construction, so later changes to
     /// those stores are not picked up by this renderer.
     /// </summary>
-    private System.Drawing.SolidBrush brush0;
-    private System.Drawing.SolidBrush brush1;
-    private System.Drawing.SolidBrush brush2;
-    private System.Drawing.SolidBrush brush3;
-    private System.Drawing.SolidBrush brush4;
-    private System.Drawing.Pen pen5;
+    private System.Drawing.SolidBrush menuStripBeginBrush;
+    private System.Drawing.SolidBrush menuStripBorderBrush;
+    private System.Drawing.SolidBrush menuStripEndBrush;
+    private System.Drawing.SolidBrush backgroundBrush;
+    private System.Drawing.SolidBrush backgroundShadowBrush;
+    private System.Drawing.Pen borderPen;
     #region Fields
     private ThemedColorTable _base;
     private AppState _background;
@@ -42,12 +42,12 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
         _background = background;
         RoundedEdges = false;
 
-        brush0 = new SolidBrush(background.GetCacheStore().MenuStripGradientBegin());
-        brush1 = new SolidBrush(background.GetCacheStore().MenuStripBorder());
-        brush2 = new SolidBrush(background.GetCacheStore().MenuStripGradientEnd());
-        brush3 = new SolidBrush(background.GetTableStore().BackGround());
-        brush4 = new SolidBrush(background.GetTableStore().BackGroundShadow());
-        pen5 = new Pen(background.GetTableStore().Border());
+        menuStripBeginBrush = new SolidBrush(background.GetCacheStore().MenuStripGradientBegin());
+        menuStripBorderBrush = new SolidBrush(background.GetCacheStore().MenuStripBorder());
+        menuStripEndBrush = new SolidBrush(background.GetCacheStore().MenuStripGradientEnd());
+        backgroundBrush = new SolidBrush(background.GetTableStore().BackGround());
+        backgroundShadowBrush = new SolidBrush(background.GetTableStore().BackGroundShadow());
+        borderPen = new Pen(background.GetTableStore().Border());
         // SetHighlightEnabled writes _rounded, so this turns on the white overlay over the upper
         // half of selected menu items by default, separately from RoundedEdges.
         SetHighlightEnabled(true);
@@ -109,24 +109,24 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
         float diameter = radius * 2.0f;
         SizeF sizeF = new SizeF(diameter, diameter);
         RectangleF arc = new RectangleF(rect.Location, sizeF);
-        GraphicsPath path1 = new GraphicsPath();
+        GraphicsPath roundedPath = new GraphicsPath();
 
         // top left arc  
-        path1.AddArc(arc, 180, 90);
+        roundedPath.AddArc(arc, 180, 90);
 
         // top right arc  
         arc.X = rect.Right - diameter;
-        path1.AddArc(arc, 270, 90);
+        roundedPath.AddArc(arc, 270, 90);
         // bottom right arc  
         arc.Y = rect.Bottom - diameter;
-        path1.AddArc(arc, 0, 90);
+        roundedPath.AddArc(arc, 0, 90);
 
         // bottom left arc 
         arc.X = rect.Left;
-        path1.AddArc(arc, 90, 90);
-        path1.CloseFigure();
+        roundedPath.AddArc(arc, 90, 90);
+        roundedPath.CloseFigure();
 
-        return path1;
+        return roundedPath;
     }
 	#endregion
 
@@ -152,10 +152,10 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
                 // horizontal rectangle
                 diameter = rect.Height;
                 SizeF sizeF = new SizeF(diameter, diameter);
-                RectangleF arc1 = new RectangleF(rect.Location, sizeF);
-                path.AddArc(arc1, 90, 180);
-                arc1.X = rect.Right - diameter;
-                path.AddArc(arc1, 270, 180);
+                RectangleF capArc = new RectangleF(rect.Location, sizeF);
+                path.AddArc(capArc, 90, 180);
+                capArc.X = rect.Right - diameter;
+                path.AddArc(capArc, 270, 180);
             }
             else if (rect.Width < rect.Height)
             {// vertical rectangle
@@ -270,7 +270,7 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
             Rectangle toolArea = e.ToolStrip.ClientRectangle;
             // Width and height are reduced by 1 because DrawRectangle includes the right and
             // bottom pixel edges; without it those edges are clipped off.
-            e.Graphics.DrawRectangle(pen5, new Rectangle(toolArea.Location, new Size(toolArea.Width - 1, toolArea.Height - 1)));
+            e.Graphics.DrawRectangle(borderPen, new Rectangle(toolArea.Location, new Size(toolArea.Width - 1, toolArea.Height - 1)));
         }
     }
     #endregion
@@ -302,7 +302,7 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
         else
         {
             // Fill in entire area with the background color
-            e.Graphics.FillRectangle(brush3, e.ToolStrip.ClientRectangle);
+            e.Graphics.FillRectangle(backgroundBrush, e.ToolStrip.ClientRectangle);
         }
     }
     #endregion
@@ -354,8 +354,8 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
                 baseBounds[i] = baseBound;
             }
 
-            g.FillRectangles(brush2, baseBounds);
-            g.FillRectangles(brush1, shadowBounds);
+            g.FillRectangles(menuStripEndBrush, baseBounds);
+            g.FillRectangles(menuStripBorderBrush, shadowBounds);
         }
     }
     #endregion
@@ -408,7 +408,7 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
                 for (int i = 0; i < moveProgress; i++)
                     gripPoints[i].Offset(-shadow, 0);
 
-            Brush pointBrush = brush4;
+            Brush pointBrush = backgroundShadowBrush;
 
             // Draw the largest amount points in shadow color
             for (int i = 0; i < moveProgress - 1; i++)
@@ -561,7 +561,7 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
     /// <param name="e">An ToolStripItemImageRenderEventArgs containing the event data.</param>
     protected override void OnRenderItemCheck(ToolStripItemImageRenderEventArgs e)
     {
-        using (ImageAttributes ia = new ImageAttributes())
+        using (ImageAttributes attributes = new ImageAttributes())
         {
             // Create a recolor color map appropriate to whether item is selected or not
             Color newMenuItemBack = (e.Item.Selected ? _background.GetIndexStore().MenuItemCheckSelectedRectangle() : _background.GetMapStore().MenuItemCheckRectangle());
@@ -569,20 +569,20 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
             Color newMenuItemCheck = _background.GetMapStore().MenuItemCheckBorder();
 
             // Create and fill in the recolor color map
-            ColorMap[] cm = new ColorMap[1];
-            cm[0] = new ColorMap();
+            ColorMap[] colorMap = new ColorMap[1];
+            colorMap[0] = new ColorMap();
             // Pixels of exactly this colour in the check image are remapped to the item background
             // colour; other pixels are drawn unchanged.
-            cm[0].OldColor = Color.FromArgb(4, 2, 4);
-            cm[0].NewColor = newMenuItemBack;
-            ia.SetRemapTable(cm);
+            colorMap[0].OldColor = Color.FromArgb(4, 2, 4);
+            colorMap[0].NewColor = newMenuItemBack;
+            attributes.SetRemapTable(colorMap);
 
             // Fill in selected background using the needed color
-            using (SolidBrush br = new SolidBrush(newMenuItemSelectedCheck))
-                e.Graphics.FillRectangle(br, e.ImageRectangle);
+            using (SolidBrush brush = new SolidBrush(newMenuItemSelectedCheck))
+                e.Graphics.FillRectangle(brush, e.ImageRectangle);
 
             // Perform recolor of the image
-            e.Graphics.DrawImage(e.Image, e.ImageRectangle, 0, 0, e.Image.Width, e.Image.Height, GraphicsUnit.Pixel, ia);
+            e.Graphics.DrawImage(e.Image, e.ImageRectangle, 0, 0, e.Image.Width, e.Image.Height, GraphicsUnit.Pixel, attributes);
 
             // Finall draw the border around the image
             using (Pen border = new Pen(newMenuItemCheck))
@@ -610,8 +610,8 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
         }
         else
         {
-            int x0 = separatorBounds.X;
-            int x1 = separatorBounds.X + separatorBounds.Width;
+            int left = separatorBounds.X;
+            int right = separatorBounds.X + separatorBounds.Width;
 
             ToolStripDropDownMenu menuStrip = e.ToolStrip as ToolStripDropDownMenu;
 
@@ -619,15 +619,15 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
             {
                 // Dropdown padding is excluded so horizontal separators stop short of the menu's
                 // left and right padding.
-                x0 += menuStrip.Padding.Left;
-                x1 -= menuStrip.Padding.Right;
+                left += menuStrip.Padding.Left;
+                right -= menuStrip.Padding.Right;
             }
 
             using (Pen shadow = new Pen(_background.GetTableStore().SeparatorDark()))
-                e.Graphics.DrawLine(shadow, x0, separatorBounds.Y, x1, separatorBounds.Y);
+                e.Graphics.DrawLine(shadow, left, separatorBounds.Y, right, separatorBounds.Y);
 
             using (Pen highlight = new Pen(_background.GetTableStore().SeparatorLight()))
-                e.Graphics.DrawLine(highlight, x0, separatorBounds.Y + 1, x1, separatorBounds.Y + 1);
+                e.Graphics.DrawLine(highlight, left, separatorBounds.Y + 1, right, separatorBounds.Y + 1);
         }
     }
     #endregion
