@@ -7,25 +7,25 @@ using System.Windows.Forms;
 /// </summary>
 sealed class ComponentHostRenderer : ComponentExtender
 {
-    public override Anchor bcc
+    public override Anchor Owner
     {
         get
         {
             if (Component is BindableComponent)
             {
-                return ((BindableComponent)(Component)).dlo;
+                return ((BindableComponent)(Component)).Owner;
             }
             return null;
         }
     }
 
-    public override DataSource cqy
+    public override DataSource Items
     {
         get
         {
             if (Component is BindableComponent)
             {
-                return ((BindableComponent)(Component)).dqf;
+                return ((BindableComponent)(Component)).Items;
             }
             return null;
         }
