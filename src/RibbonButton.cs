@@ -77,21 +77,21 @@ internal sealed class RibbonButton : BindableComponent
         set { _description = value; }
     }
 
-    protected override void RenderContent(ItemPaintArgs ptg)
+    protected override void RenderContent(ItemPaintArgs e)
     {
         // In drop-down mode the bold caption is drawn in the MyCaption area and the description in
         // TextBounds. Both use one StringFormat that is vertically centred and near aligned.
-        if (ptg.GetMode() == ItemMode.DropDown)
+        if (e.GetMode() == ItemMode.DropDown)
         {
             StringFormat topLeft = new StringFormat();
             topLeft.LineAlignment = StringAlignment.Center;
             topLeft.Alignment = StringAlignment.Near;
-            Ribbon.TextHandler.DoContent(new ShapeElement(Ribbon, ptg.GetGraphics(), ptg.GetTarget(), this, MyCaption, Text, Color.Empty, FontStyle.Bold, topLeft));
+            Ribbon.TextHandler.DoContent(new ShapeElement(Ribbon, e.GetGraphics(), e.GetTarget(), this, MyCaption, Text, Color.Empty, FontStyle.Bold, topLeft));
             topLeft.Alignment = StringAlignment.Near;
-            Ribbon.TextHandler.DoContent(new ShapeElement(Ribbon, ptg.GetGraphics(), ptg.GetTarget(), this, TextBounds(), Description, topLeft));
+            Ribbon.TextHandler.DoContent(new ShapeElement(Ribbon, e.GetGraphics(), e.GetTarget(), this, TextBounds(), Description, topLeft));
         }
         else
-            base.RenderContent(ptg);
+            base.RenderContent(e);
     }
 
     public override Size MeasureSize(object component, LayoutContext context)

@@ -46,8 +46,7 @@ internal sealed partial class RichToolTip : ToolTip
 		}
 		catch (Exception ex)
 		{
-			string message = Resources2.GetString(-1774783847) + ex.ToString();
-			Trace.TraceError(message);
+			Trace.TraceError(Resources2.GetString(-1774783847) + ex.ToString());
 			// A bare throw keeps the original stack trace after logging.
 			throw;
 		}
@@ -83,8 +82,7 @@ internal sealed partial class RichToolTip : ToolTip
 		}
 		catch (Exception ex)
 		{
-			string message = Resources2.GetString(-1774783793) + ex.ToString();
-			Trace.TraceError(message);
+			Trace.TraceError(Resources2.GetString(-1774783793) + ex.ToString());
 			throw;
 		}
 	}
@@ -137,8 +135,7 @@ internal sealed partial class RichToolTip : ToolTip
 		}
 		catch (Exception ex)
 		{
-			string message = Resources2.GetString(-1774784254) + ex.ToString();
-			Trace.TraceError(message);
+			Trace.TraceError(Resources2.GetString(-1774784254) + ex.ToString());
 			throw;
 		}
 	}
@@ -237,8 +234,7 @@ internal sealed partial class RichToolTip : ToolTip
 		}
 		catch (Exception ex)
 		{
-			string message = Resources2.GetString(-1774784188) + ex.ToString();
-			Trace.TraceError(message);
+			Trace.TraceError(Resources2.GetString(-1774784188) + ex.ToString());
 			throw;
 		}
 	}

@@ -30,8 +30,7 @@ internal sealed partial class TitledToolTip : ToolTip
       }
       catch (Exception ex)
       {
-        string str = Resources2.GetString(1723575512) + ex.ToString();
-        Trace.TraceError(str);
+        Trace.TraceError(Resources2.GetString(1723575512) + ex.ToString());
         throw;
       }
     }
@@ -58,8 +57,7 @@ internal sealed partial class TitledToolTip : ToolTip
       }
       catch (Exception ex)
       {
-        string str = Resources2.GetString(1723575446) + ex.ToString();
-        Trace.TraceError(str);
+        Trace.TraceError(Resources2.GetString(1723575446) + ex.ToString());
         throw;
       }
     }
@@ -103,8 +101,7 @@ internal sealed partial class TitledToolTip : ToolTip
       }
       catch (Exception ex)
       {
-        string str = Resources2.GetString(1723575459) + ex.ToString();
-        Trace.TraceError(str);
+        Trace.TraceError(Resources2.GetString(1723575459) + ex.ToString());
         throw;
       }
     }
@@ -152,14 +149,13 @@ internal sealed partial class TitledToolTip : ToolTip
             }
             else if (!string.IsNullOrEmpty(this.ToolTipTitle))
               left += 15;
-            Size size1 = graphics.MeasureString(this.GetToolTip(e.AssociatedControl), this.font, 200).ToSize();
+            Size textSize = graphics.MeasureString(this.GetToolTip(e.AssociatedControl), this.font, 200).ToSize();
             // Adds 4 of slack to the measured text width.
-            this.textBounds = Rectangle.FromLTRB(left, top, size1.Width + left + 4, top + size1.Height);
+            this.textBounds = Rectangle.FromLTRB(left, top, textSize.Width + left + 4, top + textSize.Height);
             left = this.textBounds.Right;
             // The size reaches the furthest right edge and lowest bottom of the parts, plus
             // padding: text right 210, title right 205, right padding 5 gives width 215.
-            Size size2 = new Size(Math.Max(this.textBounds.Right, this.titleBounds.Right) + this.padding.Right, Math.Max(this.textBounds.Bottom, this.imageBounds.Bottom) + this.padding.Bottom);
-            e.ToolTipSize = size2;
+            e.ToolTipSize = new Size(Math.Max(this.textBounds.Right, this.titleBounds.Right) + this.padding.Right, Math.Max(this.textBounds.Bottom, this.imageBounds.Bottom) + this.padding.Bottom);
             graphics.Dispose();
           }
           else
@@ -182,8 +178,7 @@ internal sealed partial class TitledToolTip : ToolTip
       }
       catch (Exception ex)
       {
-        string str = Resources2.GetString(1723576173) + ex.ToString();
-        Trace.TraceError(str);
+        Trace.TraceError(Resources2.GetString(1723576173) + ex.ToString());
         throw;
       }
     }

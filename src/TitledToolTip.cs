@@ -30,8 +30,7 @@ internal sealed partial class TitledToolTip : ToolTip
         catch (Exception exception)
         {
             // Errors are logged with the full exception and rethrown with their stack intact.
-            string message = Resources2.GetString(-1235584035) + exception.ToString();
-            Trace.TraceError(message);
+            Trace.TraceError(Resources2.GetString(-1235584035) + exception.ToString());
             throw;
         }
     }
@@ -86,8 +85,7 @@ internal sealed partial class TitledToolTip : ToolTip
         }
         catch (Exception exception)
         {
-            string message = Resources2.GetString(-1235584908) + exception.ToString();
-            Trace.TraceError(message);
+            Trace.TraceError(Resources2.GetString(-1235584908) + exception.ToString());
             throw;
         }
         return;
@@ -182,8 +180,7 @@ internal sealed partial class TitledToolTip : ToolTip
         }
         catch (Exception exception)
         {
-            string message = Resources2.GetString(-1235585014) + exception.ToString();
-            Trace.TraceError(message);
+            Trace.TraceError(Resources2.GetString(-1235585014) + exception.ToString());
             throw;
         }
     }
