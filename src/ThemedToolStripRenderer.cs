@@ -688,7 +688,7 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
         }
         else if (ts is ToolStripDropDown)
         {
-            bool checkedItem = (e.Item is ToolStripButton item6) && item6.Checked;
+            bool checkedItem = (e.Item is ToolStripButton button) && button.Checked;
 
             // Based on need the color will be based around the exact situation
             if (!e.Item.Enabled)
@@ -751,8 +751,8 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
     private static void DrawObjectOnGraphics(Graphics g, Rectangle rectangle, Color backColorTop, Color backColorMiddle, Color backColorBottom, Color borderColor, Boolean round)
     {
         // Split the area into an upper and a lower half
-        RectangleF halfrect = new RectangleF(rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height / 2f);
-        RectangleF halfrect2 = new RectangleF(rectangle.X, rectangle.Y + rectangle.Height / 2f, rectangle.Width, rectangle.Height / 2f);
+        RectangleF upperHalf = new RectangleF(rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height / 2f);
+        RectangleF lowerHalf = new RectangleF(rectangle.X, rectangle.Y + rectangle.Height / 2f, rectangle.Width, rectangle.Height / 2f);
 
         // Create a solid brush if only a top value has been provided (Empty middle and bottom colors)
         if ((backColorMiddle.IsEmpty) && (backColorBottom.IsEmpty))
@@ -768,8 +768,8 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
         {
             // With a middle colour the area is filled as two gradients meeting at half height;
             // e.g. height 21 splits into halves of 10.5 each.
-            GradientPainter.FillGradient(halfrect, backColorTop, backColorMiddle, LinearGradientMode.Vertical, g);
-            GradientPainter.FillGradient(halfrect2, backColorMiddle, backColorBottom, LinearGradientMode.Vertical, g);
+            GradientPainter.FillGradient(upperHalf, backColorTop, backColorMiddle, LinearGradientMode.Vertical, g);
+            GradientPainter.FillGradient(lowerHalf, backColorMiddle, backColorBottom, LinearGradientMode.Vertical, g);
         }
 
         // Enable glass reflection
@@ -778,7 +778,7 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
             // A white overlay at alpha 120 over the upper half gives the glass look; the brush and
             // the border pen below are released once drawn.
             using (SolidBrush overlay = new SolidBrush(Color.FromArgb(120, Color.White)))
-                g.FillRectangle(overlay, halfrect);
+                g.FillRectangle(overlay, upperHalf);
         }
 
         // Draw a rectangular border around the outside of the object

@@ -48,13 +48,13 @@ namespace QuariLor
 				}
 				else
 				{
-					Rectangle rectangle2 = new Rectangle(0, e.ToolStrip.Height - 2, e.ToolStrip.Width, 1);
+					Rectangle bottomLine = new Rectangle(0, e.ToolStrip.Height - 2, e.ToolStrip.Width, 1);
 					// The background is filled before the line so the line stays visible on top.
 					// The same order holds in the dark branch.
 					using (SolidBrush background = new SolidBrush(ThemeProvider.diy().cjt))
 						e.Graphics.FillRectangle(background, e.AffectedBounds);
 					using (SolidBrush line = new SolidBrush(ThemeProvider.diy().cmy))
-						e.Graphics.FillRectangle(line, rectangle2);
+						e.Graphics.FillRectangle(line, bottomLine);
 				}
 			}
 			catch (Exception)
