@@ -15,7 +15,7 @@ internal sealed class CompactLayoutHandler : DataSource
         SetPanel(ownerItem.Panel);
         SetRenderer(ownerItem.Owner);
     }
-    public HoverTip Context()
+    public HoverTip OwnerItem()
     {
         return ownerItem;
     }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 /// </summary>
 sealed class ComponentHostRenderer : ComponentExtender
 {
-    public override Anchor Owner
+    public override Anchor ComponentAnchor
     {
         get
         {
@@ -19,7 +19,7 @@ sealed class ComponentHostRenderer : ComponentExtender
         }
     }
 
-    public override DataSource Items
+    public override DataSource ComponentSource
     {
         get
         {

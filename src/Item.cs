@@ -89,7 +89,7 @@ internal sealed class ColorPair3
 
 /// <summary>
 /// Item list for a group. The designer's collection editor adds through IList, so those paths also
-/// go through AddItem and give each item this list's renderer, group and panel.
+/// go through AddItem and give each item this list's owner, group and panel.
 /// </summary>
 [Editor("System.Windows.Forms.RibbonItemCollectionEditor", typeof(System.Drawing.Design.UITypeEditor))]
 internal class DataSource : List<HoverTip>, IList

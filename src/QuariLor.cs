@@ -118,9 +118,9 @@ internal sealed class DropDownHostItem : HoverTip, ContainerItem, IDesignItem
                 graphics.DrawLine(pen, x, y, x + 4, y);
                 graphics.FillPolygon(solidBrush, new Point[3]
                 {
-                            new Point(x, y + 3),
-                            new Point(x + 5, y + 3),
-                            new Point(x + 2, y + 6)
+                    new Point(x, y + 3),
+                    new Point(x + 5, y + 3),
+                    new Point(x + 2, y + 6)
                 });
             }
         }
@@ -423,10 +423,10 @@ internal abstract class StateImageButton : Control
     {
         base.OnMouseMove(e);
         Rectangle clientRectangle = ClientRectangle;
-        bool hovered = clientRectangle.Contains(e.X, e.Y);
-        if (IsHovered() != hovered)
+        bool inside = clientRectangle.Contains(e.X, e.Y);
+        if (IsHovered() != inside)
         {
-            SetHovered(hovered);
+            SetHovered(inside);
         }
     }
 
@@ -484,8 +484,8 @@ internal abstract class StateImageButton : Control
                 // transparent.
                 ColorMap[] colorMap = new ColorMap[2]
                 {
-                        new ColorMap(),
-                        new ColorMap()
+                    new ColorMap(),
+                    new ColorMap()
                 };
                 colorMap[0].OldColor = Color.FromArgb(0, 0, 0);
                 colorMap[0].NewColor = ForeColor;
@@ -530,10 +530,10 @@ internal abstract class StateImageButton : Control
         }
 
         Rectangle clientRectangle = ClientRectangle;
-        bool hovered = clientRectangle.Contains(PointToClient(MousePosition));
-        if (IsHovered() != hovered)
+        bool inside = clientRectangle.Contains(PointToClient(MousePosition));
+        if (IsHovered() != inside)
         {
-            SetHovered(hovered);
+            SetHovered(inside);
 
         }
 

@@ -21,7 +21,7 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
     private System.Drawing.SolidBrush menuStripEndBrush;
     private System.Drawing.SolidBrush backgroundBrush;
     private System.Drawing.SolidBrush backgroundShadowBrush;
-    private System.Drawing.Pen borderPen;
+    private System.Drawing.Pen toolStripBorderPen;
     #region Fields
     private ThemedColorTable _base;
     private AppState _background;
@@ -47,7 +47,7 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
         menuStripEndBrush = new SolidBrush(background.GetCacheStore().MenuStripGradientEnd());
         backgroundBrush = new SolidBrush(background.GetTableStore().BackGround());
         backgroundShadowBrush = new SolidBrush(background.GetTableStore().BackGroundShadow());
-        borderPen = new Pen(background.GetTableStore().Border());
+        toolStripBorderPen = new Pen(background.GetTableStore().Border());
         // SetHighlightEnabled writes _rounded, so this turns on the white overlay over the upper
         // half of selected menu items by default, separately from RoundedEdges.
         SetHighlightEnabled(true);
@@ -270,7 +270,7 @@ internal sealed class ThemedToolStripRenderer : ToolStripProfessionalRenderer
             Rectangle toolArea = e.ToolStrip.ClientRectangle;
             // Width and height are reduced by 1 because DrawRectangle includes the right and
             // bottom pixel edges; without it those edges are clipped off.
-            e.Graphics.DrawRectangle(borderPen, new Rectangle(toolArea.Location, new Size(toolArea.Width - 1, toolArea.Height - 1)));
+            e.Graphics.DrawRectangle(toolStripBorderPen, new Rectangle(toolArea.Location, new Size(toolArea.Width - 1, toolArea.Height - 1)));
         }
     }
     #endregion

@@ -41,10 +41,10 @@ internal sealed partial class TitledToolTip : ToolTip
         {
             e.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
             string text = GetToolTip(e.AssociatedControl);
-            LabelElement painter = new LabelElement(GetOwner(), e.Graphics, e.Bounds, text);
+            LabelElement painter = new LabelElement(GetAnchor(), e.Graphics, e.Bounds, text);
             painter.TextColor(Color.Black);
             painter.Font(this.textFont);
-            GetOwner().GetRenderer().Enter(painter);
+            GetAnchor().Renderer.Enter(painter);
             StringFormat format = new StringFormat();
             format.Trimming = StringTrimming.None;
             painter.TextFormat(format);
@@ -64,7 +64,7 @@ internal sealed partial class TitledToolTip : ToolTip
                     format.LineAlignment = StringAlignment.Near;
                     painter.Bounds(this.textBounds);
                     painter.Text(text);
-                    GetOwner().GetRenderer().Visit(painter);
+                    GetAnchor().Renderer.Visit(painter);
                 }
             }
             // The title is drawn last with a bold copy of the text font, which is disposed once it
@@ -77,7 +77,7 @@ internal sealed partial class TitledToolTip : ToolTip
                     painter.Bounds(this.titleBounds);
                     painter.Text(GetTitleText());
                     painter.Font(titleFont);
-                    GetOwner().GetRenderer().Visit(painter);
+                    GetAnchor().Renderer.Visit(painter);
                     titleFont.Dispose();
                 }
             }

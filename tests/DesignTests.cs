@@ -147,6 +147,6 @@ public class DesignTests
         Assert.Same(anchor, child.Owner);
         Assert.Same(owner.Panel, child.Panel);
         Assert.Equal(ItemMode.Compact, child.Mode);
-        Assert.Same(owner, children.Context());
+        Assert.Same(owner, children.OwnerItem());
     }
 }

@@ -37,8 +37,10 @@ namespace QuariLor
 		/// </summary>
 		internal static uint GetNonClientHitTest(Control control)
 		{
+			int top = control.ClientRectangle.Top;
+			int width = control.Width;
 			Point windowOrigin = control.PointToClient(control.Location);
-			Rectangle captionStrip = new Rectangle(control.Location.X, control.Location.Y, control.Width, control.ClientRectangle.Top - windowOrigin.Y);
+			Rectangle captionStrip = new Rectangle(control.Location.X, control.Location.Y, width, top - windowOrigin.Y);
 			if (captionStrip.Contains(Control.MousePosition))
 			{
 				return 2u;

@@ -23,7 +23,7 @@ namespace QuariLor
 
 		public StyleComponent(Anchor owner)
 		{
-			// Host stays null until SetHost; the constructor's owner only reaches the groups.
+			// Host stays null until SetHost; the constructor's owner only reaches the group list.
 			groups = new ObservedList(owner);
 		}
 
@@ -55,7 +55,7 @@ namespace QuariLor
 		internal void SetHost(Anchor value)
 		{
 			host = value;
-			// Keeps the groups' owner in step with Host.
+			// Keeps the group list's owner in step with Host; groups already in it keep theirs.
 			groups.SetOwner(value);
 		}
 	}
