@@ -80,4 +80,35 @@ public class RendererTests
             menu.Dispose();
         }
     }
+
+    [Fact]
+    public void HeldScrollButtonOfTheDropDownIsTheOneDrawnPressed()
+    {
+        Anchor anchor = new Anchor { Bounds = new Rectangle(0, 0, 300, 40) };
+        BindableComponent menu = new BindableComponent { Text = "Menu", Style = ButtonStyle.DropDown };
+        for (int i = 0; i < 70; i++)
+        {
+            menu.Items.AddItem(new BindableComponent { Text = "Item " + i });
+        }
+        using (Form form = Screens.Show(anchor))
+        {
+            anchor.Items.AddGroup(GroupOf(menu));
+            Mouse.Click(anchor, Mouse.Center(menu.Bounds));
+            Screens.Pump();
+            ItemPanel panel = State.Get<ItemPanel>(menu, "dropDownPanel");
+            Point down = new Point(panel.DownButtonBounds.Left + 2, panel.DownButtonBounds.Top + 2);
+            Mouse.Move(panel, down);
+            Mouse.Down(panel, down);
+            panel.Refresh();
+            Screens.Pump();
+            using (Bitmap shot = Screens.Capture(panel))
+            {
+                Assert.Equal(SystemColors.ControlDark.ToArgb(), shot.GetPixel(down.X, down.Y).ToArgb());
+                Assert.NotEqual(SystemColors.ControlDark.ToArgb(), shot.GetPixel(panel.UpButtonBounds.Left + 2, panel.UpButtonBounds.Top + 2).ToArgb());
+            }
+            Mouse.Up(panel, down);
+            menu.CloseDropDown();
+            menu.Dispose();
+        }
+    }
 }

@@ -77,9 +77,9 @@ namespace QuariLor
         {
             ItemPanel panel = (ItemPanel)control;
             graphics.FillRectangle(brushes.GetBrush(SystemColors.ScrollBar), panel.ScrollArea);
-            DrawState(graphics, panel.UpButtonBounds, panel.IsUpButtonHovered, panel.IsScrollingUp);
+            DrawState(graphics, panel.UpButtonBounds, panel.IsUpButtonHovered, panel.IsScrollingDown);
             DrawArrow(graphics, panel.UpButtonBounds, -1, panel.CanScrollUp);
-            DrawState(graphics, panel.DownButtonBounds, panel.IsDownButtonHovered, panel.IsScrollingDown);
+            DrawState(graphics, panel.DownButtonBounds, panel.IsDownButtonHovered, panel.IsScrollingUp);
             DrawArrow(graphics, panel.DownButtonBounds, 1, panel.CanScrollDown);
             graphics.FillRectangle(brushes.GetBrush(SystemColors.ControlDark), panel.ThumbBounds);
             DrawState(graphics, panel.ThumbBounds, panel.IsThumbHovered, panel.IsDraggingThumb);
